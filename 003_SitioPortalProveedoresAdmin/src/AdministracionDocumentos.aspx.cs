@@ -58,7 +58,7 @@ namespace SitioPortalProveedoresAdmin
         {
             // This page reads and writes the document type table directly through ADO.NET instead
             // of the WCF service.
-            string connectionString = "Data Source=db-server.example;Initial Catalog=EasyGestionEmpresarial;User Id=<DB_USER>;Password=<DB_PASSWORD>;";
+            string connectionString = System.Configuration.ConfigurationManager.ConnectionStrings["EasyGestionEmpresarial"].ConnectionString;
             //conneccion con la base de Easygestion empresarial
             SqlConnection connection = new SqlConnection(connectionString);
             // Neither the connection nor the command is disposed on an exception, so a failed Fill

@@ -526,7 +526,7 @@ namespace SitioPortalProveedoresAdmin
         protected bool VerificarExistenciaCodigoBarra(string codigo_barra)
         {
             // Cadena de conexión a la base de datos
-            string connectionString = ("data source=bdd.distribuidora.example;Initial Catalog=EasyGestionEmpresarial;User Id=<USUARIO_BD>;Password=<CLAVE_BD>;");
+            string connectionString = System.Configuration.ConfigurationManager.ConnectionStrings["EasyGestionEmpresarial"].ConnectionString;
             // Cadena de consulta SQL
             string query = "SELECT TOP (1) [codigo_barra] FROM [EasygestionEmpresarial].[ppr].[vta_codigoBarras_Agotados] WITH (NOLOCK) WHERE [codigo_barra] = @codigo_barra";
 
@@ -567,7 +567,7 @@ namespace SitioPortalProveedoresAdmin
         protected bool VerificarSolicitudCodigoBarra(string codigo_barra)
         {
             // Cadena de conexión a la base de datos
-            string connectionString = ("data source=bdd.distribuidora.example;Initial Catalog=EasyGestionEmpresarial;User Id=<USUARIO_BD>;Password=<CLAVE_BD>;");
+            string connectionString = System.Configuration.ConfigurationManager.ConnectionStrings["EasyGestionEmpresarial"].ConnectionString;
             // Cadena de consulta SQL
             string query = "SELECT TOP(1) sa_codigoBarra FROM[EasygestionEmpresarial].[ppr].[tbl_SolicitudArticulos] WITH(NOLOCK) WHERE sa_estado IN ('RECHAZADO','CREADO') AND sa_codigoBarra = @codigo_barra";
 

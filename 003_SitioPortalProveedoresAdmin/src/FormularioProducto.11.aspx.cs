@@ -310,7 +310,7 @@ namespace SitioPortalProveedoresAdmin
         /// </summary>
         public DataSet Consultar(string strSQL)
         {
-            string conn = "Data Source=easyfarmabdd.torrarex.example;Initial Catalog=EasyGestionEmpresarial;User Id=<db-user>;Password=<db-password>;";
+            string conn = System.Configuration.ConfigurationManager.ConnectionStrings["EasyGestionEmpresarial"].ConnectionString;
             SqlConnection oDBConexion = new SqlConnection(conn);
             oDBConexion.Open();
 
@@ -386,7 +386,7 @@ namespace SitioPortalProveedoresAdmin
         /// </summary>
         public System.Data.DataTable ConsultarNivel(string strSQL)
         {
-            string conn = "Data Source=easyfarmabdd.torrarex.example;Initial Catalog=EasyGestionEmpresarial;User Id=<db-user>;Password=<db-password>;";
+            string conn = System.Configuration.ConfigurationManager.ConnectionStrings["EasyGestionEmpresarial"].ConnectionString;
             SqlConnection oDBConexion = new SqlConnection(conn);
             oDBConexion.Open();
 
@@ -406,7 +406,7 @@ namespace SitioPortalProveedoresAdmin
         /// </summary>
         public void ConsultarNivelActu()
         {
-            string conn = "Data Source=easyfarmabdd.torrarex.example;Initial Catalog=EasyGestionEmpresarial;User Id=<db-user>;Password=<db-password>;";
+            string conn = System.Configuration.ConfigurationManager.ConnectionStrings["EasyGestionEmpresarial"].ConnectionString;
             string idSolicitud = lblNrosolicitud.Text;
             using (SqlConnection cn = new SqlConnection(conn))
             {

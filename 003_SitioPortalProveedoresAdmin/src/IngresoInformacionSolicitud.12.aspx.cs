@@ -23,7 +23,7 @@ namespace SitioPortalProveedoresAdmin
         int cont = 0;
         int index = 0;
         string lastTab = "";
-        string connectionString = "Data Source=sqlserver.example;Initial Catalog=EasyGestionEmpresarial;User ID=<user>;Password=<password>;";
+        string connectionString = System.Configuration.ConfigurationManager.ConnectionStrings["EasyGestionEmpresarial"].ConnectionString;
         string principioActivoTable = "";
         string concentracionTable = "";
         string[] CodigoATCRestringido = new string[] { "--Seleccione--", "N/A N/A", "", "N/A" };

@@ -49,7 +49,7 @@ namespace SitioPortalProveedoresAdmin
 
         protected bool VerificarExistenciaCodigoBarra(string codigo_barra)
         {
-            string CS = "data source=db.example;Initial Catalog=EasyGestionEmpresarial;User Id=<db-user>;Password=<db-password>;";
+            string CS = System.Configuration.ConfigurationManager.ConnectionStrings["EasyGestionEmpresarial"].ConnectionString;
             string query = "SELECT TOP (1) * FROM [EasygestionEmpresarial].[dbo].[tbl_articulos] art WITH(NOLOCK) INNER JOIN [EasygestionEmpresarial].dbo.tbl_articulos_codigosbarra cod WITH(NOLOCK) ON art.codigo=cod.codigo WHERE art.status IN ('G','V','D','I','R') AND cod.codigo_barra=@codigo_barra";
             bool existe = false;
             using (SqlConnection conexion = new SqlConnection(CS))
@@ -82,7 +82,7 @@ namespace SitioPortalProveedoresAdmin
         /// </summary>
         protected bool VerificarSolicitudCodigoBarra(string codigo_barra)
         {
-            string CS = "data source=db.example;Initial Catalog=EasyGestionEmpresarial;User Id=<db-user>;Password=<db-password>;";
+            string CS = System.Configuration.ConfigurationManager.ConnectionStrings["EasyGestionEmpresarial"].ConnectionString;
             string query = "SELECT TOP(1) sa_codigoBarra FROM[EasygestionEmpresarial].[ppr].[tbl_SolicitudArticulos] WITH(NOLOCK) WHERE sa_estado IN ('RECHAZADO','CREADO') AND sa_codigoBarra = @codigo_barra";
             bool existe = false;
             using (SqlConnection conexion = new SqlConnection(CS))
@@ -301,7 +301,7 @@ namespace SitioPortalProveedoresAdmin
         /// </summary>
         public DataSet Consultar(String strSQL)
         {
-            string connectionString = "Data Source=db.example;Initial Catalog=EasyGestionEmpresarial;User Id=<db-user>;Password=<db-password>;";
+            string connectionString = System.Configuration.ConfigurationManager.ConnectionStrings["EasyGestionEmpresarial"].ConnectionString;
             SqlConnection conn = new SqlConnection(connectionString);
             conn.Open();
             SqlCommand cmd = new SqlCommand(strSQL, conn);

@@ -191,7 +191,7 @@ namespace SitioPortalProveedoresAdmin
         protected bool VerificarExistenciaCodigoBarra(string codigo_barra)
         {
             /*Consulta SQL*/
-            var _strConexion = "data source=sqlserver.example;Initial Catalog=EasyGestionEmpresarial;User Id=<DB_USER>;Password=<DB_PASSWORD>;";
+            var _strConexion = System.Configuration.ConfigurationManager.ConnectionStrings["EasyGestionEmpresarial"].ConnectionString;
             string _strSQL = "SELECT TOP (1) * FROM [EasygestionEmpresarial].[dbo].[tbl_articulos] art WITH(NOLOCK) INNER JOIN [EasygestionEmpresarial].dbo.tbl_articulos_codigosbarra cod WITH(NOLOCK) ON art.codigo=cod.codigo WHERE art.status IN ('G','V','D','I','R') AND cod.codigo_barra=@codigo_barra";
 
             //se genero una variable que a su vez genera su Coneccion
@@ -224,7 +224,7 @@ namespace SitioPortalProveedoresAdmin
         protected bool VerificarSolicitudCodigoBarra(string codigo_barra)
         {
             /*Consulta SQL*/
-            var _strConexion = "data source=sqlserver.example;Initial Catalog=EasyGestionEmpresarial;User Id=<DB_USER>;Password=<DB_PASSWORD>;";
+            var _strConexion = System.Configuration.ConfigurationManager.ConnectionStrings["EasyGestionEmpresarial"].ConnectionString;
             string _strSQL = "SELECT TOP(1) sa_codigoBarra FROM[EasygestionEmpresarial].[ppr].[tbl_SolicitudArticulos] WITH(NOLOCK) WHERE sa_estado IN ('RECHAZADO','CREADO') AND sa_codigoBarra = @codigo_barra";
 
             //se genero una variable que a su vez genera su Coneccion
@@ -425,7 +425,7 @@ namespace SitioPortalProveedoresAdmin
             SqlConnection _Conn;
 
 
-            sConexion = "Data Source=sqlserver.example;Initial Catalog=EasyGestionEmpresarial;User Id=<DB_USER>;Password=<DB_PASSWORD>;";
+            sConexion = System.Configuration.ConfigurationManager.ConnectionStrings["EasyGestionEmpresarial"].ConnectionString;
 
             _Conn = new SqlConnection(sConexion);
             _Conn.Open();
