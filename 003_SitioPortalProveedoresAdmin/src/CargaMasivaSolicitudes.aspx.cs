@@ -11,7 +11,6 @@ using System.Drawing;
 using Entidades;
 
 using System.Web.UI.HtmlControls;
-using SitioPortalProveedoresAdmin.com.evnerex.www.ws;
 using Newtonsoft.Json;
 
 using ClosedXML.Excel;

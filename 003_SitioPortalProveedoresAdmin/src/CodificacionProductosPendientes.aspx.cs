@@ -1,7 +1,6 @@
 using ClosedXML.Excel;
 using Entidades;
 using Entidades.BaseProveedores;
-using Entidades.Promocion;
 using Newtonsoft.Json;
 using SitioPortalProveedoresAdmin.wcfProveedor;
 using System;

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 
 using Entidades;
 using Newtonsoft.Json;
-using NetMail;
 using System.IO;
 using System.Drawing;
 using System.Drawing.Imaging;

@@ -16,9 +16,6 @@ namespace SitioPortalProveedoresAdmin
 {
     public partial class FormularioProducto : System.Web.UI.Page
     {
-        protected System.Web.UI.WebControls.TextBox txtCodigoATC;
-        protected System.Web.UI.WebControls.TextBox txtCodigoCodificacion;
-
         wcfProveedor.IwcfProveedorClient cl = new wcfProveedor.IwcfProveedorClient();
 
         int cont = 0;

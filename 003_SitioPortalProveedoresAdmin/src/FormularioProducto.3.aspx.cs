@@ -1,5 +1,4 @@
 using System;
-using Utilities;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Data;
@@ -7,7 +6,6 @@ using System.Collections.Generic;
 using Newtonsoft.Json;
 using Entidades;
 using System.Linq;
-using SitioPortalProveedoresAdmin.UsuarioWS;
 using AccesoZALNETRA_API;
 using System.Web.Services;
 using System.Web.Script.Serialization;

@@ -1,6 +1,5 @@
 using Entidades;
 using Newtonsoft.Json;
-using SitioPortalProveedoresAdmin.Models;
 using System;
 using System.Collections.Generic;
 using System.IO;

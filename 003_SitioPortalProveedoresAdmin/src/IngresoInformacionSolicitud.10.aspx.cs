@@ -1,8 +1,6 @@
 using AccesoZALNETRA_API;
 using Entidades;
 using Newtonsoft.Json;
-using SitioPortalProveedoresAdmin.clases;
-using SitioPortalProveedoresAdmin.herramientas;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

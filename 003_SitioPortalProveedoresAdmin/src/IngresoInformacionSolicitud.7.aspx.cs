@@ -8,7 +8,6 @@ using Entidades;
 using Newtonsoft.Json;
 using AccesoZALNETRA_API;
 using static System.Collections.Specialized.BitVector32;
-using wcfCatalogos;
 
 namespace SitioPortalProveedoresAdmin
 {

@@ -1,12 +1,7 @@
 using AccesoZALNETRA_API;
 using Entidades;
 using Entidades.BaseProveedores;
-using Entidades.Cargue;
-using Entidades.Seguridad;
 using Newtonsoft.Json;
-using SitioPortalProveedoresAdmin.Classes;
-using SitioPortalProveedoresAdmin.Classes.Cadena;
-using SitioPortalProveedoresAdmin.Classes.Conexiones;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -19,47 +14,6 @@ namespace SitioPortalProveedoresAdmin
 {
     public partial class IngresoInformacionSolicitud : System.Web.UI.Page
     {
-        protected ScriptManager ScriptManager;
-        protected Label lblNrosolicitud;
-        protected Label lblarticulo;
-        protected AjaxControlToolkit.TabContainer TabContainer1;
-        protected DropDownList ddlProducto;
-        protected AjaxControlToolkit.TabPanel TabPanel1;
-        protected TextBox txtNombre;
-        protected TextBox txtMarca;
-        protected DropDownList ddlFamilia;
-        protected TextBox txtModelo;
-        protected TextBox txtPresentacion;
-        protected DropDownList ltsCodigoEan13;
-        protected RequiredFieldValidator rfvCodigoEan13;
-        protected DropDownList ddlPLFabricante;
-        protected RadioButtonList rbInflamable;
-        protected DropDownList ddlCondiciones;
-        protected RadioButtonList rbTemperaturaA;
-        protected RadioButtonList rbCadenaFrio;
-        protected AjaxControlToolkit.TabPanel TabPanel2;
-        protected ListBox lbTipoMedicina;
-        protected DropDownList ddlFFarmaceutica;
-        protected TextBox txtOtraFormaFarmaceutica;
-        protected AjaxControlToolkit.TabPanel TabPanel3;
-        protected AjaxControlToolkit.TabPanel TabPanel4;
-        protected TextBox txtBDCantidad;
-        protected TextBox txtBDBonificacion;
-        protected RegularExpressionValidator retxtBDBonificacion;
-        protected AjaxControlToolkit.TabPanel TabPanel5;
-        protected RadioButtonList rbEnvioMuestra;
-        protected AjaxControlToolkit.TabPanel TabPanel7;
-        protected AjaxControlToolkit.TabPanel TabPanel8;
-        protected DropDownList ddltipoDocumento;
-
-
-        // Variable privada para el cliente del servicio WCF
-        private wcfProveedor.IwcfProveedorClient cl;
-
-        int cont;
-        int index;
-        string lastTab;
-
         //boton para manejar la navegacion de la informacion del producto
         public void btnSiguiente(object sender, CommandEventArgs e)
         {

@@ -5,7 +5,6 @@ using System.IO;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using SitioPortalProveedoresAdmin.Clases;
 using System.Web.UI.HtmlControls;
 using ClosedXML.Excel;
 using Newtonsoft.Json;

@@ -11,7 +11,6 @@ using System.Drawing;
 using System.ServiceModel;
 using Entidades.BaseProveedores;
 using System.Data.SqlClient;
-using AccesoDatosRest;
 using System.IO.Compression;
 using System.Net.Mail;
 using Entidades;

@@ -1,9 +1,5 @@
 using Entidades;
 using Newtonsoft.Json;
-using Normalizar;
-using SitioPortalProveedoresAdmin.API;
-using SitioPortalProveedoresAdmin.Controlador;
-using SitioPortalProveedoresAdmin.ItemSeaAPI;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,7 +7,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using ClosedXML.Excel;
 using ExcelDataReader;
-using SitioPortalProveedoresAdmin.AccesoDBs;
 using System.Data.SqlClient;
 using System.Data;
 using AjaxControlToolkit;

@@ -1,6 +1,5 @@
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using SitioPortalProveedoresAdmin.Models.SecurityManager.SecurityManagerExceptions;
 using SitioPortalProveedoresAdmin.Models.ViewModel;
 using System;
 using System.Collections.Generic;
@@ -12,14 +11,10 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using Entidades;
 using ClosedXML.Excel;
-using Enums;
 using System.Data.OleDb;
-using Wma.Exceptions;
 using Newtonsoft.Json.Linq;
-using Seguridad;
 using System.Web.UI.WebControls;
 using ClosedXML.Excel;
-using Business_Logic;
 
 namespace SitioPortalProveedoresAdmin
 {

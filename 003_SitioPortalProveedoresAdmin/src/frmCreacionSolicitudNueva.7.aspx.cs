@@ -1,7 +1,5 @@
 using Entidades;
 using Newtonsoft.Json;
-using SitioPortalProveedoresAdmin.ElementosSistema;
-using SitioPortalProveedoresAdmin.WebServiceProveedor;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -11,7 +9,6 @@ using System.Web.UI.WebControls;
 using SitioPortalProveedoresAdmin.wcfProveedor;
 using System.Net.Mail;
 using System.Data;
-using SitioPortalProveedoresAdmin.Lib.IntegracionActiveDirectory;
 using System.Data.SqlClient;
 using ClosedXML.Excel;
 using DataTable = System.Data.DataTable;

@@ -16,44 +16,6 @@ namespace SitioPortalProveedoresAdmin
 
     public partial class frmCreacionSolicitudNueva : System.Web.UI.Page
     {
-        protected global::System.Web.UI.ScriptManager ScriptManager;
-
-        protected global::System.Web.UI.WebControls.Label lblNrosolicitud;
-        protected global::System.Web.UI.WebControls.Label lblarticulo;
-        protected global::AjaxControlToolkit.TabContainer TabContainer1;
-        protected global::System.Web.UI.WebControls.DropDownList ddlProducto;
-        protected global::AjaxControlToolkit.TabPanel TabPanel1;
-        protected global::System.Web.UI.WebControls.TextBox txtNombre;
-        protected global::System.Web.UI.WebControls.TextBox txtMarca;
-        protected global::System.Web.UI.WebControls.DropDownList ddlFamilia;
-        protected global::System.Web.UI.WebControls.TextBox txtModelo;
-        protected global::System.Web.UI.WebControls.TextBox txtPresentacion;
-        protected global::System.Web.UI.WebControls.DropDownList ltsCodigoEan13;
-        protected global::System.Web.UI.WebControls.RequiredFieldValidator rfvCodigoEan13;
-        protected global::System.Web.UI.WebControls.DropDownList ddlPLFabricante;
-        protected global::System.Web.UI.WebControls.RadioButtonList rbInflamable;
-        protected global::System.Web.UI.WebControls.DropDownList ddlCondiciones;
-        protected global::System.Web.UI.WebControls.RadioButtonList rbTemperaturaA;
-        protected global::System.Web.UI.WebControls.RadioButtonList rbCadenaFrio;
-        protected global::AjaxControlToolkit.TabPanel TabPanel2;
-        protected global::System.Web.UI.WebControls.ListBox lbTipoMedicina;
-        protected global::System.Web.UI.WebControls.DropDownList ddlFFarmaceutica;
-        protected global::System.Web.UI.WebControls.TextBox txtOtraFormaFarmaceutica;
-        protected global::AjaxControlToolkit.TabPanel TabPanel3;
-        protected global::AjaxControlToolkit.TabPanel TabPanel4;
-        protected global::System.Web.UI.WebControls.TextBox txtBDCantidad;
-        protected global::System.Web.UI.WebControls.TextBox txtBDBonificacion;
-        protected global::System.Web.UI.WebControls.RegularExpressionValidator retxtBDBonificacion;
-        protected global::AjaxControlToolkit.TabPanel TabPanel5;
-        protected global::System.Web.UI.WebControls.RadioButtonList rbEnvioMuestra;
-        protected global::AjaxControlToolkit.TabPanel TabPanel7;
-        protected global::AjaxControlToolkit.TabPanel TabPanel8;
-        protected global::System.Web.UI.WebControls.DropDownList ddltipoDocumento;
-
-        private wcfProveedor.IwcfProveedorClient cl;
-        int cont, index;
-        string lastTab;
-
         /// <summary>
         /// Moves to the first enabled tab after the one named in CommandName. It skips disabled
         /// tabs in the order 2, 3, 4, 5, 7, 8 and then raises the tab-change logic by hand, because

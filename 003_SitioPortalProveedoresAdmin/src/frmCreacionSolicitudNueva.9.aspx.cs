@@ -10,7 +10,6 @@ using Entidades;
 
 using Newtonsoft.Json;
 using ClosedXML.Excel;
-using AccesoZALNETRA_API.classes;
 using System.Web.Services;
 using AjaxControlToolkit;
 using System.Drawing;
