@@ -1,0 +1,9 @@
+namespace Entidades
+{
+    /// <summary>
+    /// Carried by the purchase desk service (WS_MesaCompras: Sacar_Nivel); no code of this project reads its members.
+    /// </summary>
+    public partial class Nivel
+    {
+    }
+}
