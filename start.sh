@@ -39,6 +39,19 @@ if [ "$existe" != 1 ] || [ "$(cat .run/db.huella 2>/dev/null)" != "$huella" ]; t
   echo "$huella" > .run/db.huella
 fi
 
+# Mail stand-in's STARTTLS certificate (made once, in .run/), trusted by Mono for this user only: its
+# TLS (btls) reads trusted roots from ~/.config/.mono/new-certs/Trust/<subject hash>.0. Mono checks the
+# host 127.0.0.1 as a DNS name, and reads PKCS#12 files only in the -legacy encryption.
+if [ ! -f .run/correo.pfx ]; then
+  openssl req -x509 -newkey rsa:2048 -nodes -days 3650 -subj "/CN=127.0.0.1/O=ServidorCorreo $(date +%s)" \
+    -addext "subjectAltName=IP:127.0.0.1,DNS:127.0.0.1,DNS:localhost" -keyout .run/correo.key -out .run/correo.crt 2>/dev/null &&
+  openssl pkcs12 -export -legacy -passout pass: -inkey .run/correo.key -in .run/correo.crt -out .run/correo.pfx || exit 1
+fi
+mkdir -p ~/.config/.mono/new-certs/Trust
+cp .run/correo.crt ~/.config/.mono/new-certs/Trust/"$(openssl x509 -hash -noout -in .run/correo.crt)".0
+# The upload log C://compartido//logSolicitudes.txt is, under Mono, relative to the site's working folder (here).
+mkdir -p "C:/compartido"
+
 # Stand-ins (stubs/), each a console program under Mono.
 exe() { ls "$raiz/stubs/$1/bin/Debug/$1.exe" 2>/dev/null; }
 [ -n "$(exe ApiDigitalizacion)" ] && { iniciar ApiDigitalizacion 8091 mono "$(exe ApiDigitalizacion)" || exit 1; }
