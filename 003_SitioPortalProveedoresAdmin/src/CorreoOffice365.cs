@@ -87,7 +87,7 @@ namespace SitioPortalProveedoresAdmin
             }
             
             
-            SmtpClient smtp = new SmtpClient("smtp.office365.com", 587);
+            SmtpClient smtp = new SmtpClient(System.Configuration.ConfigurationManager.AppSettings["servidorCorreo"], int.Parse(System.Configuration.ConfigurationManager.AppSettings["puertoCorreo"]));
             smtp.Credentials = new System.Net.NetworkCredential(this.usuario, this.pass);
             smtp.EnableSsl = true;
 
