@@ -172,7 +172,7 @@ namespace SitioPortalProveedoresAdmin
 
                 this.ddlLaboratorio.DataSource = coll;
 
-                WS_MesaCompras.Convenios CO = new WS_MesaCompras.Convenios();
+                Entidades.Convenios CO = new Entidades.Convenios();
                 CO.nombre_corto = "--Seleccione--";
                 CO.clase = "";
                 coll.Add(CO);
@@ -845,7 +845,7 @@ namespace SitioPortalProveedoresAdmin
 
                 this.ddlLaboratorio2.DataSource = coll;
 
-                WS_MesaCompras.Convenios CO = new WS_MesaCompras.Convenios();
+                Entidades.Convenios CO = new Entidades.Convenios();
                 CO.nombre_corto = "--Seleccione--";
                 CO.clase = "";
                 coll.Add(CO);

@@ -64,7 +64,7 @@ namespace SitioPortalProveedoresAdmin.WS_MesaCompras {
 	public class ObtenerArticulosProveedorDistribucionResponse {
 		
 		[System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
-		public SitioPortalProveedoresAdmin.WS_MesaCompras.Articulos[] ObtenerArticulosProveedorDistribucionResult;
+		public Entidades.Articulos[] ObtenerArticulosProveedorDistribucionResult;
 		
 		[System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=1)]
 		public SitioPortalProveedoresAdmin.WS_MesaCompras.RespuestaMC respuesta;
@@ -72,7 +72,7 @@ namespace SitioPortalProveedoresAdmin.WS_MesaCompras {
 		public ObtenerArticulosProveedorDistribucionResponse() {
 		}
 		
-		public ObtenerArticulosProveedorDistribucionResponse(SitioPortalProveedoresAdmin.WS_MesaCompras.Articulos[] ObtenerArticulosProveedorDistribucionResult, SitioPortalProveedoresAdmin.WS_MesaCompras.RespuestaMC respuesta) {
+		public ObtenerArticulosProveedorDistribucionResponse(Entidades.Articulos[] ObtenerArticulosProveedorDistribucionResult, SitioPortalProveedoresAdmin.WS_MesaCompras.RespuestaMC respuesta) {
 			this.ObtenerArticulosProveedorDistribucionResult = ObtenerArticulosProveedorDistribucionResult;
 			this.respuesta = respuesta;
 		}
@@ -112,7 +112,7 @@ namespace SitioPortalProveedoresAdmin.WS_MesaCompras {
 	public class BuscarArticulosProvResponse {
 		
 		[System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=0)]
-		public SitioPortalProveedoresAdmin.WS_MesaCompras.Articulos[] BuscarArticulosProvResult;
+		public Entidades.Articulos[] BuscarArticulosProvResult;
 		
 		[System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://tempuri.org/", Order=1)]
 		public SitioPortalProveedoresAdmin.WS_MesaCompras.RespuestaMC respuesta;
@@ -120,7 +120,7 @@ namespace SitioPortalProveedoresAdmin.WS_MesaCompras {
 		public BuscarArticulosProvResponse() {
 		}
 		
-		public BuscarArticulosProvResponse(SitioPortalProveedoresAdmin.WS_MesaCompras.Articulos[] BuscarArticulosProvResult, SitioPortalProveedoresAdmin.WS_MesaCompras.RespuestaMC respuesta) {
+		public BuscarArticulosProvResponse(Entidades.Articulos[] BuscarArticulosProvResult, SitioPortalProveedoresAdmin.WS_MesaCompras.RespuestaMC respuesta) {
 			this.BuscarArticulosProvResult = BuscarArticulosProvResult;
 			this.respuesta = respuesta;
 		}

@@ -19,10 +19,10 @@ namespace SitioPortalProveedoresAdmin.WS_MesaCompras {
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.Objects.DataClasses.StructuralObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Entidades.PA_ObtenerComprasVentasEst_Result[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.EntityKeyMember[]))]
-        string GuardarOrdenCompraMiniMarket(Entidades.CabeceraOC[] cabecera, Entidades.DetalleOC[] detalles);
+        string GuardarOrdenCompraMiniMarket(Entidades.CabeceraOC[] cabecera, SitioPortalProveedoresAdmin.WS_MesaCompras.DetalleOC[] detalles);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/GuardarOrdenCompraMiniMarket", ReplyAction="*")]
-        System.Threading.Tasks.Task<string> GuardarOrdenCompraMiniMarketAsync(Entidades.CabeceraOC[] cabecera, Entidades.DetalleOC[] detalles);
+        System.Threading.Tasks.Task<string> GuardarOrdenCompraMiniMarketAsync(Entidades.CabeceraOC[] cabecera, SitioPortalProveedoresAdmin.WS_MesaCompras.DetalleOC[] detalles);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/getConveniosProveedor", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
@@ -89,20 +89,20 @@ namespace SitioPortalProveedoresAdmin.WS_MesaCompras {
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.Objects.DataClasses.StructuralObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Entidades.PA_ObtenerComprasVentasEst_Result[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.EntityKeyMember[]))]
-        Entidades.CompraAutomaticaCab[] getCompraAutomaticaCabecera(string numero_orden_compra);
+        SitioPortalProveedoresAdmin.WS_MesaCompras.CompraAutomaticaCab[] getCompraAutomaticaCabecera(string numero_orden_compra);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/getCompraAutomaticaCabecera", ReplyAction="*")]
-        System.Threading.Tasks.Task<Entidades.CompraAutomaticaCab[]> getCompraAutomaticaCabeceraAsync(string numero_orden_compra);
+        System.Threading.Tasks.Task<SitioPortalProveedoresAdmin.WS_MesaCompras.CompraAutomaticaCab[]> getCompraAutomaticaCabeceraAsync(string numero_orden_compra);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/getCompraAutomaticaDetalle", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.Objects.DataClasses.StructuralObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Entidades.PA_ObtenerComprasVentasEst_Result[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.EntityKeyMember[]))]
-        Entidades.ProveedorFactorSugerido[] getCompraAutomaticaDetalle(string numero_orden_compra);
+        SitioPortalProveedoresAdmin.WS_MesaCompras.ProveedorFactorSugerido[] getCompraAutomaticaDetalle(string numero_orden_compra);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/getCompraAutomaticaDetalle", ReplyAction="*")]
-        System.Threading.Tasks.Task<Entidades.ProveedorFactorSugerido[]> getCompraAutomaticaDetalleAsync(string numero_orden_compra);
+        System.Threading.Tasks.Task<SitioPortalProveedoresAdmin.WS_MesaCompras.ProveedorFactorSugerido[]> getCompraAutomaticaDetalleAsync(string numero_orden_compra);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ObtenerdatosComprador", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
@@ -149,20 +149,20 @@ namespace SitioPortalProveedoresAdmin.WS_MesaCompras {
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.Objects.DataClasses.StructuralObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Entidades.PA_ObtenerComprasVentasEst_Result[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.EntityKeyMember[]))]
-        Entidades.tbl_TipoNotaCredito[] getTipoNotaCredito();
+        SitioPortalProveedoresAdmin.WS_MesaCompras.tbl_TipoNotaCredito[] getTipoNotaCredito();
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/getTipoNotaCredito", ReplyAction="*")]
-        System.Threading.Tasks.Task<Entidades.tbl_TipoNotaCredito[]> getTipoNotaCreditoAsync();
+        System.Threading.Tasks.Task<SitioPortalProveedoresAdmin.WS_MesaCompras.tbl_TipoNotaCredito[]> getTipoNotaCreditoAsync();
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/getConfiguracionEmailCuentaEnvio", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.Objects.DataClasses.StructuralObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Entidades.PA_ObtenerComprasVentasEst_Result[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.EntityKeyMember[]))]
-        Entidades.tbl_MesaComprasConfiguracionEnvioCorreo getConfiguracionEmailCuentaEnvio();
+        SitioPortalProveedoresAdmin.WS_MesaCompras.tbl_MesaComprasConfiguracionEnvioCorreo getConfiguracionEmailCuentaEnvio();
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/getConfiguracionEmailCuentaEnvio", ReplyAction="*")]
-        System.Threading.Tasks.Task<Entidades.tbl_MesaComprasConfiguracionEnvioCorreo> getConfiguracionEmailCuentaEnvioAsync();
+        System.Threading.Tasks.Task<SitioPortalProveedoresAdmin.WS_MesaCompras.tbl_MesaComprasConfiguracionEnvioCorreo> getConfiguracionEmailCuentaEnvioAsync();
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/updateColaCorreoyEnviar", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
@@ -189,40 +189,40 @@ namespace SitioPortalProveedoresAdmin.WS_MesaCompras {
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.Objects.DataClasses.StructuralObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Entidades.PA_ObtenerComprasVentasEst_Result[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.EntityKeyMember[]))]
-        Entidades.tbl_MesaComprasColaCorreos[] getColaCorreo();
+        SitioPortalProveedoresAdmin.WS_MesaCompras.tbl_MesaComprasColaCorreos[] getColaCorreo();
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/getColaCorreo", ReplyAction="*")]
-        System.Threading.Tasks.Task<Entidades.tbl_MesaComprasColaCorreos[]> getColaCorreoAsync();
+        System.Threading.Tasks.Task<SitioPortalProveedoresAdmin.WS_MesaCompras.tbl_MesaComprasColaCorreos[]> getColaCorreoAsync();
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/getMotivoMesaCompras", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.Objects.DataClasses.StructuralObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Entidades.PA_ObtenerComprasVentasEst_Result[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.EntityKeyMember[]))]
-        Entidades.vta_MotivoMesaCompra[] getMotivoMesaCompras();
+        SitioPortalProveedoresAdmin.WS_MesaCompras.vta_MotivoMesaCompra[] getMotivoMesaCompras();
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/getMotivoMesaCompras", ReplyAction="*")]
-        System.Threading.Tasks.Task<Entidades.vta_MotivoMesaCompra[]> getMotivoMesaComprasAsync();
+        System.Threading.Tasks.Task<SitioPortalProveedoresAdmin.WS_MesaCompras.vta_MotivoMesaCompra[]> getMotivoMesaComprasAsync();
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/getCalcularDeudas", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.Objects.DataClasses.StructuralObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Entidades.PA_ObtenerComprasVentasEst_Result[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.EntityKeyMember[]))]
-        string getCalcularDeudas(Entidades.tbl_PosibleDeuda_det[] deudas, int id_convenio, bool incluyeBonificaciones, bool incluyeDescuento, bool esDescuentoCascada, decimal valorDescuento);
+        string getCalcularDeudas(SitioPortalProveedoresAdmin.WS_MesaCompras.tbl_PosibleDeuda_det[] deudas, int id_convenio, bool incluyeBonificaciones, bool incluyeDescuento, bool esDescuentoCascada, decimal valorDescuento);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/getCalcularDeudas", ReplyAction="*")]
-        System.Threading.Tasks.Task<string> getCalcularDeudasAsync(Entidades.tbl_PosibleDeuda_det[] deudas, int id_convenio, bool incluyeBonificaciones, bool incluyeDescuento, bool esDescuentoCascada, decimal valorDescuento);
+        System.Threading.Tasks.Task<string> getCalcularDeudasAsync(SitioPortalProveedoresAdmin.WS_MesaCompras.tbl_PosibleDeuda_det[] deudas, int id_convenio, bool incluyeBonificaciones, bool incluyeDescuento, bool esDescuentoCascada, decimal valorDescuento);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/getArticulosConvenio", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.Objects.DataClasses.StructuralObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Entidades.PA_ObtenerComprasVentasEst_Result[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.EntityKeyMember[]))]
-        Entidades.tbl_convenios_articulos[] getArticulosConvenio(int id_convenio, string[] codigo_articulos);
+        SitioPortalProveedoresAdmin.WS_MesaCompras.tbl_convenios_articulos[] getArticulosConvenio(int id_convenio, string[] codigo_articulos);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/getArticulosConvenio", ReplyAction="*")]
-        System.Threading.Tasks.Task<Entidades.tbl_convenios_articulos[]> getArticulosConvenioAsync(int id_convenio, string[] codigo_articulos);
+        System.Threading.Tasks.Task<SitioPortalProveedoresAdmin.WS_MesaCompras.tbl_convenios_articulos[]> getArticulosConvenioAsync(int id_convenio, string[] codigo_articulos);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/getNumeroOrdenCompra", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
@@ -239,40 +239,40 @@ namespace SitioPortalProveedoresAdmin.WS_MesaCompras {
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.Objects.DataClasses.StructuralObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Entidades.PA_ObtenerComprasVentasEst_Result[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.EntityKeyMember[]))]
-        Entidades.Convenio_Articulo[] Saca_Articulos_Linea(string numero_idproveedor, string linea, string clase, string nombre_producto, string codigo, string convenio, string origen);
+        SitioPortalProveedoresAdmin.WS_MesaCompras.Convenio_Articulo[] Saca_Articulos_Linea(string numero_idproveedor, string linea, string clase, string nombre_producto, string codigo, string convenio, string origen);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/Saca_Articulos_Linea", ReplyAction="*")]
-        System.Threading.Tasks.Task<Entidades.Convenio_Articulo[]> Saca_Articulos_LineaAsync(string numero_idproveedor, string linea, string clase, string nombre_producto, string codigo, string convenio, string origen);
+        System.Threading.Tasks.Task<SitioPortalProveedoresAdmin.WS_MesaCompras.Convenio_Articulo[]> Saca_Articulos_LineaAsync(string numero_idproveedor, string linea, string clase, string nombre_producto, string codigo, string convenio, string origen);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ConsultarArticulosDuplicar", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.Objects.DataClasses.StructuralObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Entidades.PA_ObtenerComprasVentasEst_Result[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.EntityKeyMember[]))]
-        Entidades.Convenio_Articulo[] ConsultarArticulosDuplicar(string numero_idproveedor, string linea, string clase, string[] codigos, string convenio, string origen);
+        SitioPortalProveedoresAdmin.WS_MesaCompras.Convenio_Articulo[] ConsultarArticulosDuplicar(string numero_idproveedor, string linea, string clase, string[] codigos, string convenio, string origen);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ConsultarArticulosDuplicar", ReplyAction="*")]
-        System.Threading.Tasks.Task<Entidades.Convenio_Articulo[]> ConsultarArticulosDuplicarAsync(string numero_idproveedor, string linea, string clase, string[] codigos, string convenio, string origen);
+        System.Threading.Tasks.Task<SitioPortalProveedoresAdmin.WS_MesaCompras.Convenio_Articulo[]> ConsultarArticulosDuplicarAsync(string numero_idproveedor, string linea, string clase, string[] codigos, string convenio, string origen);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/GrabarConvenioArticulos", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.Objects.DataClasses.StructuralObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Entidades.PA_ObtenerComprasVentasEst_Result[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.EntityKeyMember[]))]
-        string GrabarConvenioArticulos(Entidades.Convenios dtConvenio, Entidades.ProntoPago[] dtProntoPago, Entidades.Presupuesto[] dtPresupuesto, Entidades.Convenio_Articulo[] dtArticulos, bool es_nuevo, string origen, Entidades.tbl_ConvenioDevolucion[] convenio_devolucion);
+        string GrabarConvenioArticulos(Entidades.Convenios dtConvenio, Entidades.ProntoPago[] dtProntoPago, Entidades.Presupuesto[] dtPresupuesto, SitioPortalProveedoresAdmin.WS_MesaCompras.Convenio_Articulo[] dtArticulos, bool es_nuevo, string origen, Entidades.tbl_ConvenioDevolucion[] convenio_devolucion);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/GrabarConvenioArticulos", ReplyAction="*")]
-        System.Threading.Tasks.Task<string> GrabarConvenioArticulosAsync(Entidades.Convenios dtConvenio, Entidades.ProntoPago[] dtProntoPago, Entidades.Presupuesto[] dtPresupuesto, Entidades.Convenio_Articulo[] dtArticulos, bool es_nuevo, string origen, Entidades.tbl_ConvenioDevolucion[] convenio_devolucion);
+        System.Threading.Tasks.Task<string> GrabarConvenioArticulosAsync(Entidades.Convenios dtConvenio, Entidades.ProntoPago[] dtProntoPago, Entidades.Presupuesto[] dtPresupuesto, SitioPortalProveedoresAdmin.WS_MesaCompras.Convenio_Articulo[] dtArticulos, bool es_nuevo, string origen, Entidades.tbl_ConvenioDevolucion[] convenio_devolucion);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/CalcularConvenioArticulos", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.Objects.DataClasses.StructuralObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Entidades.PA_ObtenerComprasVentasEst_Result[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.EntityKeyMember[]))]
-        string CalcularConvenioArticulos(Entidades.Articulos[] dtArticulos, Entidades.ProveedorFactorSugerido[] factor, decimal total_meta, string tipo);
+        string CalcularConvenioArticulos(Entidades.Articulos[] dtArticulos, SitioPortalProveedoresAdmin.WS_MesaCompras.ProveedorFactorSugerido[] factor, decimal total_meta, string tipo);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/CalcularConvenioArticulos", ReplyAction="*")]
-        System.Threading.Tasks.Task<string> CalcularConvenioArticulosAsync(Entidades.Articulos[] dtArticulos, Entidades.ProveedorFactorSugerido[] factor, decimal total_meta, string tipo);
+        System.Threading.Tasks.Task<string> CalcularConvenioArticulosAsync(Entidades.Articulos[] dtArticulos, SitioPortalProveedoresAdmin.WS_MesaCompras.ProveedorFactorSugerido[] factor, decimal total_meta, string tipo);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/SacaNumeroConvenio", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
@@ -649,20 +649,20 @@ namespace SitioPortalProveedoresAdmin.WS_MesaCompras {
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.Objects.DataClasses.StructuralObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Entidades.PA_ObtenerComprasVentasEst_Result[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.EntityKeyMember[]))]
-        Entidades.PA_CDP_ConsultarKardexDI_Result[] ObtenerKardexDocumentoInterno(string numero_idproveedor, string numero_deuda, string num_docinterno);
+        SitioPortalProveedoresAdmin.WS_MesaCompras.PA_CDP_ConsultarKardexDI_Result[] ObtenerKardexDocumentoInterno(string numero_idproveedor, string numero_deuda, string num_docinterno);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ObtenerKardexDocumentoInterno", ReplyAction="*")]
-        System.Threading.Tasks.Task<Entidades.PA_CDP_ConsultarKardexDI_Result[]> ObtenerKardexDocumentoInternoAsync(string numero_idproveedor, string numero_deuda, string num_docinterno);
+        System.Threading.Tasks.Task<SitioPortalProveedoresAdmin.WS_MesaCompras.PA_CDP_ConsultarKardexDI_Result[]> ObtenerKardexDocumentoInternoAsync(string numero_idproveedor, string numero_deuda, string num_docinterno);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ObtenerDocumentoInterno", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.Objects.DataClasses.StructuralObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Entidades.PA_ObtenerComprasVentasEst_Result[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.EntityKeyMember[]))]
-        Entidades.PA_CDP_ConsultarDeudasProveedor_Result[] ObtenerDocumentoInterno(string numero_idproveedor, System.DateTime fechaini, System.DateTime fechafin, string estado, string comprador);
+        SitioPortalProveedoresAdmin.WS_MesaCompras.PA_CDP_ConsultarDeudasProveedor_Result[] ObtenerDocumentoInterno(string numero_idproveedor, System.DateTime fechaini, System.DateTime fechafin, string estado, string comprador);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ObtenerDocumentoInterno", ReplyAction="*")]
-        System.Threading.Tasks.Task<Entidades.PA_CDP_ConsultarDeudasProveedor_Result[]> ObtenerDocumentoInternoAsync(string numero_idproveedor, System.DateTime fechaini, System.DateTime fechafin, string estado, string comprador);
+        System.Threading.Tasks.Task<SitioPortalProveedoresAdmin.WS_MesaCompras.PA_CDP_ConsultarDeudasProveedor_Result[]> ObtenerDocumentoInternoAsync(string numero_idproveedor, System.DateTime fechaini, System.DateTime fechafin, string estado, string comprador);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/CambiarEstadoDC", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
@@ -719,40 +719,40 @@ namespace SitioPortalProveedoresAdmin.WS_MesaCompras {
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.Objects.DataClasses.StructuralObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Entidades.PA_ObtenerComprasVentasEst_Result[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.EntityKeyMember[]))]
-        Entidades.MC_VentasSemanalesArticulo[] GetVentasSemanalesArticulo(string codigoarticulo, string origen);
+        SitioPortalProveedoresAdmin.WS_MesaCompras.MC_VentasSemanalesArticulo[] GetVentasSemanalesArticulo(string codigoarticulo, string origen);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/GetVentasSemanalesArticulo", ReplyAction="*")]
-        System.Threading.Tasks.Task<Entidades.MC_VentasSemanalesArticulo[]> GetVentasSemanalesArticuloAsync(string codigoarticulo, string origen);
+        System.Threading.Tasks.Task<SitioPortalProveedoresAdmin.WS_MesaCompras.MC_VentasSemanalesArticulo[]> GetVentasSemanalesArticuloAsync(string codigoarticulo, string origen);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/GetVta_VentasSemanalesArticulo", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.Objects.DataClasses.StructuralObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Entidades.PA_ObtenerComprasVentasEst_Result[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.EntityKeyMember[]))]
-        Entidades.vta_VentasSemanalesArticulo[] GetVta_VentasSemanalesArticulo(string codigoarticulo, string origen);
+        SitioPortalProveedoresAdmin.WS_MesaCompras.vta_VentasSemanalesArticulo[] GetVta_VentasSemanalesArticulo(string codigoarticulo, string origen);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/GetVta_VentasSemanalesArticulo", ReplyAction="*")]
-        System.Threading.Tasks.Task<Entidades.vta_VentasSemanalesArticulo[]> GetVta_VentasSemanalesArticuloAsync(string codigoarticulo, string origen);
+        System.Threading.Tasks.Task<SitioPortalProveedoresAdmin.WS_MesaCompras.vta_VentasSemanalesArticulo[]> GetVta_VentasSemanalesArticuloAsync(string codigoarticulo, string origen);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/GetVentasSuavizadasSemanales", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.Objects.DataClasses.StructuralObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Entidades.PA_ObtenerComprasVentasEst_Result[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.EntityKeyMember[]))]
-        Entidades.MC_VentasSuavizadasSemanales[] GetVentasSuavizadasSemanales(string codigoarticulo, string origen);
+        SitioPortalProveedoresAdmin.WS_MesaCompras.MC_VentasSuavizadasSemanales[] GetVentasSuavizadasSemanales(string codigoarticulo, string origen);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/GetVentasSuavizadasSemanales", ReplyAction="*")]
-        System.Threading.Tasks.Task<Entidades.MC_VentasSuavizadasSemanales[]> GetVentasSuavizadasSemanalesAsync(string codigoarticulo, string origen);
+        System.Threading.Tasks.Task<SitioPortalProveedoresAdmin.WS_MesaCompras.MC_VentasSuavizadasSemanales[]> GetVentasSuavizadasSemanalesAsync(string codigoarticulo, string origen);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/GetPronosticoDistribucionArticulo", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.Objects.DataClasses.StructuralObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Entidades.PA_ObtenerComprasVentasEst_Result[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.EntityKeyMember[]))]
-        Entidades.MC_PronosticoDistribucionArticulo GetPronosticoDistribucionArticulo(string codigoarticulo, System.DateTime fecha_inicio, string origen);
+        SitioPortalProveedoresAdmin.WS_MesaCompras.MC_PronosticoDistribucionArticulo GetPronosticoDistribucionArticulo(string codigoarticulo, System.DateTime fecha_inicio, string origen);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/GetPronosticoDistribucionArticulo", ReplyAction="*")]
-        System.Threading.Tasks.Task<Entidades.MC_PronosticoDistribucionArticulo> GetPronosticoDistribucionArticuloAsync(string codigoarticulo, System.DateTime fecha_inicio, string origen);
+        System.Threading.Tasks.Task<SitioPortalProveedoresAdmin.WS_MesaCompras.MC_PronosticoDistribucionArticulo> GetPronosticoDistribucionArticuloAsync(string codigoarticulo, System.DateTime fecha_inicio, string origen);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/setCambioEstadoOrdenesCompra", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
@@ -919,10 +919,10 @@ namespace SitioPortalProveedoresAdmin.WS_MesaCompras {
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.Objects.DataClasses.StructuralObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Entidades.PA_ObtenerComprasVentasEst_Result[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.EntityKeyMember[]))]
-        Entidades.CabeceraOCPortal[] OrdenesCompraPendientesFactura(string numero_idproveedor);
+        SitioPortalProveedoresAdmin.WS_MesaCompras.CabeceraOCPortal[] OrdenesCompraPendientesFactura(string numero_idproveedor);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/OrdenesCompraPendientesFactura", ReplyAction="*")]
-        System.Threading.Tasks.Task<Entidades.CabeceraOCPortal[]> OrdenesCompraPendientesFacturaAsync(string numero_idproveedor);
+        System.Threading.Tasks.Task<SitioPortalProveedoresAdmin.WS_MesaCompras.CabeceraOCPortal[]> OrdenesCompraPendientesFacturaAsync(string numero_idproveedor);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/RevisarEstadoOrdenCompra", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
@@ -949,20 +949,20 @@ namespace SitioPortalProveedoresAdmin.WS_MesaCompras {
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.Objects.DataClasses.StructuralObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Entidades.PA_ObtenerComprasVentasEst_Result[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.EntityKeyMember[]))]
-        Entidades.CabeceraOrdenCompraPortal[] getOrdenesCompraPortal(System.DateTime desde, System.DateTime hasta, string estado, string num_orden_compra, string numero_idproveedor, string[] clase);
+        SitioPortalProveedoresAdmin.WS_MesaCompras.CabeceraOrdenCompraPortal[] getOrdenesCompraPortal(System.DateTime desde, System.DateTime hasta, string estado, string num_orden_compra, string numero_idproveedor, string[] clase);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/getOrdenesCompraPortal", ReplyAction="*")]
-        System.Threading.Tasks.Task<Entidades.CabeceraOrdenCompraPortal[]> getOrdenesCompraPortalAsync(System.DateTime desde, System.DateTime hasta, string estado, string num_orden_compra, string numero_idproveedor, string[] clase);
+        System.Threading.Tasks.Task<SitioPortalProveedoresAdmin.WS_MesaCompras.CabeceraOrdenCompraPortal[]> getOrdenesCompraPortalAsync(System.DateTime desde, System.DateTime hasta, string estado, string num_orden_compra, string numero_idproveedor, string[] clase);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/getProveedorLaboratorio", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.Objects.DataClasses.StructuralObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Entidades.PA_ObtenerComprasVentasEst_Result[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.EntityKeyMember[]))]
-        Entidades.LaboratorioProveedorComprador[] getProveedorLaboratorio(string numero_idproveedor, string clase);
+        SitioPortalProveedoresAdmin.WS_MesaCompras.LaboratorioProveedorComprador[] getProveedorLaboratorio(string numero_idproveedor, string clase);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/getProveedorLaboratorio", ReplyAction="*")]
-        System.Threading.Tasks.Task<Entidades.LaboratorioProveedorComprador[]> getProveedorLaboratorioAsync(string numero_idproveedor, string clase);
+        System.Threading.Tasks.Task<SitioPortalProveedoresAdmin.WS_MesaCompras.LaboratorioProveedorComprador[]> getProveedorLaboratorioAsync(string numero_idproveedor, string clase);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/getLaboratoriosPorProveedor", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
@@ -1029,10 +1029,10 @@ namespace SitioPortalProveedoresAdmin.WS_MesaCompras {
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.Objects.DataClasses.StructuralObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Entidades.PA_ObtenerComprasVentasEst_Result[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.EntityKeyMember[]))]
-        Entidades.Convenio_Articulo[] SacaConvenioArticulos(string id_convenio);
+        SitioPortalProveedoresAdmin.WS_MesaCompras.Convenio_Articulo[] SacaConvenioArticulos(string id_convenio);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/SacaConvenioArticulos", ReplyAction="*")]
-        System.Threading.Tasks.Task<Entidades.Convenio_Articulo[]> SacaConvenioArticulosAsync(string id_convenio);
+        System.Threading.Tasks.Task<SitioPortalProveedoresAdmin.WS_MesaCompras.Convenio_Articulo[]> SacaConvenioArticulosAsync(string id_convenio);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/getMesaCabeceraBonificacion", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
@@ -1049,10 +1049,10 @@ namespace SitioPortalProveedoresAdmin.WS_MesaCompras {
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.Objects.DataClasses.StructuralObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Entidades.PA_ObtenerComprasVentasEst_Result[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.EntityKeyMember[]))]
-        Entidades.MesaDetalleBonificacion[] getMesaDetalleBonificacion(string numeroOrdenCompra);
+        SitioPortalProveedoresAdmin.WS_MesaCompras.MesaDetalleBonificacion[] getMesaDetalleBonificacion(string numeroOrdenCompra);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/getMesaDetalleBonificacion", ReplyAction="*")]
-        System.Threading.Tasks.Task<Entidades.MesaDetalleBonificacion[]> getMesaDetalleBonificacionAsync(string numeroOrdenCompra);
+        System.Threading.Tasks.Task<SitioPortalProveedoresAdmin.WS_MesaCompras.MesaDetalleBonificacion[]> getMesaDetalleBonificacionAsync(string numeroOrdenCompra);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/VerificaSiExisteConvenio", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
@@ -1169,10 +1169,10 @@ namespace SitioPortalProveedoresAdmin.WS_MesaCompras {
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.Objects.DataClasses.StructuralObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Entidades.PA_ObtenerComprasVentasEst_Result[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.EntityKeyMember[]))]
-        Entidades.ProveedorFactorSugerido[] getCategoriaConvenio(long convenio);
+        SitioPortalProveedoresAdmin.WS_MesaCompras.ProveedorFactorSugerido[] getCategoriaConvenio(long convenio);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/getCategoriaConvenio", ReplyAction="*")]
-        System.Threading.Tasks.Task<Entidades.ProveedorFactorSugerido[]> getCategoriaConvenioAsync(long convenio);
+        System.Threading.Tasks.Task<SitioPortalProveedoresAdmin.WS_MesaCompras.ProveedorFactorSugerido[]> getCategoriaConvenioAsync(long convenio);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/BuscarProveedorComprador", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
@@ -1399,40 +1399,40 @@ namespace SitioPortalProveedoresAdmin.WS_MesaCompras {
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.Objects.DataClasses.StructuralObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Entidades.PA_ObtenerComprasVentasEst_Result[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.EntityKeyMember[]))]
-        Entidades.Convenio_Articulo[] Saca_ArticulosConvenioOC(string codigo_articulo);
+        SitioPortalProveedoresAdmin.WS_MesaCompras.Convenio_Articulo[] Saca_ArticulosConvenioOC(string codigo_articulo);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/Saca_ArticulosConvenioOC", ReplyAction="*")]
-        System.Threading.Tasks.Task<Entidades.Convenio_Articulo[]> Saca_ArticulosConvenioOCAsync(string codigo_articulo);
+        System.Threading.Tasks.Task<SitioPortalProveedoresAdmin.WS_MesaCompras.Convenio_Articulo[]> Saca_ArticulosConvenioOCAsync(string codigo_articulo);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ObtenerVendidoProveedor", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.Objects.DataClasses.StructuralObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Entidades.PA_ObtenerComprasVentasEst_Result[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.EntityKeyMember[]))]
-        Entidades.Estadisticas[] ObtenerVendidoProveedor(string meses_evaluar_inicio, string meses_evaluar_fin, int anio_evaluar_inicio, int anio_evaluar_fin, string codigoProducto, string numero_idproveedor, string origen);
+        SitioPortalProveedoresAdmin.WS_MesaCompras.Estadisticas[] ObtenerVendidoProveedor(string meses_evaluar_inicio, string meses_evaluar_fin, int anio_evaluar_inicio, int anio_evaluar_fin, string codigoProducto, string numero_idproveedor, string origen);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ObtenerVendidoProveedor", ReplyAction="*")]
-        System.Threading.Tasks.Task<Entidades.Estadisticas[]> ObtenerVendidoProveedorAsync(string meses_evaluar_inicio, string meses_evaluar_fin, int anio_evaluar_inicio, int anio_evaluar_fin, string codigoProducto, string numero_idproveedor, string origen);
+        System.Threading.Tasks.Task<SitioPortalProveedoresAdmin.WS_MesaCompras.Estadisticas[]> ObtenerVendidoProveedorAsync(string meses_evaluar_inicio, string meses_evaluar_fin, int anio_evaluar_inicio, int anio_evaluar_fin, string codigoProducto, string numero_idproveedor, string origen);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ObtenerCompradoProveedor", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.Objects.DataClasses.StructuralObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Entidades.PA_ObtenerComprasVentasEst_Result[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.EntityKeyMember[]))]
-        Entidades.Estadisticas[] ObtenerCompradoProveedor(string meses_evaluar_inicio, string meses_evaluar_fin, int anio_evaluar_inicio, int anio_evaluar_fin, string fecha_inicio, string fecha_fin, string codigoProducto, string numero_idproveedor, string tipo, string origen);
+        SitioPortalProveedoresAdmin.WS_MesaCompras.Estadisticas[] ObtenerCompradoProveedor(string meses_evaluar_inicio, string meses_evaluar_fin, int anio_evaluar_inicio, int anio_evaluar_fin, string fecha_inicio, string fecha_fin, string codigoProducto, string numero_idproveedor, string tipo, string origen);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ObtenerCompradoProveedor", ReplyAction="*")]
-        System.Threading.Tasks.Task<Entidades.Estadisticas[]> ObtenerCompradoProveedorAsync(string meses_evaluar_inicio, string meses_evaluar_fin, int anio_evaluar_inicio, int anio_evaluar_fin, string fecha_inicio, string fecha_fin, string codigoProducto, string numero_idproveedor, string tipo, string origen);
+        System.Threading.Tasks.Task<SitioPortalProveedoresAdmin.WS_MesaCompras.Estadisticas[]> ObtenerCompradoProveedorAsync(string meses_evaluar_inicio, string meses_evaluar_fin, int anio_evaluar_inicio, int anio_evaluar_fin, string fecha_inicio, string fecha_fin, string codigoProducto, string numero_idproveedor, string tipo, string origen);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ObtenerVendidoProveedorOC", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.Objects.DataClasses.StructuralObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Entidades.PA_ObtenerComprasVentasEst_Result[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.EntityKeyMember[]))]
-        Entidades.Estadisticas[] ObtenerVendidoProveedorOC(string meses_evaluar_inicio, string meses_evaluar_fin, int anio_evaluar_inicio, int anio_evaluar_fin, string codigoProducto, string numero_idproveedor, string origen);
+        SitioPortalProveedoresAdmin.WS_MesaCompras.Estadisticas[] ObtenerVendidoProveedorOC(string meses_evaluar_inicio, string meses_evaluar_fin, int anio_evaluar_inicio, int anio_evaluar_fin, string codigoProducto, string numero_idproveedor, string origen);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ObtenerVendidoProveedorOC", ReplyAction="*")]
-        System.Threading.Tasks.Task<Entidades.Estadisticas[]> ObtenerVendidoProveedorOCAsync(string meses_evaluar_inicio, string meses_evaluar_fin, int anio_evaluar_inicio, int anio_evaluar_fin, string codigoProducto, string numero_idproveedor, string origen);
+        System.Threading.Tasks.Task<SitioPortalProveedoresAdmin.WS_MesaCompras.Estadisticas[]> ObtenerVendidoProveedorOCAsync(string meses_evaluar_inicio, string meses_evaluar_fin, int anio_evaluar_inicio, int anio_evaluar_fin, string codigoProducto, string numero_idproveedor, string origen);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ObtenerFechaEstadisticas", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
@@ -1449,10 +1449,10 @@ namespace SitioPortalProveedoresAdmin.WS_MesaCompras {
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.Objects.DataClasses.StructuralObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Entidades.PA_ObtenerComprasVentasEst_Result[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.EntityKeyMember[]))]
-        Entidades.Stock[] ObtenerStockProveedor(string codigoProducto, string numero_idproveedor, string origen);
+        SitioPortalProveedoresAdmin.WS_MesaCompras.Stock[] ObtenerStockProveedor(string codigoProducto, string numero_idproveedor, string origen);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ObtenerStockProveedor", ReplyAction="*")]
-        System.Threading.Tasks.Task<Entidades.Stock[]> ObtenerStockProveedorAsync(string codigoProducto, string numero_idproveedor, string origen);
+        System.Threading.Tasks.Task<SitioPortalProveedoresAdmin.WS_MesaCompras.Stock[]> ObtenerStockProveedorAsync(string codigoProducto, string numero_idproveedor, string origen);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/SacaLineasConvenio", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
@@ -1469,20 +1469,20 @@ namespace SitioPortalProveedoresAdmin.WS_MesaCompras {
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.Objects.DataClasses.StructuralObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Entidades.PA_ObtenerComprasVentasEst_Result[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.EntityKeyMember[]))]
-        Entidades.Estadisticas[] SacaPresupuestoConvenio(Entidades.Estadisticas[] comprado, string idconvenio);
+        SitioPortalProveedoresAdmin.WS_MesaCompras.Estadisticas[] SacaPresupuestoConvenio(SitioPortalProveedoresAdmin.WS_MesaCompras.Estadisticas[] comprado, string idconvenio);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/SacaPresupuestoConvenio", ReplyAction="*")]
-        System.Threading.Tasks.Task<Entidades.Estadisticas[]> SacaPresupuestoConvenioAsync(Entidades.Estadisticas[] comprado, string idconvenio);
+        System.Threading.Tasks.Task<SitioPortalProveedoresAdmin.WS_MesaCompras.Estadisticas[]> SacaPresupuestoConvenioAsync(SitioPortalProveedoresAdmin.WS_MesaCompras.Estadisticas[] comprado, string idconvenio);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/SacaPresupuestoConvenioAnteriorAnio", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.Objects.DataClasses.StructuralObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Entidades.PA_ObtenerComprasVentasEst_Result[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.EntityKeyMember[]))]
-        Entidades.Estadisticas[] SacaPresupuestoConvenioAnteriorAnio(Entidades.Estadisticas[] comprado, string idconvenio);
+        SitioPortalProveedoresAdmin.WS_MesaCompras.Estadisticas[] SacaPresupuestoConvenioAnteriorAnio(SitioPortalProveedoresAdmin.WS_MesaCompras.Estadisticas[] comprado, string idconvenio);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/SacaPresupuestoConvenioAnteriorAnio", ReplyAction="*")]
-        System.Threading.Tasks.Task<Entidades.Estadisticas[]> SacaPresupuestoConvenioAnteriorAnioAsync(Entidades.Estadisticas[] comprado, string idconvenio);
+        System.Threading.Tasks.Task<SitioPortalProveedoresAdmin.WS_MesaCompras.Estadisticas[]> SacaPresupuestoConvenioAnteriorAnioAsync(SitioPortalProveedoresAdmin.WS_MesaCompras.Estadisticas[] comprado, string idconvenio);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ObtenerCabeceraOC", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
@@ -1499,10 +1499,10 @@ namespace SitioPortalProveedoresAdmin.WS_MesaCompras {
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.Objects.DataClasses.StructuralObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Entidades.PA_ObtenerComprasVentasEst_Result[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.EntityKeyMember[]))]
-        Entidades.DetalleOC[] ObtenerDetallesOC(string numeroOrdenCompra);
+        SitioPortalProveedoresAdmin.WS_MesaCompras.DetalleOC[] ObtenerDetallesOC(string numeroOrdenCompra);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ObtenerDetallesOC", ReplyAction="*")]
-        System.Threading.Tasks.Task<Entidades.DetalleOC[]> ObtenerDetallesOCAsync(string numeroOrdenCompra);
+        System.Threading.Tasks.Task<SitioPortalProveedoresAdmin.WS_MesaCompras.DetalleOC[]> ObtenerDetallesOCAsync(string numeroOrdenCompra);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/Obtenerprontopago", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
@@ -1559,10 +1559,10 @@ namespace SitioPortalProveedoresAdmin.WS_MesaCompras {
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.Objects.DataClasses.StructuralObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Entidades.PA_ObtenerComprasVentasEst_Result[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.EntityKeyMember[]))]
-        string GuardarOrdenCompra(Entidades.CabeceraOC[] cabecera, Entidades.DetalleOC[] detalles, bool es_modificacion, bool duplicar, string origen, Entidades.CantidadSolicitadaCab[] cantidadSolicitadaCab, Entidades.CantidadSolicitadaDet[] cantidadSolicitadaDet, Entidades.CompraAutomaticaCab[] compraAutomaticaCab, Entidades.CompraAutomaticaDet[] compraAutomaticaDet, Entidades.MC_PosiblesDeudasProveedor[] posiblesDeudasProveedor, Entidades.MesaCabeceraBonificacion mesaCabeceraBonificacion, Entidades.MesaDetalleBonificacion[] mesaDetalleBonificacion, Entidades.tbl_PosibleDeuda_cab posibleDeudaCab, Entidades.tbl_PosibleDeuda_det[] posibleDeudaDet);
+        string GuardarOrdenCompra(Entidades.CabeceraOC[] cabecera, SitioPortalProveedoresAdmin.WS_MesaCompras.DetalleOC[] detalles, bool es_modificacion, bool duplicar, string origen, Entidades.CantidadSolicitadaCab[] cantidadSolicitadaCab, SitioPortalProveedoresAdmin.WS_MesaCompras.CantidadSolicitadaDet[] cantidadSolicitadaDet, SitioPortalProveedoresAdmin.WS_MesaCompras.CompraAutomaticaCab[] compraAutomaticaCab, SitioPortalProveedoresAdmin.WS_MesaCompras.CompraAutomaticaDet[] compraAutomaticaDet, Entidades.MC_PosiblesDeudasProveedor[] posiblesDeudasProveedor, Entidades.MesaCabeceraBonificacion mesaCabeceraBonificacion, SitioPortalProveedoresAdmin.WS_MesaCompras.MesaDetalleBonificacion[] mesaDetalleBonificacion, SitioPortalProveedoresAdmin.WS_MesaCompras.tbl_PosibleDeuda_cab posibleDeudaCab, SitioPortalProveedoresAdmin.WS_MesaCompras.tbl_PosibleDeuda_det[] posibleDeudaDet);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/GuardarOrdenCompra", ReplyAction="*")]
-        System.Threading.Tasks.Task<string> GuardarOrdenCompraAsync(Entidades.CabeceraOC[] cabecera, Entidades.DetalleOC[] detalles, bool es_modificacion, bool duplicar, string origen, Entidades.CantidadSolicitadaCab[] cantidadSolicitadaCab, Entidades.CantidadSolicitadaDet[] cantidadSolicitadaDet, Entidades.CompraAutomaticaCab[] compraAutomaticaCab, Entidades.CompraAutomaticaDet[] compraAutomaticaDet, Entidades.MC_PosiblesDeudasProveedor[] posiblesDeudasProveedor, Entidades.MesaCabeceraBonificacion mesaCabeceraBonificacion, Entidades.MesaDetalleBonificacion[] mesaDetalleBonificacion, Entidades.tbl_PosibleDeuda_cab posibleDeudaCab, Entidades.tbl_PosibleDeuda_det[] posibleDeudaDet);
+        System.Threading.Tasks.Task<string> GuardarOrdenCompraAsync(Entidades.CabeceraOC[] cabecera, SitioPortalProveedoresAdmin.WS_MesaCompras.DetalleOC[] detalles, bool es_modificacion, bool duplicar, string origen, Entidades.CantidadSolicitadaCab[] cantidadSolicitadaCab, SitioPortalProveedoresAdmin.WS_MesaCompras.CantidadSolicitadaDet[] cantidadSolicitadaDet, SitioPortalProveedoresAdmin.WS_MesaCompras.CompraAutomaticaCab[] compraAutomaticaCab, SitioPortalProveedoresAdmin.WS_MesaCompras.CompraAutomaticaDet[] compraAutomaticaDet, Entidades.MC_PosiblesDeudasProveedor[] posiblesDeudasProveedor, Entidades.MesaCabeceraBonificacion mesaCabeceraBonificacion, SitioPortalProveedoresAdmin.WS_MesaCompras.MesaDetalleBonificacion[] mesaDetalleBonificacion, SitioPortalProveedoresAdmin.WS_MesaCompras.tbl_PosibleDeuda_cab posibleDeudaCab, SitioPortalProveedoresAdmin.WS_MesaCompras.tbl_PosibleDeuda_det[] posibleDeudaDet);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/ObtenerLineaConvenio", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
@@ -1599,10 +1599,10 @@ namespace SitioPortalProveedoresAdmin.WS_MesaCompras {
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.Objects.DataClasses.StructuralObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Entidades.PA_ObtenerComprasVentasEst_Result[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.EntityKeyMember[]))]
-        Entidades.Facturas[] SacaFacturasCompradas(string tipoProveedor, string numeroProveedor, int mes, int anio);
+        SitioPortalProveedoresAdmin.WS_MesaCompras.Facturas[] SacaFacturasCompradas(string tipoProveedor, string numeroProveedor, int mes, int anio);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/SacaFacturasCompradas", ReplyAction="*")]
-        System.Threading.Tasks.Task<Entidades.Facturas[]> SacaFacturasCompradasAsync(string tipoProveedor, string numeroProveedor, int mes, int anio);
+        System.Threading.Tasks.Task<SitioPortalProveedoresAdmin.WS_MesaCompras.Facturas[]> SacaFacturasCompradasAsync(string tipoProveedor, string numeroProveedor, int mes, int anio);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/CorreoAsistente", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
@@ -1619,10 +1619,10 @@ namespace SitioPortalProveedoresAdmin.WS_MesaCompras {
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.Objects.DataClasses.StructuralObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Entidades.PA_ObtenerComprasVentasEst_Result[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.EntityKeyMember[]))]
-        Entidades.tbl_PendienteOrdenCompraAprobacion[] GetRevisionOC(string numOrdenCompra);
+        SitioPortalProveedoresAdmin.WS_MesaCompras.tbl_PendienteOrdenCompraAprobacion[] GetRevisionOC(string numOrdenCompra);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/GetRevisionOC", ReplyAction="*")]
-        System.Threading.Tasks.Task<Entidades.tbl_PendienteOrdenCompraAprobacion[]> GetRevisionOCAsync(string numOrdenCompra);
+        System.Threading.Tasks.Task<SitioPortalProveedoresAdmin.WS_MesaCompras.tbl_PendienteOrdenCompraAprobacion[]> GetRevisionOCAsync(string numOrdenCompra);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/EnviarCorreos", ReplyAction="*")]
         [System.ServiceModel.XmlSerializerFormatAttribute(SupportFaults=true)]
@@ -1739,9 +1739,9 @@ namespace SitioPortalProveedoresAdmin.WS_MesaCompras {
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.Objects.DataClasses.StructuralObject))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(Entidades.PA_ObtenerComprasVentasEst_Result[]))]
         [System.ServiceModel.ServiceKnownTypeAttribute(typeof(System.Data.Entity.Core.EntityKeyMember[]))]
-        Entidades.Convenio_Articulo[] Saco_ConvenioArticulos_Convenio(string id_convenio, string origen);
+        SitioPortalProveedoresAdmin.WS_MesaCompras.Convenio_Articulo[] Saco_ConvenioArticulos_Convenio(string id_convenio, string origen);
         
         [System.ServiceModel.OperationContractAttribute(Action="http://tempuri.org/Saco_ConvenioArticulos_Convenio", ReplyAction="*")]
-        System.Threading.Tasks.Task<Entidades.Convenio_Articulo[]> Saco_ConvenioArticulos_ConvenioAsync(string id_convenio, string origen);
+        System.Threading.Tasks.Task<SitioPortalProveedoresAdmin.WS_MesaCompras.Convenio_Articulo[]> Saco_ConvenioArticulos_ConvenioAsync(string id_convenio, string origen);
     }
 }
