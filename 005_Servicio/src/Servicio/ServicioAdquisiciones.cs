@@ -1,0 +1,10 @@
+using Entidades;
+using System.Collections.Generic;
+using IServicio;
+
+namespace Servicio
+{
+    public partial class ServicioAdquisiciones : IServicioAdquisiciones
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using Entidades;
+using System.Collections.Generic;
+using System;
+using IServicio;
+
+namespace Servicio
+{
+    public partial class ServicioDigitalizacion : IServicioDigitalizacion
+    {
+    }
+}
