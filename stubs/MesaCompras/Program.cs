@@ -18,7 +18,7 @@ namespace MesaCompras
         const string sqlConveniosProveedor = @"SELECT id_convenio, nombre_corto, descripcion, estado, compania, tipo_idproveedor,
             numero_idproveedor, fecha_inicio_convenio, fecha_fin_convenio, periocidad_convenio AS periodicidad_convenio,
             id_linea, clase, laboratorio
-            FROM convenios WHERE numero_idproveedor = @ruc ORDER BY nombre_corto";
+            FROM dbo.Convenios WHERE numero_idproveedor = @ruc ORDER BY nombre_corto";
 
         static void Main()
         {
