@@ -133,7 +133,7 @@ namespace ServidorCorreo
                 else if (comando == "DATA")
                 {
                     if (destinatarios.Count == 0) { escritor.WriteLine("503 5.5.1 Falta RCPT TO"); continue; }
-                    escritor.WriteLine("354 Envíe el mensaje; termine con <CRLF>.<CRLF>");
+                    escritor.WriteLine("354 Envie el mensaje; termine con <CRLF>.<CRLF>");
                     StringBuilder mensaje = new StringBuilder();
                     mensaje.Append("X-Sender: " + remitente + "\r\n");
                     foreach (string destinatario in destinatarios)
@@ -156,7 +156,7 @@ namespace ServidorCorreo
                     escritor.WriteLine("250 2.0.0 OK");
                 else if (comando == "QUIT")
                 {
-                    escritor.WriteLine("221 2.0.0 Adiós");
+                    escritor.WriteLine("221 2.0.0 Adios");
                     return;
                 }
                 else
