@@ -14,11 +14,12 @@ namespace MesaCompras
 {
     class Program
     {
-        // The columns are named and ordered as the elements of WS_MesaCompras.Convenios.
+        // The supplier's agreements in force (estado 'A', as the agreement views of db/ read them); the columns
+        // are named and ordered as the elements of WS_MesaCompras.Convenios.
         const string sqlConveniosProveedor = @"SELECT id_convenio, nombre_corto, descripcion, estado, compania, tipo_idproveedor,
             numero_idproveedor, fecha_inicio_convenio, fecha_fin_convenio, periocidad_convenio AS periodicidad_convenio,
             id_linea, clase, laboratorio
-            FROM dbo.Convenios WHERE numero_idproveedor = @ruc ORDER BY nombre_corto";
+            FROM dbo.Convenios WHERE numero_idproveedor = @ruc AND estado = 'A' ORDER BY nombre_corto";
 
         static void Main()
         {
