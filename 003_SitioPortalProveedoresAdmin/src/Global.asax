@@ -1,0 +1,1 @@
+<%@ Application CodeBehind="Global.asax.cs" Inherits="SitioPortalProveedoresAdmin.Global" Language="C#" %>

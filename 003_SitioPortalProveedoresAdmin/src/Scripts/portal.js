@@ -1,0 +1,16 @@
+// Functions the pages' code-behind calls in its startup scripts: messages in a Bootstrap modal
+// (alerta, error, error1, success, alertify.error) and the supplier-search dialog (Modal.open/close).
+function mostrarMensaje(titulo, mensaje) {
+    $('#tituloMensajePortal').text(titulo);
+    $('#textoMensajePortal').html(mensaje);
+    $('#modalMensajePortal').modal('show');
+}
+function alerta(mensaje) { mostrarMensaje('Aviso', mensaje); }
+function error(mensaje) { mostrarMensaje('Error', mensaje); }
+function error1(mensaje) { mostrarMensaje('Aviso', mensaje); }
+function success(mensaje) { mostrarMensaje('Correcto', mensaje); }
+var alertify = { error: function (mensaje) { mostrarMensaje('Error', mensaje); } };
+var Modal = {
+    open: function () { $('#modalBusqueda').modal('show'); },
+    close: function () { $('#modalBusqueda').modal('hide'); $('.modal-backdrop').remove(); }
+};
