@@ -5,6 +5,7 @@ using System.Data;
 using System.Collections.Generic;
 using Newtonsoft.Json;
 using Entidades;
+using BaseProveedores = Entidades.BaseProveedores;
 using System.Linq;
 using AccesoZALNETRA_API;
 using System.Web.Services;

@@ -915,9 +915,9 @@ namespace SitioPortalProveedoresAdmin
                 }
                 // The barcode list is walked from the last item to the first so that RemoveAt does
                 // not shift the indexes still to be visited. Entries whose value is "0", "manual"
-                // or empty are dropped before saving. The removal acts on the page's own ListBox,
+                // or empty are dropped before saving. The removal acts on the page's own DropDownList,
                 // so those items are also gone from the control for the rest of the request.
-                ListBox ltsCodigoEan13AuxList1 = ltsCodigoEan13;
+                DropDownList ltsCodigoEan13AuxList1 = ltsCodigoEan13;
                 string[] ltsCodigoEan13AuxList2 = { "0", "manual", "" };
                 for (int i = ltsCodigoEan13AuxList1.Items.Count - 1; i >= 0; i--)
                 {

@@ -318,6 +318,38 @@ namespace SitioPortalProveedoresAdmin
             gvDocumentosSolicitud.DataBind();
 
         }
+        /// <summary>
+        /// Binds the request's stored barcodes to ltsCodigoEan13 (text and value: the EAN-13 code);
+        /// a null answer binds an empty list.
+        /// </summary>
+        public void CargarCodigoBarras(string id_solcitud)
+        {
+            Entidades.BaseProveedores.tbl_SolicitudCodigoBarras[] lista = cl.loadCodigoBarra(id_solcitud);
+            ltsCodigoEan13.DataTextField = "sca_ean13";
+            ltsCodigoEan13.DataValueField = "sca_ean13";
+            ltsCodigoEan13.DataSource = lista ?? new Entidades.BaseProveedores.tbl_SolicitudCodigoBarras[0];
+            ltsCodigoEan13.DataBind();
+        }
+        /// <summary>
+        /// Refreshes the icons of the upload buttons built by activarDocumentosPorParametrizado:
+        /// the attached-PDF icon where the type already has a PDF, the image icon on the images row.
+        /// </summary>
+        public void actualizarIconosBotonesImagenes()
+        {
+            string resultado = cl.getDocumentosSolicitudes(lblNrosolicitud.Text, ".pdf", "CREACION");
+            List<tbl_DocumentosSolicitudArticulos> documentos = JsonConvert.DeserializeObject<List<tbl_DocumentosSolicitudArticulos>>(resultado);
+            foreach (GridViewRow row in gvDocumentos.Rows)
+            {
+                ImageButton btn = row.FindControl("PlaceHolder1").FindControl(row.Cells[0].Text) as ImageButton;
+                if (btn == null)
+                    continue;
+                if (documentos.FindLast(x => x.dsa_idtipodocumento == Convert.ToInt32(row.Cells[0].Text)) != null)
+                    btn.ImageUrl = "images/pdfadjunto.png";
+                string descripcion = HttpUtility.HtmlDecode(row.Cells[1].Text).ToLower();
+                if (descripcion.EndsWith("imagenes") || descripcion.EndsWith("imágenes"))
+                    btn.ImageUrl = "images/image.png";
+            }
+        }
         public void visualizarDocumentoSolicitud(object sender, EventArgs e)
         {
             var fileUpload = this.archivoUpload;

@@ -474,6 +474,58 @@ namespace SitioPortalProveedoresAdmin
 
             #endregion Tipo de Embalaje Secundario
         }
+        /// <summary>
+        /// Fills the lists that cargarTipoProducto and cargarDatosCodificacion leave empty
+        /// (laboratory, division, concentration, responsible line), as FormularioProducto's
+        /// cargarDatos does; cargarCamposSolicitudEdit then selects the request's values. "-1" is
+        /// the placeholder and "-2" the "Otro" choice.
+        /// </summary>
+        public void cargarDatos()
+        {
+            tbl_UsuarioProveedorComprador nombresUsuario = (tbl_UsuarioProveedorComprador)Session["nombresUsuario"];
+            int clase;
+            // A user class that is not numeric is sent as -99.
+            if (!int.TryParse(nombresUsuario.usrpc_clase, out clase))
+                clase = -99;
+            List<vta_ConveniosUsuariosNoAdministrativos> laboratorios = JsonConvert.DeserializeObject<List<vta_ConveniosUsuariosNoAdministrativos>>(
+                cl.getConvenioUsuarioNoAdministrativoPorIdProvClase(nombresUsuario.usrpc_numero_idproveedor, clase));
+            laboratorios.Add(new vta_ConveniosUsuariosNoAdministrativos { clase = "-2", nombre_corto = "-- Otro --" });
+            ddlLFabricante.DataSource = laboratorios;
+            ddlLFabricante.DataValueField = "clase";
+            ddlLFabricante.DataTextField = "nombre_corto";
+            ddlLFabricante.DataBind();
+
+            // Divisions are those of the laboratory of the request kept in Session["Solicitud"].
+            tbl_SolicitudArticulos solicitud = (tbl_SolicitudArticulos)Session["Solicitud"];
+            List<tbl_lineas> divisiones = JsonConvert.DeserializeObject<List<tbl_lineas>>(cl.gettbl_lineasByClase(solicitud.sa_laboratorio));
+            foreach (tbl_lineas linea in divisiones)
+                linea.primaryKey = linea.Compania + "-" + linea.linea + "-" + linea.clase;
+            divisiones.Add(new tbl_lineas { descripcion = "--Seleccione--", primaryKey = "-1" });
+            ddlDivision.DataSource = divisiones;
+            ddlDivision.DataValueField = "primaryKey";
+            ddlDivision.DataTextField = "descripcion";
+            ddlDivision.DataBind();
+            ddlDivision.SelectedValue = "-1";
+
+            // As with the other catalogues, the first entry returned is dropped.
+            List<tbl_concentracion> concentraciones = JsonConvert.DeserializeObject<List<tbl_concentracion>>(cl.getCargarConcentraciones());
+            concentraciones.RemoveAt(0);
+            concentraciones.Add(new tbl_concentracion { descripcion = "--Otros--", idconcentracion = -2 });
+            concentraciones.Add(new tbl_concentracion { descripcion = "--Seleccione--", idconcentracion = -1 });
+            ddlConcentracion.DataSource = concentraciones;
+            ddlConcentracion.DataValueField = "idconcentracion";
+            ddlConcentracion.DataTextField = "descripcion";
+            ddlConcentracion.DataBind();
+            ddlConcentracion.SelectedValue = "-1";
+
+            List<SI_Responsable_Articulo> responsables = JsonConvert.DeserializeObject<List<SI_Responsable_Articulo>>(cl.GetSI_Responsable_Articulo());
+            responsables.Add(new SI_Responsable_Articulo { rea_descripcion = "--Seleccione--", rea_id_responsable = -1 });
+            ddlLinea.DataSource = responsables;
+            ddlLinea.DataValueField = "rea_id_responsable";
+            ddlLinea.DataTextField = "rea_descripcion";
+            ddlLinea.DataBind();
+            ddlLinea.SelectedValue = "-1";
+        }
         #endregion métodos
     }
 }

@@ -513,5 +513,24 @@ namespace SitioPortalProveedoresAdmin
                 Session["actualTab"] = lastTab;
             }
         }
+        /// <summary>
+        /// Rebuilds the article name (txtNombre and lblarticulo) from brand, pharmaceutical form,
+        /// concentrations, model and presentation, as ddlFFarmaceutica_SelectedIndexChanged does.
+        /// </summary>
+        public void txtNombresArticulo()
+        {
+            string formaFarmaceutica = ddlFFarmaceutica.SelectedItem.ToString().Equals("--Otros--") ? txtOtraFormaFarmaceutica.Text : ddlFFarmaceutica.SelectedItem.ToString();
+            string familia = ddlFamilia.SelectedValue.Equals("-1") ? "" : ddlFamilia.SelectedItem.ToString() + " ";
+            if (TabPanel2.Enabled)
+            {
+                // Up to two concentrations are joined with "/"; with more, none goes in the name.
+                var concentraciones = cl.loadOtraConcentracion(lblNrosolicitud.Text).ToList();
+                string concentracion = concentraciones.Count > 2 ? "" : string.Join("/", concentraciones.OrderBy(x => x.sa_concentracion).Select(d => d.sa_concentracion));
+                txtNombre.Text = (lbTipoMedicina.SelectedValue.Equals("8") ? familia : "") + txtMarca.Text + " " + formaFarmaceutica + " " + concentracion + " " + txtModelo.Text + " " + txtPresentacion.Text;
+            }
+            else
+                txtNombre.Text = txtMarca.Text + " " + familia + txtModelo.Text + " " + txtPresentacion.Text;
+            lblarticulo.Text = txtNombre.Text;
+        }
     }
 }

@@ -190,5 +190,69 @@ namespace SitioPortalProveedoresAdmin
             ddlCat5.SelectedValue = lclasi1[lclasi1.Count - 1].ca_id.ToString();
             ddlCat5.Enabled = true;
         }
+        /// <summary>
+        /// Binds gvDocumentos to the documents ("D") set up for the selected product type, builds
+        /// their upload buttons and numbers the rows, as FormularioProducto does.
+        /// </summary>
+        public void activarDocumentosPorParametrizado()
+        {
+            gvDocumentos.DataSource = buscarParametrizado(Convert.ToInt32(ddlProducto.SelectedValue), "D");
+            gvDocumentos.DataBind();
+            cargarBotonesImagenes();
+            int numero = 1;
+            foreach (GridViewRow row in gvDocumentos.Rows)
+                row.Cells[1].Text = numero++ + ". " + row.Cells[1].Text;
+        }
+
+        /// <summary>
+        /// Active document types set up for the product type whose td_tipo is tipoParametrizado
+        /// ("P" screens, "D" documents).
+        /// </summary>
+        public List<tbl_TipoDocumento> buscarParametrizado(int idTipoProducto, string tipoParametrizado)
+        {
+            List<tbl_ParametrizadoTipoProducto> parametrizados = JsonConvert.DeserializeObject<List<tbl_ParametrizadoTipoProducto>>(cl.getParametrizado(idTipoProducto));
+            List<tbl_TipoDocumento> documentos = new List<tbl_TipoDocumento>();
+            foreach (tbl_ParametrizadoTipoProducto item in parametrizados.FindAll(x => x.ptp_estado))
+            {
+                List<tbl_TipoDocumento> tipoDoc = JsonConvert.DeserializeObject<List<tbl_TipoDocumento>>(cl.BuscarDocumentos(item.ptp_id_documento.ToString(), false));
+                if (tipoDoc != null && tipoDoc.Count > 0 && tipoDoc[0].td_tipo.Equals(tipoParametrizado))
+                    documentos.Add(tipoDoc[0]);
+            }
+            return documentos;
+        }
+
+        /// <summary>
+        /// Disables the data tabs; aplicarParametrizadoPantallas enables those set up.
+        /// </summary>
+        public void desactivarTodasPantallas()
+        {
+            TabPanel1.Enabled = false;
+            TabPanel2.Enabled = false;
+            TabPanel3.Enabled = false;
+            TabPanel4.Enabled = false;
+            TabPanel5.Enabled = false;
+        }
+
+        /// <summary>
+        /// Enables the tabs whose screen ("P") is set up for the product type, by description.
+        /// </summary>
+        public void aplicarParametrizadoPantallas(int idTipoProducto)
+        {
+            List<tbl_TipoDocumento> activos = buscarParametrizado(idTipoProducto, "P");
+            desactivarTodasPantallas();
+            foreach (tbl_TipoDocumento item in activos)
+            {
+                if (item.td_descripcion.Equals("DESCRIPCIÓN ARTÍCULO"))
+                    TabPanel1.Enabled = true;
+                if (item.td_descripcion.Equals("MEDICINA"))
+                    TabPanel2.Enabled = true;
+                if (item.td_descripcion.Equals("OTROS"))
+                    TabPanel3.Enabled = true;
+                if (item.td_descripcion.Equals("DESCRIPCIONES COMERCIALES"))
+                    TabPanel4.Enabled = true;
+                if (item.td_descripcion.Equals("CARGA ARCHIVOS"))
+                    TabPanel5.Enabled = true;
+            }
+        }
     }
 }
