@@ -5,5 +5,7 @@ namespace Entidades
     /// </summary>
     public partial class tbl_marca
     {
+        public int idmarca { get; set; }
+        public string descripcion { get; set; }
     }
 }
