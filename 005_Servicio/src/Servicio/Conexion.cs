@@ -6,12 +6,15 @@ namespace Servicio
     /// <summary>
     /// Opens a connection to the PostgreSQL database named by the connection string
     /// "EasyGestionEmpresarial" of the program's configuration (the WCF service's Web.config).
+    /// Enlist is off: under Mono's WCF hosting, request threads were seen to carry an ambient System.Transactions
+    /// transaction that nothing completes, and a connection enlisted in it leaves its writes uncommitted
+    /// (the session stays "idle in transaction", holding its locks). No service uses ambient transactions.
     /// </summary>
     internal static class Conexion
     {
         public static NpgsqlConnection Abrir()
         {
-            NpgsqlConnection conexion = new NpgsqlConnection(ConfigurationManager.ConnectionStrings["EasyGestionEmpresarial"].ConnectionString);
+            NpgsqlConnection conexion = new NpgsqlConnection(new NpgsqlConnectionStringBuilder(ConfigurationManager.ConnectionStrings["EasyGestionEmpresarial"].ConnectionString) { Enlist = false }.ConnectionString);
             conexion.Open();
             return conexion;
         }
