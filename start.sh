@@ -60,13 +60,14 @@ exe() { ls "$raiz/stubs/$1/bin/Debug/$1.exe" 2>/dev/null; }
 [ -n "$(exe MesaCompras)" ] && { iniciar MesaCompras 8092 mono "$(exe MesaCompras)" || exit 1; }
 [ -n "$(exe EasyLogin)" ] && { iniciar EasyLogin 8093 mono "$(exe EasyLogin)" || exit 1; }
 
-# The WCF service (8081) and the site (8080): nginx in front of fastcgi-mono-server4.
+# The WCF service (8081) and the site (8080): nginx in front of fastcgi-mono-server4, started again
+# if it stops (Mono's server can fall over when a rebuilt dll recycles the application).
 mkdir -p .run/nginx-tmp
 if [ -f 004_WCFPortalAdmin/src/bin/WCF_PortalAdmin.dll ]; then
-  iniciar fastcgi-wcf 9081 fastcgi-mono-server4 "/applications=/:$raiz/004_WCFPortalAdmin/src" /socket=tcp:127.0.0.1:9081 || exit 1
+  iniciar fastcgi-wcf 9081 bash -c "while :; do fastcgi-mono-server4 /applications=/:$raiz/004_WCFPortalAdmin/src /socket=tcp:127.0.0.1:9081; sleep 1; done" || exit 1
 fi
 if [ -f 003_SitioPortalProveedoresAdmin/src/bin/SitioPortalProveedoresAdmin.dll ]; then
-  iniciar fastcgi-sitio 9080 fastcgi-mono-server4 "/applications=/:$raiz/003_SitioPortalProveedoresAdmin/src" /socket=tcp:127.0.0.1:9080 || exit 1
+  iniciar fastcgi-sitio 9080 bash -c "while :; do fastcgi-mono-server4 /applications=/:$raiz/003_SitioPortalProveedoresAdmin/src /socket=tcp:127.0.0.1:9080; sleep 1; done" || exit 1
 fi
 escucha 8080 || nginx -p "$raiz/" -c servidor/nginx.conf || exit 1
 esperar 8080 nginx || exit 1

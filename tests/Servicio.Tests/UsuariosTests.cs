@@ -143,11 +143,13 @@ namespace Servicio.Tests
         }
 
         [Fact]
-        public void ValidarEmail_UnCorreoYaUsadoOMalFormadoNoSeAcepta()
+        public void UnCorreoMalFormadoNoSeAceptaYUnoYaUsadoNoCreaOtroUsuario()
         {
-            Assert.True(servicio.validarEmail(marca + "@proveedores.example"));
-            Assert.False(servicio.validarEmail("Mario.Lopez@Proveedores.example"));
+            Assert.True(servicio.validarEmail("Mario.Lopez@Proveedores.example"));
             Assert.False(servicio.validarEmail("sin-arroba.example"));
+            tbl_UsuarioProveedorComprador usu = Nuevo();
+            usu.usrpc_usuario += "b";
+            Assert.Contains("ya está registrado", servicio.IngresarUsuarioProveedorComprador(usu));
         }
 
         [Fact]
@@ -158,6 +160,7 @@ namespace Servicio.Tests
             Assert.Equal("Activo", usu.usrpc_estado);
             Assert.Equal("S", usu.usrpc_cambio_clave);
             Assert.Equal(Alfa, Ingreso(usu.usrpc_usuario, Alfa).numero_idproveedor);
+            usu.usrpc_correo_contacto = "otro." + usu.usrpc_correo_contacto;
             Assert.Contains("ya existe", servicio.IngresarUsuarioProveedorComprador(usu));
             Assert.Single(Json<List<tbl_UsuarioProveedorComprador>>(servicio.getUsuariosProveedorCompradorPorUsuario(usu.usrpc_usuario)));
         }

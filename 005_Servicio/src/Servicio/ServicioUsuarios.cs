@@ -105,21 +105,23 @@ namespace Servicio
         }
 
         // true when the e-mail may be used: well formed and held by no portal user (AdministracionUsuarios saves only then).
+        // The site checks the address a user row is edited with (its own one included), so this is the
+        // form of the address; a new user with an address already in use is refused on creation.
         public bool validarEmail(string email)
         {
-            if (email == null || !Regex.IsMatch(email.Trim(), @"^[^@\s,]+@[^@\s,]+\.[^@\s,]+$"))
-                return false;
-            using (NpgsqlConnection conexion = Conexion.Abrir())
-            {
-                return !conexion.ExecuteScalar<bool>("SELECT EXISTS (SELECT 1 FROM ppr.tbl_UsuarioProveedorComprador WHERE lower(usrpc_correo_contacto) = lower(@email))", new { email = email.Trim() });
-            }
+            return email != null && Regex.IsMatch(email.Trim(), @"^[^@\s,]+@[^@\s,]+\.[^@\s,]+$");
         }
         #endregion
 
         #region USUARIOS PROVEEDOR
-        // A user name is taken once: it is what the user signs in with.
+        // A user name is taken once: it is what the user signs in with; an e-mail address too.
         public string IngresarUsuarioProveedorComprador(tbl_UsuarioProveedorComprador usu)
         {
+            using (NpgsqlConnection conexion = Conexion.Abrir())
+            {
+                if (conexion.ExecuteScalar<bool>("SELECT EXISTS (SELECT 1 FROM ppr.tbl_UsuarioProveedorComprador WHERE lower(usrpc_correo_contacto) = lower(@correo))", new { correo = (usu.usrpc_correo_contacto ?? "").Trim() }))
+                    return "El correo " + usu.usrpc_correo_contacto + " ya está registrado.";
+            }
             return Ejecutar("INSERT INTO ppr.tbl_UsuarioProveedorComprador (usrpc_numero_idproveedor, usrpc_tipo_idproveedor, usrpc_clase, usrpc_laboratorio, usrpc_nombres_contacto, usrpc_apellidos_contacto, " +
                 "usrpc_correo_contacto, usrpc_telefono_contacto, usrpc_usuario, usrpc_clave, usrpc_estado, usrpc_cambio_clave, usrpc_usuario_ingreso) " +
                 "SELECT @usrpc_numero_idproveedor, @usrpc_tipo_idproveedor, @usrpc_clase, @usrpc_laboratorio, @usrpc_nombres_contacto, @usrpc_apellidos_contacto, @usrpc_correo_contacto, @usrpc_telefono_contacto, " +
