@@ -43,7 +43,7 @@ namespace Sitio.Tests
             return Leer(cliente.GetAsync(Sitio + pagina).Result);
         }
 
-        /// <summary>Posts the form back: a button (by ID), or with evento a control whose
+        /// <summary>Posts the form back: a button (by ID; an image button sends its click point), or with evento a control whose
         /// __doPostBack sends the event (link buttons, auto-postback lists, grid commands).</summary>
         public string Enviar(string control, Dictionary<string, string> campos = null, string argumento = "", bool evento = false)
         {
@@ -55,15 +55,22 @@ namespace Sitio.Tests
                 datos["__EVENTTARGET"] = Nombre(control);
                 datos["__EVENTARGUMENT"] = argumento;
             }
+            else if (Atributo(Regex.Match(Html, "<input[^>]*name=\"" + Regex.Escape(Nombre(control)) + "\"[^>]*>").Value, "type") == "image")
+            {
+                datos[Nombre(control) + ".x"] = "1";
+                datos[Nombre(control) + ".y"] = "1";
+            }
             else
                 datos[Nombre(control)] = Valor(control);
             return Leer(cliente.PostAsync(Url, new FormUrlEncodedContent(datos)).Result);
         }
 
-        /// <summary>The form's name for a control ID (ctl00$ContentPlaceHolder1$id under a master page).</summary>
+        /// <summary>The form's name for a control ID (ctl00$ContentPlaceHolder1$id under a master page); for a control
+        /// with no input of its own (a grid, a link) the name its __doPostBack calls send.</summary>
         public string Nombre(string id)
         {
             Match m = Regex.Match(Html, "name=\"([^\"]*\\$" + Regex.Escape(id) + "|" + Regex.Escape(id) + ")\"");
+            if (!m.Success) m = Regex.Match(Html, "__doPostBack\\(&#39;([^&]*\\$" + Regex.Escape(id) + ")&#39;");
             return m.Success ? HttpUtility.HtmlDecode(m.Groups[1].Value) : id;
         }
 

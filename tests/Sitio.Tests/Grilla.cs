@@ -1,0 +1,35 @@
+using System.Text.RegularExpressions;
+using System.Web;
+
+namespace Sitio.Tests
+{
+    /// <summary>Reads a rendered GridView: the row that shows a text, and in it the command arguments, the
+    /// postback target of a link and the form names of the row's inputs.</summary>
+    public static class Grilla
+    {
+        public static string Fila(string html, string texto)
+        {
+            foreach (Match m in Regex.Matches(html, "<tr[^>]*>((?:(?!<tr).)*?)</tr>", RegexOptions.Singleline))
+                if (HttpUtility.HtmlDecode(m.Groups[1].Value).Contains(texto)) return m.Groups[1].Value;
+            return null;
+        }
+
+        /// <summary>The argument of a grid command in the row, e.g. "Edit$3".</summary>
+        public static string Comando(string fila, string comando)
+        {
+            return Regex.Match(fila, comando + "\\$\\d+").Value;
+        }
+
+        /// <summary>The control a link of the row posts back (__doPostBack('x','')), by the link's text.</summary>
+        public static string Enlace(string fila, string texto)
+        {
+            return Regex.Match(fila, "__doPostBack\\(&#39;([^&]*)&#39;,&#39;&#39;\\)\"[^>]*>" + texto + "<").Groups[1].Value;
+        }
+
+        /// <summary>The form name of the row's input whose name ends with final (a select, a text box, a check box).</summary>
+        public static string Campo(string fila, string final)
+        {
+            return Regex.Match(fila, "name=\"([^\"]*" + Regex.Escape(final) + ")\"").Groups[1].Value;
+        }
+    }
+}
