@@ -56,11 +56,14 @@ namespace Sitio.Tests
         }
 
         [Fact]
-        public void SinSesionLlevaAlIngreso()
+        public void SinSesionLlevaAlIngresoYConElModuloCatalogoProductoEntra()
         {
             Navegador navegador = new Navegador();
             navegador.Abrir("AdministracionProductos.aspx");
             Assert.EndsWith("Login.aspx", navegador.Url);
+            navegador = Navegador.ConSesion("usuario.prueba", "Prueba.2024");
+            navegador.Abrir("AdministracionProductos.aspx");
+            Assert.EndsWith("AdministracionProductos.aspx", navegador.Url);
         }
     }
 }
