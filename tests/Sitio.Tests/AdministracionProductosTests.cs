@@ -23,7 +23,7 @@ namespace Sitio.Tests
                 navegador.Enviar("gvProducto", null, Grilla.Comando(fila, "Edit"), evento: true);
                 fila = Grilla.Fila(navegador.Html, "Cancelar");
                 navegador.Enviar(Grilla.Enlace(fila, "Guardar"), new Dictionary<string, string>
-                    { { Grilla.Campo(fila, "$ctl00"), nombre + " editado" }, { Grilla.Campo(fila, "$ddlEstado"), "INACTIVO" } }, evento: true);
+                    { { Grilla.Texto(fila), nombre + " editado" }, { Grilla.Campo(fila, "$ddlEstado"), "INACTIVO" } }, evento: true);
                 Assert.Contains("El producto se actualizó correctamente.", navegador.Html);
 
                 using (NpgsqlConnection conexion = Navegador.Conexion())

@@ -31,5 +31,11 @@ namespace Sitio.Tests
         {
             return Regex.Match(fila, "name=\"([^\"]*" + Regex.Escape(final) + ")\"").Groups[1].Value;
         }
+
+        /// <summary>The form name of the row's first text box (a bound column in edit mode).</summary>
+        public static string Texto(string fila)
+        {
+            return Regex.Match(fila, "<input type=\"text\"[^>]*name=\"([^\"]*)\"").Groups[1].Value;
+        }
     }
 }
