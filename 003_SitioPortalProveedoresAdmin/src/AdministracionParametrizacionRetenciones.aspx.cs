@@ -39,7 +39,8 @@ namespace SitioPortalProveedoresAdmin
                 {
                     Response.Redirect("Login.aspx");
                 }
-                this.Page.UnobtrusiveValidationMode = System.Web.UI.UnobtrusiveValidationMode.None;
+                // Mono's System.Web has no Page.UnobtrusiveValidationMode (the method is missing at run time); its validators
+                // always render the classic script, which is what UnobtrusiveValidationMode.None asked for.
                 // Lists are bound and preselected only on first load; on postback the dropdowns
                 // keep the user's choices from view state.
                 if (!IsPostBack)
