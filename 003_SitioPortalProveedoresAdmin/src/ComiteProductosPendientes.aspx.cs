@@ -99,6 +99,8 @@ namespace SitioPortalProveedoresAdmin
 
                 DropDownList ddlSucursales = (DropDownList)rowGrid.FindControl("ddlSucursales");
                 lstSucursales = JsonConvert.DeserializeObject<List<VSucursal>>(StrSucursales);
+                // The value field is filled here, as the other pages do ("Compania-Sucursal"): Mono's list binding refuses a null value.
+                lstSucursales.ForEach(x => x.vs_primaryKey = x.Compania + "-" + x.Sucursal);
                 // Each row starts from its own fresh copy of the branch list, deserialized again
                 // from the same JSON, so removals for one request never affect another row's
                 // dropdown. Branches already listed as restrictions are removed, matched on both
