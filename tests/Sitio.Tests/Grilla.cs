@@ -32,6 +32,15 @@ namespace Sitio.Tests
             return Regex.Match(fila, "name=\"([^\"]*" + Regex.Escape(final) + ")\"").Groups[1].Value;
         }
 
+        /// <summary>The form name of the row's image button with that alternate text (an image command field).</summary>
+        public static string Imagen(string fila, string alternativo)
+        {
+            foreach (Match m in Regex.Matches(fila, "<input[^>]*>"))
+                if (m.Value.Contains("type=\"image\"") && m.Value.Contains("alt=\"" + alternativo + "\""))
+                    return Regex.Match(m.Value, "name=\"([^\"]*)\"").Groups[1].Value;
+            return null;
+        }
+
         /// <summary>The form name of the row's first text box (a bound column in edit mode).</summary>
         public static string Texto(string fila)
         {

@@ -49,7 +49,8 @@ namespace Sitio.Tests
         {
             Dictionary<string, string> datos = Campos();
             foreach (KeyValuePair<string, string> campo in campos ?? new Dictionary<string, string>())
-                datos[Nombre(campo.Key)] = campo.Value;
+                if (campo.Value == null) datos.Remove(Nombre(campo.Key)); // a check box left unticked
+                else datos[Nombre(campo.Key)] = campo.Value;
             if (evento)
             {
                 datos["__EVENTTARGET"] = Nombre(control);
