@@ -14,6 +14,23 @@ namespace Sitio.Tests
             return null;
         }
 
+        /// <summary>The row of the grid with that ID that shows texto, read with the grid's own nesting (a row may hold
+        /// tables of its own, as a radio button list renders).</summary>
+        public static string Fila(string html, string grilla, string texto)
+        {
+            int inicio = Regex.Match(html, "<table[^>]*id=\"[^\"]*" + grilla + "\"").Index, nivel = 0, fila = -1;
+            foreach (Match m in new Regex("</?(table|tr)[\\s>]").Matches(html, inicio))
+            {
+                bool cierre = m.Value[1] == '/';
+                if (m.Groups[1].Value == "table") nivel += cierre ? -1 : 1;
+                else if (nivel == 1 && !cierre) fila = m.Index;
+                else if (nivel == 1 && fila >= 0 && HttpUtility.HtmlDecode(html.Substring(fila, m.Index - fila)).Contains(texto))
+                    return html.Substring(fila, m.Index - fila);
+                if (nivel == 0) break;
+            }
+            return null;
+        }
+
         /// <summary>The argument of a grid command in the row, e.g. "Edit$3".</summary>
         public static string Comando(string fila, string comando)
         {
