@@ -44,8 +44,9 @@ namespace Sitio.Tests
         }
 
         /// <summary>Posts the form back: a button (by ID; an image button sends its click point), or with evento a control whose
-        /// __doPostBack sends the event (link buttons, auto-postback lists, grid commands).</summary>
-        public string Enviar(string control, Dictionary<string, string> campos = null, string argumento = "", bool evento = false)
+        /// __doPostBack sends the event (link buttons, auto-postback lists, grid commands). With archivo (the file
+        /// input's ID, a file name and its bytes) the form goes as multipart/form-data.</summary>
+        public string Enviar(string control, Dictionary<string, string> campos = null, string argumento = "", bool evento = false, Tuple<string, string, byte[]> archivo = null)
         {
             Dictionary<string, string> datos = Campos();
             foreach (KeyValuePair<string, string> campo in campos ?? new Dictionary<string, string>())
@@ -63,7 +64,13 @@ namespace Sitio.Tests
             }
             else
                 datos[Nombre(control)] = Valor(control);
-            return Leer(cliente.PostAsync(Url, new FormUrlEncodedContent(datos)).Result);
+            if (archivo == null)
+                return Leer(cliente.PostAsync(Url, new FormUrlEncodedContent(datos)).Result);
+            MultipartFormDataContent partes = new MultipartFormDataContent();
+            foreach (KeyValuePair<string, string> dato in datos)
+                partes.Add(new StringContent(dato.Value), "\"" + dato.Key + "\"");
+            partes.Add(new ByteArrayContent(archivo.Item3), "\"" + Nombre(archivo.Item1) + "\"", "\"" + archivo.Item2 + "\"");
+            return Leer(cliente.PostAsync(Url, partes).Result);
         }
 
         /// <summary>The form's name for a control ID (ctl00$ContentPlaceHolder1$id under a master page); for a control
