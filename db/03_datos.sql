@@ -4,11 +4,12 @@
 -- WHO SIGNS IN
 --   Employees (dbo.Usuario; passwords live in the EasyLogin stand-in, stubs/EasyLogin/App.config):
 --     NombreCorto     Cedula      Name            Password     Modules of application "PPRA"
---     usuario.demo    0910000001  Ana Demo        Demo.2024    all 12: CatalogoCaracteristicas, CatalogoDocumento,
+--     usuario.demo    0910000001  Ana Demo        Demo.2024    all 13: CatalogoCaracteristicas, CatalogoDocumento,
 --                                                             CatalogoMedicina, CatalogoProducto, ParametrizadoAtributos,
---                                                             ParametrizadoRetencion, PendientesCodificacion,
---                                                             PendientesComite, PendientesControlados,
---                                                             PendientesInventario, Reporte, CrearUsuario
+--                                                             ParametrizadoRetencion, PendientesAdquisiciones,
+--                                                             PendientesCodificacion, PendientesComite,
+--                                                             PendientesControlados, PendientesInventario, Reporte,
+--                                                             CrearUsuario
 --     usuario.prueba  0910000002  Pedro Prueba    Prueba.2024  CatalogoProducto, CatalogoMedicina, Reporte only
 --                                                             (+ PendientesCodificacion with Habilitado = false and
 --                                                             PendientesComite under application "MESA": neither
@@ -78,7 +79,7 @@ INSERT INTO dbo.Usuario (NombreCorto, Cedula, Nombre, Apellido, Email, Perfil_Re
 INSERT INTO dbo.Atribuciones (NombreCorto, Aplicacion, Modulo, Transaccion, Habilitado, ENVIO_POS, rol_id)
 SELECT 'usuario.demo', 'PPRA', m, 'ACCESO', true, 'N', 1
 FROM unnest(ARRAY['CatalogoCaracteristicas', 'CatalogoDocumento', 'CatalogoMedicina', 'CatalogoProducto',
-                  'ParametrizadoAtributos', 'ParametrizadoRetencion', 'PendientesCodificacion', 'PendientesComite',
+                  'ParametrizadoAtributos', 'ParametrizadoRetencion', 'PendientesAdquisiciones', 'PendientesCodificacion', 'PendientesComite',
                   'PendientesControlados', 'PendientesInventario', 'Reporte', 'CrearUsuario']) AS m;
 INSERT INTO dbo.Atribuciones (NombreCorto, Aplicacion, Modulo, Transaccion, Habilitado, ENVIO_POS, rol_id) VALUES
 ('usuario.prueba', 'PPRA', 'CatalogoProducto',       'ACCESO', true,  'N', 2),
@@ -238,7 +239,7 @@ INSERT INTO ppr.tbl_TipoDocumento (td_id, td_descripcion, td_estado, td_plantill
 (12, 'CARGA ARCHIVOS',                                 'ACTIVO',   false, 'P', 'usuario.demo'),
 (13, 'DATOS COMERCIALIZACIÓN',                         'ACTIVO',   false, 'P', 'usuario.demo'),
 (14, 'CARGA MASIVA',                                   'ACTIVO',   false, 'P', 'usuario.demo'),
-(15, 'IMÁGENES DEL PRODUCTO',                          'ACTIVO',   true,  'D', 'usuario.demo'),
+(15, 'CARGA DE IMÁGENES',                              'ACTIVO',   true,  'D', 'usuario.demo'),
 (16, 'FICHA TÉCNICA',                                  'ACTIVO',   false, 'D', 'usuario.demo'),
 (17, 'CERTIFICADO DE ANÁLISIS',                        'ACTIVO',   false, 'D', 'usuario.demo'),
 (18, 'PROYECCIÓN DE CONTROLADOS',                      'ACTIVO',   true,  'D', 'usuario.demo'),
