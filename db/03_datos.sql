@@ -107,9 +107,9 @@ INSERT INTO dbo.Proveedor (tipo_idproveedor, numero_idproveedor, nombre_razon, n
     excento_iva, convertibilidad, grupo_pertenece, Retiene_fuente, prov_origen, prov_origen_pais,
     prov_pago_tarjeta, prov_exportador_habitual, prov_sin_fines_lucro, prov_rimpe_emprendedores,
     prov_rimpe_negocios_populares, prov_gran_contribuyente) VALUES
-('R', '1790000001001', 'LABORATORIOS ALFA S.A.',       'ALFA FARMA',   1, 1, 'FARMACEUTICA', 50000, 12000, 'QUITO',     'MARIO LÓPEZ',    'ECUADOR', 'S', 60, 0, 0, 0, 'S', 'LOCAL',   'ECUADOR', false, false, false, false, false, true),
-('R', '1790000002001', 'DISTRIBUIDORA BETA CIA. LTDA.', 'BETA SALUD',  1, 1, 'ALIMENTOS',    20000,  3500, 'QUITO',     'JORGE BENÍTEZ',  'ECUADOR', 'N', 45, 0, 0, 0, 'S', 'LOCAL',   'ECUADOR', true,  false, false, true,  false, false),
-('R', '0990000003001', 'COSMETICOS GAMMA S.A.',        'GAMMA BEAUTY', 1, 1, 'COSMETICA',    15000,     0, 'GUAYAQUIL', 'CARMEN GÁLVEZ',  'ECUADOR', 'N', 30, 0, 0, 0, 'S', 'EXTERIOR', 'ESPAÑA', false, true,  false, false, false, false);
+('R', '1790000001001', 'LABORATORIOS ALFA S.A.',       'ALFA FARMA',   1, 1, 'FARMACEUTICA', 50000, 12000, 'QUITO',     'MARIO LÓPEZ',    'ECUADOR', '1', 60, 0, 0, 0, 'S', 'LOCAL',   'ECUADOR', false, false, false, false, false, true),
+('R', '1790000002001', 'DISTRIBUIDORA BETA CIA. LTDA.', 'BETA SALUD',  1, 1, 'ALIMENTOS',    20000,  3500, 'QUITO',     'JORGE BENÍTEZ',  'ECUADOR', '0', 45, 0, 0, 0, 'S', 'LOCAL',   'ECUADOR', true,  false, false, true,  false, false),
+('R', '0990000003001', 'COSMETICOS GAMMA S.A.',        'GAMMA BEAUTY', 1, 1, 'COSMETICA',    15000,     0, 'GUAYAQUIL', 'CARMEN GÁLVEZ',  'ECUADOR', '0', 30, 0, 0, 0, 'S', 'EXTERIOR', 'ESPAÑA', false, true,  false, false, false, false);
 
 INSERT INTO dbo.tbl_clases (Compania, clase, descripcion, meses_caducidad, ENVIO_POS) VALUES
 ('002', '101', 'LABORATORIO ALFA', '6', 'N'),

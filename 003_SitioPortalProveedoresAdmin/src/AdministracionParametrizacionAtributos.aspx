@@ -31,8 +31,8 @@
             </asp:TemplateField>
             <asp:BoundField DataField="nombre_razon" HeaderText="Razón social" ReadOnly="true" />
             <asp:TemplateField HeaderText="Contribuyente especial">
-                <ItemTemplate><%# "1S".Contains((Eval("contribuyente_especial") as string ?? "0")) ? "Sí" : "No" %></ItemTemplate>
-                <EditItemTemplate><asp:CheckBox ID="cbContribuyenteEspecial" runat="server" Checked='<%# "1S".Contains((Eval("contribuyente_especial") as string ?? "0")) %>' /></EditItemTemplate>
+                <ItemTemplate><%# (Eval("contribuyente_especial") as string) == "1" ? "Sí" : "No" %></ItemTemplate>
+                <EditItemTemplate><asp:CheckBox ID="cbContribuyenteEspecial" runat="server" Checked='<%# (Eval("contribuyente_especial") as string) == "1" %>' /></EditItemTemplate>
             </asp:TemplateField>
             <asp:TemplateField HeaderText="Sin fines de lucro">
                 <ItemTemplate><%# (bool?)Eval("prov_sin_fines_lucro") == true ? "Sí" : "No" %></ItemTemplate>

@@ -36,7 +36,7 @@ namespace Sitio.Tests
                 }
                 finally
                 {
-                    conexion.Execute("UPDATE dbo.Proveedor SET contribuyente_especial = 'N', prov_exportador_habitual = true, prov_sin_fines_lucro = false WHERE numero_idproveedor = @Gamma", new { Gamma });
+                    conexion.Execute("UPDATE dbo.Proveedor SET contribuyente_especial = '0', prov_exportador_habitual = true, prov_sin_fines_lucro = false WHERE numero_idproveedor = @Gamma", new { Gamma });
                 }
             }
         }

@@ -440,13 +440,13 @@ namespace Servicio
         }
 
         // Withholding of an invoice (@factura) from the supplier's attribute (the first that applies, in this order) and its settings.
-        private const string RetencionFactura = "UPDATE ppr.tbl_Facturas f SET fac_contribuyente_especial = (p.contribuyente_especial = 'S'), fac_codigo_atributo_proveedor = x.atributo, " +
+        private const string RetencionFactura = "UPDATE ppr.tbl_Facturas f SET fac_contribuyente_especial = (p.contribuyente_especial = '1'), fac_codigo_atributo_proveedor = x.atributo, " +
             "fac_motivo_retencion_fuente = nullif(pcr.pcr_motivo_retencion_fuente, ''), fac_motivo_retencion_iva = nullif(pcr.pcr_motivo_retencion_iva, ''), " +
             "fac_retencion_fuente_porcentaje = mf.porcentaje, fac_retencion_iva_porcentaje = mi.porcentaje, " +
             "fac_retencion_fuente_valor = round(coalesce(f.fac_subtotal, 0) * coalesce(mf.porcentaje, 0) / 100, 2), fac_retencion_iva_valor = round(coalesce(f.fac_valor_iva, 0) * coalesce(mi.porcentaje, 0) / 100, 2) " +
             "FROM dbo.Proveedor p CROSS JOIN LATERAL (SELECT CASE WHEN p.prov_pago_tarjeta THEN 'tarjeta_credito' WHEN p.prov_exportador_habitual THEN 'expor_habitual' " +
             "WHEN p.prov_sin_fines_lucro THEN 'sin_lucro' WHEN p.prov_rimpe_negocios_populares THEN 'rimpe_negociopopular' WHEN p.prov_rimpe_emprendedores THEN 'rimpe_emprendedor' " +
-            "WHEN p.contribuyente_especial = 'S' THEN 'contr_especial' WHEN p.prov_gran_contribuyente THEN 'gran_contribuyente' ELSE 'contr_especial_no' END AS atributo) x " +
+            "WHEN p.contribuyente_especial = '1' THEN 'contr_especial' WHEN p.prov_gran_contribuyente THEN 'gran_contribuyente' ELSE 'contr_especial_no' END AS atributo) x " +
             "LEFT JOIN ppr.tbl_ParametrizadoCodRetencion pcr ON pcr.pcr_codigo_atributo_proveedor = x.atributo " +
             "LEFT JOIN dbo.tbl_motivoretencion mf ON mf.tipo = 'F' AND mf.motivo_retencion = pcr.pcr_motivo_retencion_fuente " +
             "LEFT JOIN dbo.tbl_motivoretencion mi ON mi.tipo = 'I' AND mi.motivo_retencion = pcr.pcr_motivo_retencion_iva " +
