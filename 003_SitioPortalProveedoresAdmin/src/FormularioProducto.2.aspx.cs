@@ -11,6 +11,36 @@ namespace SitioPortalProveedoresAdmin
 {
     public partial class FormularioProducto : System.Web.UI.Page
     {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            guardarSessionDocumento();
+            guardarSessionImagen();
+
+            // The queues put the request, its supplier and the department in session before coming here.
+            if (Session["Empleado"] == null || Session["Solicitud"] == null || Session["modulo"] == null)
+            {
+                Response.Redirect("Login.aspx");
+            }
+
+            if (!IsPostBack)
+            {
+                tbl_SolicitudArticulos solicitud = (tbl_SolicitudArticulos)Session["Solicitud"];
+                Session["idSolicitud"] = solicitud.sa_idsolicitud;
+                Session["actualTab"] = null;
+                lblmodulo.Text = Session["modulo"].ToString();
+                cargarDatosCodificacion();
+                cargarDatos();
+                cargarCamposSolicitudEdit(solicitud);
+                CargarDocumentosSolicitudes();
+                TabPanel6.Visible = false;
+                TabPanel6.Enabled = false;
+                TabContainer1.ActiveTabIndex = 1;
+            }
+
+            // The document buttons are built in code, so they are built again on every postback for their clicks to arrive.
+            activarDocumentosPorParametrizado();
+        }
+
         protected void cargarCamposSolicitudEdit(tbl_SolicitudArticulos soli)
         {
             try

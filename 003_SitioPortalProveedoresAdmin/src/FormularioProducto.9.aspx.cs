@@ -399,11 +399,11 @@ namespace SitioPortalProveedoresAdmin
 
             // A return reason is mandatory. On an empty reason the modal is shown again, and no
             // request data is loaded or changed.
-            if (string.IsNullOrEmpty(txtMensajeDevolver.Text))
+            if (string.IsNullOrEmpty(txtMensajeDevolverCalidad.Text))
             {
                 string msg = "Debe ingresar un motivo por el cual se devuelve la solicitud.";
                 ScriptManager.RegisterStartupScript(this, this.GetType(), "error", "error1('" + msg + "');", true);
-                ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "mensaje", " $('#modalDevolver').modal('show');", true);
+                ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "mensaje", " $('#modalDevolverCalidad').modal('show');", true);
             }
             else
             {
@@ -451,14 +451,14 @@ namespace SitioPortalProveedoresAdmin
                     // return reason is inserted exactly as the user typed it.
                     template = template.Replace("@nombreComercial", modelProv.nombre_comercial);
                     template = template.Replace("@nroSolicitud", Solicitud.sa_idsolicitud);
-                    template = template.Replace("@motivo", txtMensajeDevolver.Text);
+                    template = template.Replace("@motivo", txtMensajeDevolverCalidad.Text);
                     template = template.Replace("@nombreProd", Solicitud.sa_descripcion);
                     template = template.Replace("@firma", datosEmpleado.Nombre + " " + datosEmpleado.Apellido);
                     // The e-mail goes to the contact address. The buyer's e-mail and the two fixed
                     // addresses are joined into one comma-separated copy list.
                     emailtempleate.EnviarCorreo(UsuarioProveedorComprador.usrpc_correo_contacto, dataEmpleado.Email + ",inventarios@portal.example,comite@portal.example", "revisor@portal.example", "Solicitud devuelta comité Proveedor", template, "");
 
-                    Solicitud.sa_mensajeDevuelto = txtMensajeDevolver.Text;
+                    Solicitud.sa_mensajeDevuelto = txtMensajeDevolverCalidad.Text;
                     // Clears any earlier rejection text, so the request carries only the return
                     // reason.
                     Solicitud.sa_mensajeRechazado = "";
@@ -509,12 +509,12 @@ namespace SitioPortalProveedoresAdmin
                     string template = emailtempleate.getMsn("DevolucionSolicitudCalidadComprador.html");
                     template = template.Replace("@nombreComercial", modelProv.nombre_comercial);
                     template = template.Replace("@nroSolicitud", Solicitud.sa_idsolicitud);
-                    template = template.Replace("@motivo", txtMensajeDevolver.Text);
+                    template = template.Replace("@motivo", txtMensajeDevolverCalidad.Text);
                     template = template.Replace("@nombreProd", Solicitud.sa_descripcion);
                     template = template.Replace("@firma", datosEmpleado.Nombre + " " + datosEmpleado.Apellido);
                     emailtempleate.EnviarCorreo(UsuarioProveedorComprador.usrpc_correo_contacto, dataEmpleado.Email + ",inventarios@portal.example,comite@portal.example", "revisor@portal.example", "Solicitud devuelta calidad Negociador", template, "");
 
-                    Solicitud.sa_mensajeDevuelto = txtMensajeDevolver.Text;
+                    Solicitud.sa_mensajeDevuelto = txtMensajeDevolverCalidad.Text;
                     Solicitud.sa_mensajeRechazado = "";
                     // A return to the buyer puts the request back into review for the supplier
                     // side and leaves it pending for administration.
