@@ -1421,7 +1421,7 @@ namespace SitioPortalProveedoresAdmin
                                     return;
                                 }
                                 guardarLogEstados(soli, "");
-                                string estado = "OK";
+                                string estado = client1.getUpdatePoducto(soli, null);
                                 if (estado.Equals("OK"))
                                 {
                                     Entidades.tbl_UsuarioProveedorComprador nombresUsuario = (Entidades.tbl_UsuarioProveedorComprador)Session["nombresUsuario"];
