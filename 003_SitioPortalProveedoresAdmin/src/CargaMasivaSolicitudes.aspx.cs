@@ -1143,7 +1143,7 @@ namespace SitioPortalProveedoresAdmin
             string tmppath = @"\Files\";
             string path = Server.MapPath(null) + tmppath + "PlantillaCargaMasivaAutomatica.xlsx";
 
-            string urlPhoto = @"~\Files\PlantillaCargaMasivaAutomatica.xlsx";
+            string urlPhoto = "~/Files/PlantillaCargaMasivaAutomatica.xlsx";
             if(System.IO.File.Exists(Server.MapPath(urlPhoto)))
                 File.Delete(Server.MapPath(urlPhoto));
 
