@@ -177,6 +177,13 @@ namespace ServidorSql
                 Console.WriteLine("ServidorSql: " + sentencias[i]);
                 try
                 {
+                    // A session outlives its PostgreSQL connection when start.sh reloads the database: open it again.
+                    if (postgreSql.State != System.Data.ConnectionState.Open)
+                    {
+                        postgreSql.Dispose();
+                        postgreSql = new NpgsqlConnection(cadenaPostgreSql);
+                        postgreSql.Open();
+                    }
                     using (NpgsqlCommand comando = new NpgsqlCommand(sentencias[i], postgreSql))
                     {
                         foreach (NpgsqlParameter p in parametros)
