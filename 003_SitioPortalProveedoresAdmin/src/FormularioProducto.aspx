@@ -40,7 +40,7 @@
                     <div class="form-group col-md-4"><label id="lblCompradorAsignado" runat="server">Comprador asignado</label><asp:DropDownList ID="ddlComprador" runat="server"  CssClass="form-control form-control-sm"></asp:DropDownList><asp:Label ID="lblMensajeComprador" runat="server" CssClass="text-danger small"></asp:Label></div>
                     <div class="form-group col-md-4"><label id="lblrbCargaIndividualOMasiva" runat="server">Tipo de ingreso</label><asp:RadioButtonList ID="rbCargaIndividualOMasiva" runat="server"  RepeatDirection="Horizontal" RepeatLayout="Flow" CssClass="radios"><asp:ListItem Value="0">Individual</asp:ListItem><asp:ListItem Value="1">Masiva</asp:ListItem></asp:RadioButtonList><asp:Label ID="lblMensajeCargaIndividualOMasiva" runat="server" CssClass="text-danger small"></asp:Label></div>
                 </div>
-                <asp:LinkButton runat="server" CssClass="btn btn-primary btn-sm" CausesValidation="false" OnClick="btnSiguienteCreacionProducto">Siguiente</asp:LinkButton>
+                <asp:LinkButton ID="lnkSiguienteTipo" runat="server" CssClass="btn btn-primary btn-sm" CausesValidation="false" OnClick="btnSiguienteCreacionProducto">Siguiente</asp:LinkButton>
                 </ContentTemplate></asp:UpdatePanel>
             </ContentTemplate></ajaxToolkit:TabPanel>
             <ajaxToolkit:TabPanel ID="TabPanel1" runat="server" HeaderText="Descripción artículo"><ContentTemplate>
@@ -73,7 +73,7 @@
                     <div class="form-group col-md-4"><label>Temperatura máxima cadena de frío (°C)</label><asp:UpdatePanel ID="UpdatePanel12" runat="server"><ContentTemplate><asp:TextBox ID="txtmax" runat="server"  CssClass="form-control form-control-sm" /><asp:RegularExpressionValidator ID="reTxtmax" runat="server" EnableClientScript="false" Display="Dynamic" CssClass="text-danger small" ControlToValidate="txtmax" ValidationGroup="descripcionArt" ValidationExpression="^-?\d+$" ErrorMessage="Valor no válido" /></ContentTemplate></asp:UpdatePanel></div>
                     <div class="form-group col-md-4"><label>Certificado</label><asp:RadioButtonList ID="rbCertificado" runat="server"  RepeatDirection="Horizontal" RepeatLayout="Flow" CssClass="radios"><asp:ListItem Value="1">Sí</asp:ListItem><asp:ListItem Value="0">No</asp:ListItem></asp:RadioButtonList></div>
                 </div>
-                <asp:LinkButton runat="server" CssClass="btn btn-primary btn-sm" CausesValidation="false" CommandName="TabPanel1" OnCommand="btnSiguiente">Siguiente</asp:LinkButton>
+                <asp:LinkButton ID="lnkSiguiente1" runat="server" CssClass="btn btn-primary btn-sm" CausesValidation="false" CommandName="TabPanel1" OnCommand="btnSiguiente">Siguiente</asp:LinkButton>
                 </ContentTemplate></asp:UpdatePanel>
             </ContentTemplate></ajaxToolkit:TabPanel>
             <ajaxToolkit:TabPanel ID="TabPanel2" runat="server" HeaderText="Medicina"><ContentTemplate>
@@ -83,8 +83,8 @@
                     <div class="form-group col-md-4"><label>Principio activo</label><asp:TextBox ID="txtPrincipio" runat="server"  CssClass="form-control form-control-sm" /></div>
                     <div class="form-group col-md-4"><label>Otros principios activos</label><asp:DropDownList ID="ltsOtroPrincipio" runat="server"  CssClass="form-control form-control-sm"></asp:DropDownList></div>
                     <div class="form-group col-md-4"><label>Otras concentraciones</label><asp:DropDownList ID="ltsOtraConcentracion" runat="server"  CssClass="form-control form-control-sm"></asp:DropDownList>
-                        <asp:LinkButton runat="server" CssClass="btn btn-outline-primary btn-sm mt-1 mr-1" CausesValidation="false" OnClick="btnAgregarConcentracion">Agregar concentración</asp:LinkButton>
-                        <asp:LinkButton runat="server" CssClass="btn btn-outline-danger btn-sm mt-1" CausesValidation="false" OnClick="btnEliminarPrincipioN_Click">Quitar</asp:LinkButton></div>
+                        <asp:LinkButton ID="lnkAgregarConcentracion" runat="server" CssClass="btn btn-outline-primary btn-sm mt-1 mr-1" CausesValidation="false" OnClick="btnAgregarConcentracion">Agregar concentración</asp:LinkButton>
+                        <asp:LinkButton ID="lnkQuitarConcentracion" runat="server" CssClass="btn btn-outline-danger btn-sm mt-1" CausesValidation="false" OnClick="btnEliminarPrincipioN_Click">Quitar</asp:LinkButton></div>
                     <div class="form-group col-md-4"><label>Concentración</label>
                         <asp:UpdatePanel ID="upddlConcentracion" runat="server"><ContentTemplate><asp:DropDownList ID="ddlConcentracion" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddlConcentracion_SelectedIndexChanged" CssClass="form-control form-control-sm"></asp:DropDownList></ContentTemplate></asp:UpdatePanel>
                         <asp:UpdatePanel ID="uptxtOtraConcentracion" runat="server"><ContentTemplate><asp:TextBox ID="txtOtraConcentracion" runat="server" Visible="false" CssClass="form-control form-control-sm" /><asp:RequiredFieldValidator ID="rftxtOtraConcentracion" runat="server" EnableClientScript="false" Display="Dynamic" CssClass="text-danger small" ControlToValidate="txtOtraConcentracion" ValidationGroup="medicina" Enabled="false" ErrorMessage="Campo obligatorio" /></ContentTemplate></asp:UpdatePanel></div>
@@ -108,7 +108,7 @@
                     <div class="form-group col-md-4"><label>Nivel 4</label><asp:UpdatePanel ID="UpdatePanel17" runat="server"><ContentTemplate><asp:DropDownList ID="ddlCat4" runat="server" Enabled="false" AutoPostBack="true" OnSelectedIndexChanged="ddlCat4_OnSelectedIndexChanged" CssClass="form-control form-control-sm"></asp:DropDownList><asp:RequiredFieldValidator ID="rfddlCat4" runat="server" EnableClientScript="false" Display="Dynamic" CssClass="text-danger small" ControlToValidate="ddlCat4" ValidationGroup="medicina" InitialValue="-1" ErrorMessage="Campo obligatorio" /></ContentTemplate></asp:UpdatePanel></div>
                     <div class="form-group col-md-4"><label>Nivel 5</label><asp:UpdatePanel ID="UpdatePanel18" runat="server"><ContentTemplate><asp:DropDownList ID="ddlCat5" runat="server" Enabled="false" AutoPostBack="true" OnSelectedIndexChanged="ddlCat5_SelectedIndexChanged" CssClass="form-control form-control-sm"></asp:DropDownList><asp:RequiredFieldValidator ID="rfddlCat5" runat="server" EnableClientScript="false" Display="Dynamic" CssClass="text-danger small" ControlToValidate="ddlCat5" ValidationGroup="medicina" InitialValue="-1" ErrorMessage="Campo obligatorio" /></ContentTemplate></asp:UpdatePanel></div>
                 </div>
-                <asp:LinkButton runat="server" CssClass="btn btn-primary btn-sm" CausesValidation="false" CommandName="TabPanel2" OnCommand="btnSiguiente">Siguiente</asp:LinkButton>
+                <asp:LinkButton ID="lnkSiguiente2" runat="server" CssClass="btn btn-primary btn-sm" CausesValidation="false" CommandName="TabPanel2" OnCommand="btnSiguiente">Siguiente</asp:LinkButton>
             </ContentTemplate></ajaxToolkit:TabPanel>
             <ajaxToolkit:TabPanel ID="TabPanel3" runat="server" HeaderText="Otros"><ContentTemplate>
                 <div class="form-row">
@@ -129,7 +129,7 @@
                     <div class="form-group col-md-4"><label>Talla</label><asp:TextBox ID="txtTalla" runat="server"  CssClass="form-control form-control-sm" /><asp:RequiredFieldValidator ID="rftxtTalla" runat="server" EnableClientScript="false" Display="Dynamic" CssClass="text-danger small" ControlToValidate="txtTalla" ValidationGroup="otros" ErrorMessage="Campo obligatorio" /></div>
                     <div class="form-group col-md-4"><label>Modo de empleo</label><asp:TextBox ID="txtModoEmpleo" runat="server"  CssClass="form-control form-control-sm" /><asp:RequiredFieldValidator ID="rftxtModoEmpleo" runat="server" EnableClientScript="false" Display="Dynamic" CssClass="text-danger small" ControlToValidate="txtModoEmpleo" ValidationGroup="otros" ErrorMessage="Campo obligatorio" /></div>
                 </div>
-                <asp:LinkButton runat="server" CssClass="btn btn-primary btn-sm" CausesValidation="false" CommandName="TabPanel3" OnCommand="btnSiguiente">Siguiente</asp:LinkButton>
+                <asp:LinkButton ID="lnkSiguiente3" runat="server" CssClass="btn btn-primary btn-sm" CausesValidation="false" CommandName="TabPanel3" OnCommand="btnSiguiente">Siguiente</asp:LinkButton>
             </ContentTemplate></ajaxToolkit:TabPanel>
             <ajaxToolkit:TabPanel ID="TabPanel4" runat="server" HeaderText="Descripciones comerciales"><ContentTemplate>
                 <div class="form-row">
@@ -147,7 +147,7 @@
                     <div class="form-group col-md-4"><label>Política de devolución por caducidad (días)</label><asp:TextBox ID="txtdevCad" runat="server"  CssClass="form-control form-control-sm" /><asp:RequiredFieldValidator ID="rfTxtdevCad" runat="server" EnableClientScript="false" Display="Dynamic" CssClass="text-danger small" ControlToValidate="txtdevCad" ValidationGroup="descripciones" ErrorMessage="Campo obligatorio" /></div>
                     <div class="col-md-12"><asp:Label ID="Label2" runat="server" CssClass="small text-muted">Los precios se registran sin IVA.</asp:Label></div>
                 </div>
-                <asp:LinkButton runat="server" CssClass="btn btn-primary btn-sm" CausesValidation="false" CommandName="TabPanel4" OnCommand="btnSiguiente">Siguiente</asp:LinkButton>
+                <asp:LinkButton ID="lnkSiguiente4" runat="server" CssClass="btn btn-primary btn-sm" CausesValidation="false" CommandName="TabPanel4" OnCommand="btnSiguiente">Siguiente</asp:LinkButton>
             </ContentTemplate></ajaxToolkit:TabPanel>
             <ajaxToolkit:TabPanel ID="TabPanel5" runat="server" HeaderText="Carga archivos"><ContentTemplate>
                 <asp:GridView ID="gvDocumentos" runat="server" AutoGenerateColumns="false" CssClass="table table-sm table-bordered" OnRowCommand="gvDocumentos_RowCommand">
@@ -196,7 +196,7 @@
                         </ContentTemplate></asp:UpdatePanel>
                     </div>
                 </div>
-                <asp:LinkButton runat="server" CssClass="btn btn-primary btn-sm" CausesValidation="false" CommandName="TabPanel5" OnCommand="btnSiguiente">Siguiente</asp:LinkButton>
+                <asp:LinkButton ID="lnkSiguiente5" runat="server" CssClass="btn btn-primary btn-sm" CausesValidation="false" CommandName="TabPanel5" OnCommand="btnSiguiente">Siguiente</asp:LinkButton>
             </ContentTemplate></ajaxToolkit:TabPanel>
             <ajaxToolkit:TabPanel ID="TabPanel7" runat="server" HeaderText="Adquisiciones"><ContentTemplate>
                 <div class="form-row">
@@ -281,7 +281,7 @@
                 </div>
                 <div id="seccion4" runat="server">
                     <label>Archivo (.pdf)</label> <asp:FileUpload ID="archivoUpload" runat="server" />
-                    <asp:LinkButton runat="server" CssClass="btn btn-outline-secondary btn-sm" CausesValidation="false" OnClick="AbrirArchivo">Ver</asp:LinkButton><br />
+                    <asp:LinkButton ID="lnkVerDocumento" runat="server" CssClass="btn btn-outline-secondary btn-sm" CausesValidation="false" OnClick="AbrirArchivo">Ver</asp:LinkButton><br />
                     <asp:Label ID="lblDocumentoNombre" runat="server" CssClass="small"></asp:Label> <asp:Label ID="mensajeDocumento" runat="server" CssClass="small"></asp:Label><br />
                     <asp:Image ID="visualizadorImagenDoc" runat="server" ImageUrl="~/images/image.png" Height="120" />
                 </div>
@@ -304,7 +304,7 @@
             <div class="modal-header"><h5 class="modal-title">Guardar y enviar</h5></div>
             <div class="modal-body">¿Enviar la solicitud al comprador?</div>
             <div class="modal-footer"><button type="button" class="btn btn-secondary btn-sm" data-dismiss="modal">Cancelar</button>
-                <asp:LinkButton runat="server" CssClass="btn btn-primary btn-sm" CausesValidation="false" OnClick="btnConfirmarGuardar">Enviar</asp:LinkButton></div>
+                <asp:LinkButton ID="lnkConfirmarGuardar" runat="server" CssClass="btn btn-primary btn-sm" CausesValidation="false" OnClick="btnConfirmarGuardar">Enviar</asp:LinkButton></div>
         </div></div>
     </div>
 
