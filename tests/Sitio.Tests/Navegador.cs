@@ -22,6 +22,8 @@ namespace Sitio.Tests
         private readonly HttpClient cliente = new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer() }) { Timeout = TimeSpan.FromMinutes(5) };
         public string Html { get; private set; }
         public string Url { get; private set; }
+        /// <summary>The last response's bytes (a file the page sent).</summary>
+        public byte[] Contenido { get; private set; }
 
         public static Navegador ConSesion(string usuario = "usuario.demo", string clave = "Demo.2024")
         {
@@ -120,6 +122,7 @@ namespace Sitio.Tests
         {
             Url = respuesta.RequestMessage.RequestUri.ToString();
             Html = respuesta.Content.ReadAsStringAsync().Result;
+            Contenido = respuesta.Content.ReadAsByteArrayAsync().Result;
             return Html;
         }
     }
