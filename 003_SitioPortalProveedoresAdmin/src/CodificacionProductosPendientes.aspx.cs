@@ -452,8 +452,8 @@ namespace SitioPortalProveedoresAdmin
                 List<tbl_UsuarioProveedorComprador> usuariosPCP = JsonConvert.DeserializeObject<List<tbl_UsuarioProveedorComprador>>(jsonUsuarioPCP);
                 tbl_UsuarioProveedorComprador usuario = new tbl_UsuarioProveedorComprador();
                 Session["Solicitud"] = solicitud;
-                // Unlike the view path, this key holds the whole contact list, not a single entry.
-                Session["nombresUsuario"] = usuariosPCP;
+                // One contact, as FormularioProducto reads it (the view path's placeholder when the supplier has none).
+                Session["nombresUsuario"] = usuariosPCP.FirstOrDefault() ?? new tbl_UsuarioProveedorComprador() { usrpc_numero_idproveedor = solicitud.sa_numero_idproveedor, usrpc_clase = "-99" };
                 Session["modulo"] = "CODIFICACION_APROBAR";
                 Session["Proveedor"] = JsonConvert.SerializeObject(proveedor);
                 // Response.Redirect(string) ends the response, so the lines after it in this block

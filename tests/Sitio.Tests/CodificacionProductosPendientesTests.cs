@@ -94,6 +94,7 @@ namespace Sitio.Tests
                 Assert.Contains("$('#modalAprobar').modal('show')", navegador.Html);
                 navegador.Enviar("btnConfirmarAprobar", null, evento: true);
                 Assert.EndsWith("FormularioProducto.aspx", navegador.Url);
+                Assert.Matches("lblNrosolicitud\"[^>]*>" + id + "<", navegador.Html);
                 Assert.Equal("EN REVISION|APROBADO COMITE", SolicitudPrueba.Estado(id));
             }
             finally
