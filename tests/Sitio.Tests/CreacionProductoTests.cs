@@ -28,7 +28,7 @@ namespace Sitio.Tests
             navegador.Enviar("ddlProducto", new Dictionary<string, string> { { "ddlProducto", "3" } }, evento: true);
             navegador.Enviar("btnSiguienteTipo", new Dictionary<string, string> { { "ddlComprador", "0910000003" } });
             string id = Regex.Match(navegador.Html, "lblNrosolicitud\">(\\d+)<").Groups[1].Value;
-            string nombre = "GALLETAS PRUEBA " + id;
+            string nombre = "GALLETAS PRUEBA " + DateTime.Now.ToString("HHmmssfff");
             try
             {
                 navegador.Enviar("btnConfirmarEnvio");
@@ -67,7 +67,11 @@ namespace Sitio.Tests
             }
             finally
             {
+                // The page numbers the request anew on each postback: remove it by its name too.
                 SolicitudPrueba.Borrar(id);
+                using (NpgsqlConnection conexion = Navegador.Conexion())
+                    foreach (string guardada in conexion.Query<string>("SELECT sa_idsolicitud FROM ppr.tbl_SolicitudArticulos WHERE sa_descripcion = @nombre", new { nombre }))
+                        SolicitudPrueba.Borrar(guardada);
             }
         }
 
