@@ -1,11 +1,14 @@
 // Functions the pages' code-behind calls in its startup scripts: messages in a Bootstrap modal
-// (alerta, error, error1, success, alertify.error) and the supplier-search dialog (Modal.open/close).
+// (alerta, error, error1, success, alertify.error; alerta goes on to the page it names once read) and the supplier-search dialog (Modal.open/close).
 function mostrarMensaje(titulo, mensaje) {
     $('#tituloMensajePortal').text(titulo);
     $('#textoMensajePortal').html(mensaje);
     $('#modalMensajePortal').modal('show');
 }
-function alerta(mensaje) { mostrarMensaje('Aviso', mensaje); }
+function alerta(mensaje, url) {
+    mostrarMensaje('Aviso', mensaje);
+    if (url) $('#modalMensajePortal').one('hidden.bs.modal', function () { location.href = url; });
+}
 function error(mensaje) { mostrarMensaje('Error', mensaje); }
 function error1(mensaje) { mostrarMensaje('Aviso', mensaje); }
 function success(mensaje) { mostrarMensaje('Correcto', mensaje); }
