@@ -6,6 +6,8 @@ using Newtonsoft.Json;
 using WCF_PortalAdmin;
 using Xunit;
 
+using static Servicio.Tests.BaseDatos;
+
 namespace Servicio.Tests
 {
     /// <summary>
@@ -19,12 +21,7 @@ namespace Servicio.Tests
 
         public void Dispose()
         {
-            ParametrizadoTests.Sql("DELETE FROM ppr.tbl_SolicitudArticulosRestricciones WHERE sar_idsolicitud = @solicitud", new { solicitud });
-        }
-
-        private static T Json<T>(string json)
-        {
-            return JsonConvert.DeserializeObject<T>(json);
+            Sql("DELETE FROM ppr.tbl_SolicitudArticulosRestricciones WHERE sar_idsolicitud = @solicitud", new { solicitud });
         }
 
         [Fact]

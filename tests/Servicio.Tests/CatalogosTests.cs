@@ -7,6 +7,8 @@ using Newtonsoft.Json;
 using WCF_PortalAdmin;
 using Xunit;
 
+using static Servicio.Tests.BaseDatos;
+
 namespace Servicio.Tests
 {
     /// <summary>
@@ -21,15 +23,10 @@ namespace Servicio.Tests
 
         public void Dispose()
         {
-            SolicitudesTests.Sql("DELETE FROM ppr.tbl_TipoProducto WHERE tp_descripcion LIKE @n || '%'", new { n = nombre });
-            SolicitudesTests.Sql("DELETE FROM ppr.tbl_TipoMedicina WHERE tm_descripcion LIKE @n || '%'", new { n = nombre });
-            SolicitudesTests.Sql("DELETE FROM ppr.tbl_TipoDocumento WHERE td_descripcion LIKE @n || '%'", new { n = nombre });
-            SolicitudesTests.Sql("DELETE FROM ppr.tbl_ParametrizadoTipoProducto WHERE ptp_id_tipo_producto = @tipoProducto", new { tipoProducto });
-        }
-
-        private T Json<T>(string json)
-        {
-            return JsonConvert.DeserializeObject<T>(json);
+            Sql("DELETE FROM ppr.tbl_TipoProducto WHERE tp_descripcion LIKE @n || '%'", new { n = nombre });
+            Sql("DELETE FROM ppr.tbl_TipoMedicina WHERE tm_descripcion LIKE @n || '%'", new { n = nombre });
+            Sql("DELETE FROM ppr.tbl_TipoDocumento WHERE td_descripcion LIKE @n || '%'", new { n = nombre });
+            Sql("DELETE FROM ppr.tbl_ParametrizadoTipoProducto WHERE ptp_id_tipo_producto = @tipoProducto", new { tipoProducto });
         }
 
         [Fact]

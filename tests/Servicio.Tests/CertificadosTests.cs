@@ -9,6 +9,8 @@ using Newtonsoft.Json;
 using WCF_PortalAdmin;
 using Xunit;
 
+using static Servicio.Tests.BaseDatos;
+
 namespace Servicio.Tests
 {
     /// <summary>
@@ -24,13 +26,8 @@ namespace Servicio.Tests
 
         public void Dispose()
         {
-            DocumentosTests.Sql("DELETE FROM ppr.tbl_CertificadoAnalisisLote WHERE cal_lote LIKE @lote || '%'", new { lote });
+            Sql("DELETE FROM ppr.tbl_CertificadoAnalisisLote WHERE cal_lote LIKE @lote || '%'", new { lote });
             servicio.EliminarArchivoServer("cal_" + lote + ".pdf");
-        }
-
-        private static T Json<T>(string json)
-        {
-            return JsonConvert.DeserializeObject<T>(json);
         }
 
         private tbl_CertificadoAnalisisLote Crear(string archivo)

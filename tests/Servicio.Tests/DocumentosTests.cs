@@ -9,6 +9,8 @@ using Npgsql;
 using WCF_PortalAdmin;
 using Xunit;
 
+using static Servicio.Tests.BaseDatos;
+
 namespace Servicio.Tests
 {
     /// <summary>
@@ -30,19 +32,6 @@ namespace Servicio.Tests
         /// <summary>
         /// Runs SQL on the service's database; the first column of the first row, as a number (0 when none).
         /// </summary>
-        public static long Sql(string sql, object parametros)
-        {
-            using (NpgsqlConnection conexion = new NpgsqlConnection(ConfigurationManager.ConnectionStrings["EasyGestionEmpresarial"].ConnectionString))
-            {
-                return conexion.ExecuteScalar<long?>(sql, parametros) ?? 0;
-            }
-        }
-
-        private static T Json<T>(string json)
-        {
-            return JsonConvert.DeserializeObject<T>(json);
-        }
-
         [Fact]
         public void ActualizacionDeDocumentoSeCreaSeBuscaYSeAprueba()
         {

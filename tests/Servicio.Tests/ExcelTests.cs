@@ -9,6 +9,8 @@ using Newtonsoft.Json;
 using WCF_PortalAdmin;
 using Xunit;
 
+using static Servicio.Tests.BaseDatos;
+
 namespace Servicio.Tests
 {
     /// <summary>
@@ -31,7 +33,7 @@ namespace Servicio.Tests
         {
             File.Delete(archivo);
             servicio.setCargaMasivaLotes(JsonConvert.SerializeObject(new[] { loteSembrado }), "1790000001001", "alfa.lab");
-            DocumentosTests.Sql("DELETE FROM ppr.tbl_ClasificacionAtc WHERE ca_abreviatura = @abreviatura", new { abreviatura });
+            Sql("DELETE FROM ppr.tbl_ClasificacionAtc WHERE ca_abreviatura = @abreviatura", new { abreviatura });
         }
 
         // A request row of the site's template (columns A..AJ), with the given cells changed.
@@ -107,7 +109,7 @@ namespace Servicio.Tests
         {
             servicio.crearClasificacion(new tbl_ClasificacionAtc { ca_abreviatura = abreviatura, ca_descripcion = abreviatura + " PRUEBA", ca_clasificacion = 5 });
 
-            Assert.Equal(5, DocumentosTests.Sql("SELECT ca_clasificacion FROM ppr.tbl_ClasificacionAtc WHERE ca_abreviatura = @abreviatura", new { abreviatura }));
+            Assert.Equal(5, Sql("SELECT ca_clasificacion FROM ppr.tbl_ClasificacionAtc WHERE ca_abreviatura = @abreviatura", new { abreviatura }));
         }
     }
 }

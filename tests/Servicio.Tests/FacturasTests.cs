@@ -16,6 +16,8 @@ using Npgsql;
 using WCF_PortalAdmin;
 using Xunit;
 
+using static Servicio.Tests.BaseDatos;
+
 namespace Servicio.Tests
 {
     /// <summary>
@@ -27,19 +29,6 @@ namespace Servicio.Tests
         private readonly wcfProveedor servicio = Fabrica.Crear();
         private const string Alfa = "1790000001001", Beta = "1790000002001";
         private static readonly string Hoy = DateTime.Today.ToString("yyyy-MM-dd");
-
-        private static T Sql<T>(string sql, object parametros = null)
-        {
-            using (NpgsqlConnection conexion = new NpgsqlConnection(ConfigurationManager.ConnectionStrings["EasyGestionEmpresarial"].ConnectionString))
-            {
-                return conexion.ExecuteScalar<T>(sql, parametros);
-            }
-        }
-
-        private static T Json<T>(string json)
-        {
-            return JsonConvert.DeserializeObject<T>(json);
-        }
 
         // An SRI electronic invoice of ALFA; each line: barcode, description, quantity, unit price, discount, IVA code (0 or 4 = 15%).
         private static string FacturaXml(string numero, params object[][] lineas)

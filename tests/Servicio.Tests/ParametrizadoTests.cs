@@ -9,6 +9,8 @@ using Npgsql;
 using WCF_PortalAdmin;
 using Xunit;
 
+using static Servicio.Tests.BaseDatos;
+
 namespace Servicio.Tests
 {
     /// <summary>
@@ -40,19 +42,6 @@ namespace Servicio.Tests
         }
 
         // Runs SQL of the test's own setup, cleanup or check; answers the first value it selects.
-        public static long Sql(string sql, object parametros = null)
-        {
-            using (NpgsqlConnection conexion = new NpgsqlConnection(ConfigurationManager.ConnectionStrings["EasyGestionEmpresarial"].ConnectionString))
-            {
-                return conexion.ExecuteScalar<long?>(sql, parametros) ?? 0;
-            }
-        }
-
-        private static T Json<T>(string json)
-        {
-            return JsonConvert.DeserializeObject<T>(json);
-        }
-
         private string Asignar(string comprador, string proveedor, string tipo)
         {
             return servicio.createProveedores_compradores(new proveedores_compradores { compania = "002", tipo_idproveedor = "R", numero_idproveedor = proveedor, tipo_idcomprador = "C", numero_idcomprador = comprador, empleadoid = "", tipo_comprador = tipo });

@@ -7,6 +7,8 @@ using Newtonsoft.Json;
 using SitioPortalProveedoresAdmin.wcfProveedor;
 using Xunit;
 
+using static Servicio.Tests.BaseDatos;
+
 namespace Servicio.Tests
 {
     /// <summary>
@@ -28,7 +30,7 @@ namespace Servicio.Tests
             }
             finally
             {
-                SolicitudesTests.Sql("DELETE FROM ppr.tbl_TipoProducto WHERE tp_descripcion = @nombre", new { nombre });
+                Sql("DELETE FROM ppr.tbl_TipoProducto WHERE tp_descripcion = @nombre", new { nombre });
             }
         }
     }

@@ -9,6 +9,8 @@ using Npgsql;
 using WCF_PortalAdmin;
 using Xunit;
 
+using static Servicio.Tests.BaseDatos;
+
 namespace Servicio.Tests
 {
     /// <summary>
@@ -21,30 +23,11 @@ namespace Servicio.Tests
         private readonly List<string> creadas = new List<string>();
         private const string Alfa = "1790000001001";
 
-        internal static void Sql(string sql, object parametros = null)
-        {
-            using (NpgsqlConnection conexion = new NpgsqlConnection(ConfigurationManager.ConnectionStrings["EasyGestionEmpresarial"].ConnectionString))
-            {
-                conexion.Open();
-                using (NpgsqlCommand comando = new NpgsqlCommand(sql, conexion))
-                {
-                    foreach (var p in parametros?.GetType().GetProperties() ?? new System.Reflection.PropertyInfo[0])
-                        comando.Parameters.AddWithValue(p.Name, p.GetValue(parametros));
-                    comando.ExecuteNonQuery();
-                }
-            }
-        }
-
         public void Dispose()
         {
             foreach (string tablaYColumna in new[] { "tbl_SolicitudArticulos.sa_", "tbl_SolicitudCodigoBarras.sa_", "tbl_OtraConcentracion.sa_", "tbl_log_Estado_SolicitudArticulo.esa_",
                                                       "tbl_SolicitudArticulosRestricciones.sar_", "tbl_DocumentosSolicitudArticulos.dsa_" })
                 Sql("DELETE FROM ppr." + tablaYColumna.Replace(".", " WHERE ") + "idsolicitud = ANY(@ids)", new { ids = creadas.ToArray() });
-        }
-
-        private T Json<T>(string json)
-        {
-            return JsonConvert.DeserializeObject<T>(json);
         }
 
         private tbl_SolicitudArticulos Nueva(string estado = "CREADO", string estadoAdministrador = "CREADO", long tipo = 1)

@@ -10,6 +10,8 @@ using Npgsql;
 using WCF_PortalAdmin;
 using Xunit;
 
+using static Servicio.Tests.BaseDatos;
+
 namespace Servicio.Tests
 {
     /// <summary>
@@ -26,19 +28,6 @@ namespace Servicio.Tests
         {
             Sql("DELETE FROM ppr.tbl_UsuarioProveedorComprador WHERE usrpc_usuario LIKE @m; DELETE FROM ppr.tbl_AsignacionAccesosPortalProveedores WHERE aapp_usuario LIKE @m; " +
                 "DELETE FROM dbo.Convenios WHERE id_convenio = @c; DELETE FROM ppr.tbl_PortalProveedoresLogo WHERE ppl_id_proveedor = @c", new { m = marca + "%", c = marca });
-        }
-
-        private static void Sql(string sql, object parametros)
-        {
-            using (NpgsqlConnection conexion = new NpgsqlConnection(ConfigurationManager.ConnectionStrings["EasyGestionEmpresarial"].ConnectionString))
-            {
-                conexion.Execute(sql, parametros);
-            }
-        }
-
-        private static T Json<T>(string json)
-        {
-            return JsonConvert.DeserializeObject<T>(json);
         }
 
         // A new user of ALFA's laboratory 101 as AdministracionUsuarios creates it: its password is the RUC.
