@@ -1,8 +1,7 @@
 // Stand-in: the SMTP server (smtp.office365.com:587) that the site's CorreoOffice365 sends through.
 // Listens on 127.0.0.1 (port from App.config), speaks the SMTP that System.Net.Mail.SmtpClient sends:
-// EHLO, STARTTLS (certificate from App.config), AUTH LOGIN / AUTH PLAIN (any account is accepted, but
-// only after STARTTLS, and MAIL only after AUTH, as the real server asks), MAIL, RCPT, DATA, RSET, NOOP,
-// QUIT. Each message is kept as a .eml file in the folder the setting carpetaCorreo names, headed by
+// EHLO, STARTTLS (certificate from App.config), AUTH LOGIN (any account is accepted, but only after
+// STARTTLS, and MAIL only after AUTH, as the real server asks), MAIL, RCPT, DATA, QUIT. Each message is kept as a .eml file in the folder the setting carpetaCorreo names, headed by
 // X-Sender / X-Receiver lines with the envelope (so Bcc recipients show too).
 using System;
 using System.Collections.Generic;
@@ -77,11 +76,11 @@ namespace ServidorCorreo
             {
                 string comando = linea.Length >= 4 ? linea.Substring(0, 4).ToUpperInvariant() : linea.ToUpperInvariant();
                 string resto = linea.Length > 4 ? linea.Substring(4).Trim() : "";
-                if (comando == "EHLO" || comando == "HELO")
+                if (comando == "EHLO")
                 {
                     escritor.WriteLine("250-127.0.0.1");
                     if (!tls) escritor.WriteLine("250-STARTTLS");
-                    escritor.WriteLine("250-AUTH LOGIN PLAIN");
+                    escritor.WriteLine("250-AUTH LOGIN");
                     escritor.WriteLine("250 8BITMIME");
                 }
                 else if (linea.ToUpperInvariant() == "STARTTLS")
@@ -100,20 +99,10 @@ namespace ServidorCorreo
                 else if (comando == "AUTH")
                 {
                     if (!tls) { escritor.WriteLine("530 5.7.0 Debe enviar STARTTLS primero"); continue; }
-                    string[] partes = resto.Split(' ');
-                    string mecanismo = partes[0].ToUpperInvariant();
-                    if (mecanismo == "LOGIN")
-                    {
-                        string usuario = partes.Length > 1 ? partes[1] : Pedir(escritor, lector, "334 VXNlcm5hbWU6");
-                        Pedir(escritor, lector, "334 UGFzc3dvcmQ6");
-                        Console.WriteLine("ServidorCorreo: AUTH LOGIN " + Decodificar(usuario));
-                    }
-                    else if (mecanismo == "PLAIN")
-                    {
-                        string datos = partes.Length > 1 ? partes[1] : Pedir(escritor, lector, "334 ");
-                        Console.WriteLine("ServidorCorreo: AUTH PLAIN " + Decodificar(datos).Split('\0')[1]);
-                    }
-                    else { escritor.WriteLine("504 5.5.4 Mecanismo no admitido"); continue; }
+                    if (resto.ToUpperInvariant() != "LOGIN") { escritor.WriteLine("504 5.5.4 Mecanismo no admitido"); continue; }
+                    string usuario = Pedir(escritor, lector, "334 VXNlcm5hbWU6");
+                    Pedir(escritor, lector, "334 UGFzc3dvcmQ6");
+                    Console.WriteLine("ServidorCorreo: AUTH LOGIN " + Decodificar(usuario));
                     autenticado = true;
                     escritor.WriteLine("235 2.7.0 Autenticado");
                 }
@@ -146,14 +135,6 @@ namespace ServidorCorreo
                     destinatarios.Clear();
                     escritor.WriteLine("250 2.0.0 Mensaje recibido");
                 }
-                else if (comando == "RSET")
-                {
-                    remitente = null;
-                    destinatarios.Clear();
-                    escritor.WriteLine("250 2.0.0 OK");
-                }
-                else if (comando == "NOOP")
-                    escritor.WriteLine("250 2.0.0 OK");
                 else if (comando == "QUIT")
                 {
                     escritor.WriteLine("221 2.0.0 Adios");
