@@ -1,8 +1,8 @@
 // Stand-in for the EasyLogin sign-in service (ASMX "WSEasyLogin", binding WSEasyLoginSoap, namespace
 // http://tempuri.org/) that the site calls through wsLogin.WSEasyLoginSoapClient. It answers only the
-// sign-in operations, Authenticate(userName, password, ...) and AuthenticateByAlias(Alias, password, ...),
-// against the accounts in App.config ("clave:" + user = password): the result is true when the password
-// matches, with a message in mensaje. Settings (App.config): url (where it listens) and the accounts.
+// operation the login page calls, Authenticate(userName, password, ...), against the accounts in
+// App.config ("clave:" + user = password): the result is true when the password matches, with a
+// message in mensaje. Settings (App.config): url (where it listens) and the accounts.
 using System;
 using System.Configuration;
 using System.Xml.Linq;
@@ -20,13 +20,10 @@ namespace EasyLogin
         static XElement Responder(XElement operacion)
         {
             XNamespace t = ServidorSoap.Tempuri;
-            string nombre = operacion.Name.LocalName, usuario;
-            if (operacion.Name == t + "Authenticate")
-                usuario = (string)operacion.Element(t + "userName");
-            else if (operacion.Name == t + "AuthenticateByAlias")
-                usuario = (string)operacion.Element(t + "Alias");
-            else
+            string nombre = operacion.Name.LocalName;
+            if (operacion.Name != t + "Authenticate")
                 throw new NotSupportedException("Operación no atendida por el stand-in de EasyLogin: " + nombre);
+            string usuario = (string)operacion.Element(t + "userName");
             string clave = (string)operacion.Element(t + "password");
             string claveCuenta = string.IsNullOrEmpty(usuario) ? null : ConfigurationManager.AppSettings["clave:" + usuario.Trim()];
             bool valido = !string.IsNullOrEmpty(clave) && clave == claveCuenta;
