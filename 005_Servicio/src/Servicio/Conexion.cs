@@ -1,4 +1,6 @@
+using System;
 using System.Configuration;
+using Dapper;
 using Npgsql;
 
 namespace Servicio
@@ -17,6 +19,25 @@ namespace Servicio
             NpgsqlConnection conexion = new NpgsqlConnection(new NpgsqlConnectionStringBuilder(ConfigurationManager.ConnectionStrings["EasyGestionEmpresarial"].ConnectionString) { Enlist = false }.ConnectionString);
             conexion.Open();
             return conexion;
+        }
+
+        /// <summary>
+        /// Runs one write: "OK" when it touched a row (or sinFilas is null), sinFilas when it touched none,
+        /// the error text when it failed.
+        /// </summary>
+        public static string Ejecutar(string sql, object parametros, string sinFilas = null)
+        {
+            try
+            {
+                using (NpgsqlConnection conexion = Abrir())
+                {
+                    return conexion.Execute(sql, parametros) > 0 || sinFilas == null ? "OK" : sinFilas;
+                }
+            }
+            catch (Exception ex)
+            {
+                return ex.Message;
+            }
         }
     }
 }

@@ -24,24 +24,6 @@ namespace Servicio
             return string.IsNullOrWhiteSpace(valor) || valor.Trim() == "-1" || valor.Trim() == "-99" || valor.Trim().StartsWith("--") ? null : valor.Trim();
         }
 
-        /// <summary>
-        /// Runs a write and answers "OK" when it touched a row, sinFilas when it touched none, the error text when it failed.
-        /// </summary>
-        private static string Ejecutar(string sql, object parametros, string sinFilas)
-        {
-            try
-            {
-                using (NpgsqlConnection conexion = Conexion.Abrir())
-                {
-                    return conexion.Execute(sql, parametros) > 0 ? "OK" : sinFilas;
-                }
-            }
-            catch (Exception ex)
-            {
-                return ex.Message;
-            }
-        }
-
         public List<tbl_ActualizacionDocumentos> GetTbl_ActualizacionDocumentosByFiltro(string numero_idproveedor, string codigo_ean, string tipo_doc, string clase, string nombre_prod, string estado_documento)
         {
             // Supplier and class are those of the document's article; the name matches any part of the product name.
@@ -68,7 +50,7 @@ namespace Servicio
         public string UpdateTbl_ActualizacionDocumentos(tbl_ActualizacionDocumentos documento)
         {
             // The review changes the state (APROBADO, RECHAZADO) and the reason of a rejection, and stamps the modification.
-            return Ejecutar(@"UPDATE ppr.tbl_ActualizacionDocumentos SET ad_estado = @ad_estado, ad_razon_rechazo = @ad_razon_rechazo,
+            return Conexion.Ejecutar(@"UPDATE ppr.tbl_ActualizacionDocumentos SET ad_estado = @ad_estado, ad_razon_rechazo = @ad_razon_rechazo,
                                   ad_usuario_modificacion = @ad_usuario_modificacion, ad_fecha_modificacion = localtimestamp WHERE ad_id = @ad_id",
                 new { documento.ad_id, documento.ad_estado, documento.ad_razon_rechazo, documento.ad_usuario_modificacion }, "No existe el documento " + documento.ad_id);
         }
@@ -139,14 +121,14 @@ namespace Servicio
 
         public string createTbl_EstadoNotificacionDocumento(tbl_EstadoNotificacionDocumento estado)
         {
-            return Ejecutar(@"INSERT INTO ppr.tbl_EstadoNotificacionDocumento (end_ars_codigo, end_ars_id, end_ars_registro_sanitario, end_estado_vencido, end_estado_caducado, end_fecha_envio, end_destinatario)
+            return Conexion.Ejecutar(@"INSERT INTO ppr.tbl_EstadoNotificacionDocumento (end_ars_codigo, end_ars_id, end_ars_registro_sanitario, end_estado_vencido, end_estado_caducado, end_fecha_envio, end_destinatario)
                               VALUES (@end_ars_codigo, @end_ars_id, @end_ars_registro_sanitario, @end_estado_vencido, @end_estado_caducado, coalesce(NULLIF(@end_fecha_envio, '0001-01-01'), localtimestamp), @end_destinatario)", estado, "");
         }
 
         public string updateTbl_EstadoNotificacionDocumento(tbl_EstadoNotificacionDocumento estado)
         {
             // The notice of a registration: by its id, or (id 0) by the registration it is about.
-            return Ejecutar(@"UPDATE ppr.tbl_EstadoNotificacionDocumento SET end_estado_vencido = @end_estado_vencido, end_estado_caducado = @end_estado_caducado,
+            return Conexion.Ejecutar(@"UPDATE ppr.tbl_EstadoNotificacionDocumento SET end_estado_vencido = @end_estado_vencido, end_estado_caducado = @end_estado_caducado,
                                   end_fecha_envio = coalesce(NULLIF(@end_fecha_envio, '0001-01-01'), localtimestamp), end_destinatario = @end_destinatario
                               WHERE end_id = @end_id OR (@end_id = 0 AND end_ars_codigo = @end_ars_codigo AND end_ars_id = @end_ars_id)", estado,
                 "No existe la notificación del documento " + estado.end_ars_codigo + "-" + estado.end_ars_id);

@@ -60,7 +60,7 @@ namespace Servicio
         public string CreateAI_RegistroSanitarioArticulo(AI_RegistroSanitarioArticulo doc)
         {
             // The new registration of a document type replaces the article's one in force; without an extension it ends on ars_fecha_fin.
-            return Grabar("UPDATE dbo.AI_RegistroSanitarioArticulo SET ars_estado = 'I' WHERE ars_codigo = @ars_codigo AND ars_tipo_documento = @ars_tipo_documento AND ars_estado = 'A'; " +
+            return Conexion.Ejecutar("UPDATE dbo.AI_RegistroSanitarioArticulo SET ars_estado = 'I' WHERE ars_codigo = @ars_codigo AND ars_tipo_documento = @ars_tipo_documento AND ars_estado = 'A'; " +
                 "INSERT INTO dbo.AI_RegistroSanitarioArticulo (ars_codigo, ars_registro_sanitario, ars_fecha_inicio, ars_fecha_fin, ars_estado, ars_tipo_documento, ars_fecha_extension) " +
                 "SELECT a.codigo, @ars_registro_sanitario, @ars_fecha_inicio, @ars_fecha_fin, 'A', @ars_tipo_documento, greatest(@ars_fecha_fin, @ars_fecha_extension) FROM dbo.tbl_articulos a WHERE a.codigo = @ars_codigo LIMIT 1",
                 doc, "No existe el artículo " + doc.ars_codigo);
@@ -359,7 +359,7 @@ namespace Servicio
                 return "La autorización " + nroautorizacion + " está caducada";
             if (secuencial < inicial || secuencial > final)
                 return "La factura " + nrofactura + " está fuera del rango autorizado (" + inicial + " - " + final + ")";
-            return Grabar("INSERT INTO ppr.tbl_AutorizacionFacturaProveedor (afp_tipo_idproveedor, afp_numero_idproveedor, afp_serie, afp_numero_autorizacion, afp_rango_inicial, afp_rango_final, afp_fecha_caducidad) " +
+            return Conexion.Ejecutar("INSERT INTO ppr.tbl_AutorizacionFacturaProveedor (afp_tipo_idproveedor, afp_numero_idproveedor, afp_serie, afp_numero_autorizacion, afp_rango_inicial, afp_rango_final, afp_fecha_caducidad) " +
                 "VALUES (@tipo_iddocumetno, @rucproveedor, @serie_factura, @nroautorizacion, @inicial, @final, @caducidad) ON CONFLICT (afp_tipo_idproveedor, afp_numero_idproveedor, afp_serie, afp_numero_autorizacion) " +
                 "DO UPDATE SET afp_rango_inicial = excluded.afp_rango_inicial, afp_rango_final = excluded.afp_rango_final, afp_fecha_caducidad = excluded.afp_fecha_caducidad, afp_fecha_registro = localtimestamp",
                 new { tipo_iddocumetno, rucproveedor, serie_factura, nroautorizacion, inicial, final, caducidad }, null);
@@ -424,13 +424,13 @@ namespace Servicio
 
         public string ActualizarRetencionFactura(string factura)
         {
-            return Grabar(RetencionFactura, new { factura }, "No existe la factura " + factura);
+            return Conexion.Ejecutar(RetencionFactura, new { factura }, "No existe la factura " + factura);
         }
 
         public string EliminarFacturaPortal(string numero_orden_compra, string numfactura, string ruc, string tipo)
         {
             // Takes the invoice's lines of that order (of all when no order is given) with their batches; the header goes with its last line.
-            return Grabar("DELETE FROM ppr.tbl_FacturaDetalleLotes l USING ppr.tbl_FacturaDetalleCuadre d WHERE d.fac_numero_factura = l.fac_numero_factura " +
+            return Conexion.Ejecutar("DELETE FROM ppr.tbl_FacturaDetalleLotes l USING ppr.tbl_FacturaDetalleCuadre d WHERE d.fac_numero_factura = l.fac_numero_factura " +
                 "AND d.fdc_numero_ordencompra = l.fdc_numero_ordencompra AND d.fdc_codigo_articulo_local = l.fdc_codigo_articulo_local AND d.fac_tipo_idproveedor = @tipo " +
                 "AND d.fac_numero_idproveedor = @ruc AND d.fac_numero_factura = @numfactura AND (@orden IS NULL OR d.fdc_numero_ordencompra = @orden); " +
                 "DELETE FROM ppr.tbl_FacturaDetalleCuadre WHERE fac_tipo_idproveedor = @tipo AND fac_numero_idproveedor = @ruc AND fac_numero_factura = @numfactura AND (@orden IS NULL OR fdc_numero_ordencompra = @orden); " +
@@ -664,7 +664,7 @@ namespace Servicio
             agrupa = (agrupa ?? "").Trim().ToUpperInvariant();
             if (agrupa != "S" && agrupa != "N" || agrupa == "S" && cantidad < 2)
                 return "Agrupa es S o N, y un artículo agrupado lleva al menos 2 unidades (artículo " + codigo + ")";
-            return Grabar("INSERT INTO ppr.tbl_ArticuloUnidadProveedor (aup_tipo_idproveedor, aup_numero_idproveedor, aup_codigo, aup_agrupa, aup_cantidad) " +
+            return Conexion.Ejecutar("INSERT INTO ppr.tbl_ArticuloUnidadProveedor (aup_tipo_idproveedor, aup_numero_idproveedor, aup_codigo, aup_agrupa, aup_cantidad) " +
                 "SELECT a.tipo_idproveedor, a.numero_idproveedor, a.codigo, @agrupa, @cantidad FROM dbo.tbl_articulos a WHERE a.tipo_idproveedor = @tipo AND a.numero_idproveedor = @ruc AND a.codigo = @codigo LIMIT 1 " +
                 "ON CONFLICT (aup_tipo_idproveedor, aup_numero_idproveedor, aup_codigo) DO UPDATE SET aup_agrupa = excluded.aup_agrupa, aup_cantidad = excluded.aup_cantidad, aup_fecha_registro = localtimestamp",
                 new { tipo, ruc, codigo, agrupa, cantidad = agrupa == "S" ? cantidad : 1 }, "El artículo " + codigo + " no es del proveedor " + ruc);
@@ -705,7 +705,7 @@ namespace Servicio
 
         public string updateCorreoEnviadoMC_PosiblesDeudasProveedor(string oc)
         {
-            return Grabar("UPDATE dbo.MC_PosiblesDeudasProveedor SET pdp_correo_enviado = 'S' WHERE pdp_orden_compra = @oc", new { oc }, "No hay posibles deudas de la orden de compra " + oc);
+            return Conexion.Ejecutar("UPDATE dbo.MC_PosiblesDeudasProveedor SET pdp_correo_enviado = 'S' WHERE pdp_orden_compra = @oc", new { oc }, "No hay posibles deudas de la orden de compra " + oc);
         }
         #endregion
 
@@ -743,24 +743,6 @@ namespace Servicio
                 DataTable tabla = new DataTable(nombre);
                 tabla.Load(lector);
                 return tabla;
-            }
-        }
-
-        /// <summary>
-        /// Runs a write: "OK" when it touched a row (or sinFilas is null), sinFilas when it touched none, the error text when it failed.
-        /// </summary>
-        private static string Grabar(string sql, object parametros, string sinFilas)
-        {
-            try
-            {
-                using (NpgsqlConnection conexion = Conexion.Abrir())
-                {
-                    return conexion.Execute(sql, parametros) > 0 || sinFilas == null ? "OK" : sinFilas;
-                }
-            }
-            catch (Exception ex)
-            {
-                return ex.Message;
             }
         }
     }

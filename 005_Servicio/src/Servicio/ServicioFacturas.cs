@@ -44,24 +44,6 @@ namespace Servicio
             return null;
         }
 
-        /// <summary>
-        /// Runs a write and answers "OK" when it touched a row, sinFilas when it touched none, the error text when it failed.
-        /// </summary>
-        private static string Ejecutar(string sql, object parametros, string sinFilas)
-        {
-            try
-            {
-                using (NpgsqlConnection conexion = Conexion.Abrir())
-                {
-                    return conexion.Execute(sql, parametros) > 0 ? "OK" : sinFilas;
-                }
-            }
-            catch (Exception ex)
-            {
-                return ex.Message;
-            }
-        }
-
         public List<vta_CreacionProductos> GetVta_CreacionProductos(bool cargainicial)
         {
             // The first load shows the current month, as the report's month and year lists start.
@@ -269,7 +251,7 @@ namespace Servicio
 
         public string SaveLog_Estado_SolicitudArticulo(tbl_log_Estado_SolicitudArticulo log)
         {
-            return Ejecutar(@"INSERT INTO ppr.tbl_log_Estado_SolicitudArticulo (esa_idsolicitud, esa_estado_proveedor, esa_estado_administrador, esa_usuario_cambio, esa_motivo, esa_fecha_cambio)
+            return Conexion.Ejecutar(@"INSERT INTO ppr.tbl_log_Estado_SolicitudArticulo (esa_idsolicitud, esa_estado_proveedor, esa_estado_administrador, esa_usuario_cambio, esa_motivo, esa_fecha_cambio)
                               VALUES (@esa_idsolicitud, @esa_estado_proveedor, @esa_estado_administrador, @esa_usuario_cambio, @esa_motivo, @fecha)",
                 new { log.esa_idsolicitud, log.esa_estado_proveedor, log.esa_estado_administrador, log.esa_usuario_cambio, log.esa_motivo, fecha = log.esa_fecha_cambio == DateTime.MinValue ? DateTime.Now : log.esa_fecha_cambio }, "");
         }
@@ -404,7 +386,7 @@ namespace Servicio
 
         public string GuardarDocumentosSolicitudArticulos(tbl_DocumentosSolicitudArticulos documento)
         {
-            return Ejecutar(@"INSERT INTO ppr.tbl_DocumentosSolicitudArticulos (dsa_idtipoproducto, dsa_idsolicitud, dsa_codigodocumento, dsa_fechainicio, dsa_fechafin, dsa_fechaextension,
+            return Conexion.Ejecutar(@"INSERT INTO ppr.tbl_DocumentosSolicitudArticulos (dsa_idtipoproducto, dsa_idsolicitud, dsa_codigodocumento, dsa_fechainicio, dsa_fechafin, dsa_fechaextension,
                                   dsa_nombrearchivo, dsa_tipoarchivo, dsa_dataarchivo, dsa_modulo, dsa_idtipodocumento)
                               VALUES (@dsa_idtipoproducto, @dsa_idsolicitud, @dsa_codigodocumento, @dsa_fechainicio, @dsa_fechafin, @dsa_fechaextension,
                                   @dsa_nombrearchivo, @dsa_tipoarchivo, @dsa_dataarchivo, @dsa_modulo, @dsa_idtipodocumento)", documento, "");
@@ -413,7 +395,7 @@ namespace Servicio
         public string updatetbl_DocumentosSolicitudArticulos(tbl_DocumentosSolicitudArticulos documento)
         {
             // A document read without its bytes (getDocumentoByID(id, false)) keeps its stored file.
-            return Ejecutar(@"UPDATE ppr.tbl_DocumentosSolicitudArticulos SET dsa_idtipoproducto = @dsa_idtipoproducto, dsa_idsolicitud = @dsa_idsolicitud,
+            return Conexion.Ejecutar(@"UPDATE ppr.tbl_DocumentosSolicitudArticulos SET dsa_idtipoproducto = @dsa_idtipoproducto, dsa_idsolicitud = @dsa_idsolicitud,
                                   dsa_codigodocumento = @dsa_codigodocumento, dsa_fechainicio = @dsa_fechainicio, dsa_fechafin = @dsa_fechafin, dsa_fechaextension = @dsa_fechaextension,
                                   dsa_nombrearchivo = @dsa_nombrearchivo, dsa_tipoarchivo = @dsa_tipoarchivo, dsa_dataarchivo = coalesce(@dsa_dataarchivo, dsa_dataarchivo),
                                   dsa_modulo = @dsa_modulo, dsa_idtipodocumento = @dsa_idtipodocumento
@@ -429,12 +411,12 @@ namespace Servicio
 
         public string eliminarDocumentoSolicitud(tbl_DocumentosSolicitudArticulos doc)
         {
-            return Ejecutar("DELETE FROM ppr.tbl_DocumentosSolicitudArticulos WHERE dsa_iddocumento = @dsa_iddocumento", doc, "No existe el documento " + doc.dsa_iddocumento);
+            return Conexion.Ejecutar("DELETE FROM ppr.tbl_DocumentosSolicitudArticulos WHERE dsa_iddocumento = @dsa_iddocumento", doc, "No existe el documento " + doc.dsa_iddocumento);
         }
 
         public string EliminarDocumentosSolicitudArticulos(string idsolicitud)
         {
-            return Ejecutar("DELETE FROM ppr.tbl_DocumentosSolicitudArticulos WHERE dsa_idsolicitud = @idsolicitud", new { idsolicitud }, "OK");
+            return Conexion.Ejecutar("DELETE FROM ppr.tbl_DocumentosSolicitudArticulos WHERE dsa_idsolicitud = @idsolicitud", new { idsolicitud }, "OK");
         }
         #endregion
 
@@ -460,7 +442,7 @@ namespace Servicio
         // Guardar*: a name already taken (case aside) is refused. Update*: the name, state and modifier of the row with that id.
         public string GuardarProductos(tbl_TipoProducto producto)
         {
-            return Ejecutar(@"INSERT INTO ppr.tbl_TipoProducto (tp_descripcion, tp_estado, tp_usuario_creacion)
+            return Conexion.Ejecutar(@"INSERT INTO ppr.tbl_TipoProducto (tp_descripcion, tp_estado, tp_usuario_creacion)
                               SELECT @tp_descripcion, coalesce(@tp_estado, 'ACTIVO'), @tp_usuario_creacion
                               WHERE NOT EXISTS (SELECT 1 FROM ppr.tbl_TipoProducto WHERE upper(tp_descripcion) = upper(@tp_descripcion))", producto,
                 "Ya existe el tipo de producto " + producto.tp_descripcion);
@@ -468,7 +450,7 @@ namespace Servicio
 
         public string UpdateProductos(tbl_TipoProducto producto)
         {
-            return Ejecutar(@"UPDATE ppr.tbl_TipoProducto SET tp_descripcion = @tp_descripcion, tp_estado = @tp_estado, tp_usuario_modificacion = @tp_usuario_modificacion,
+            return Conexion.Ejecutar(@"UPDATE ppr.tbl_TipoProducto SET tp_descripcion = @tp_descripcion, tp_estado = @tp_estado, tp_usuario_modificacion = @tp_usuario_modificacion,
                                   tp_fecha_modificacion = localtimestamp WHERE tp_id = @tp_id", producto, "No existe el tipo de producto " + producto.tp_id);
         }
 
@@ -490,7 +472,7 @@ namespace Servicio
 
         public string GuardarMedicinas(tbl_TipoMedicina Medicina)
         {
-            return Ejecutar(@"INSERT INTO ppr.tbl_TipoMedicina (tm_descripcion, tm_estado, tm_usuario_creacion)
+            return Conexion.Ejecutar(@"INSERT INTO ppr.tbl_TipoMedicina (tm_descripcion, tm_estado, tm_usuario_creacion)
                               SELECT @tm_descripcion, coalesce(@tm_estado, 'ACTIVO'), @tm_usuario_creacion
                               WHERE NOT EXISTS (SELECT 1 FROM ppr.tbl_TipoMedicina WHERE upper(tm_descripcion) = upper(@tm_descripcion))", Medicina,
                 "Ya existe el tipo de medicina " + Medicina.tm_descripcion);
@@ -498,7 +480,7 @@ namespace Servicio
 
         public string UpdateMedicinas(tbl_TipoMedicina Medicina)
         {
-            return Ejecutar(@"UPDATE ppr.tbl_TipoMedicina SET tm_descripcion = @tm_descripcion, tm_estado = @tm_estado, tm_usuario_modificacion = @tm_usuario_modificacion,
+            return Conexion.Ejecutar(@"UPDATE ppr.tbl_TipoMedicina SET tm_descripcion = @tm_descripcion, tm_estado = @tm_estado, tm_usuario_modificacion = @tm_usuario_modificacion,
                                   tm_fecha_modificacion = localtimestamp WHERE tm_id = @tm_id", Medicina, "No existe el tipo de medicina " + Medicina.tm_id);
         }
 
@@ -522,7 +504,7 @@ namespace Servicio
 
         public string GuardarDocumentos(tbl_TipoDocumento Documento)
         {
-            return Ejecutar(@"INSERT INTO ppr.tbl_TipoDocumento (td_descripcion, td_estado, td_tipo, td_usuario_creacion)
+            return Conexion.Ejecutar(@"INSERT INTO ppr.tbl_TipoDocumento (td_descripcion, td_estado, td_tipo, td_usuario_creacion)
                               SELECT @td_descripcion, coalesce(@td_estado, 'ACTIVO'), coalesce(@td_tipo, 'D'), @td_usuario_creacion
                               WHERE NOT EXISTS (SELECT 1 FROM ppr.tbl_TipoDocumento WHERE upper(td_descripcion) = upper(@td_descripcion))", Documento,
                 "Ya existe el tipo de documento " + Documento.td_descripcion);
@@ -530,7 +512,7 @@ namespace Servicio
 
         public string UpdateDocumentos(tbl_TipoDocumento Documento)
         {
-            return Ejecutar(@"UPDATE ppr.tbl_TipoDocumento SET td_descripcion = @td_descripcion, td_estado = @td_estado, td_usuario_modificacion = @td_usuario_modificacion,
+            return Conexion.Ejecutar(@"UPDATE ppr.tbl_TipoDocumento SET td_descripcion = @td_descripcion, td_estado = @td_estado, td_usuario_modificacion = @td_usuario_modificacion,
                                   td_fecha_modificacion = localtimestamp WHERE td_id = @td_id", Documento, "No existe el tipo de documento " + Documento.td_id);
         }
 

@@ -29,29 +29,29 @@ namespace Servicio
 
         public string createProveedores_compradores(proveedores_compradores p)
         {
-            return Ejecutar("INSERT INTO dbo.proveedores_compradores (compania, tipo_idproveedor, numero_idproveedor, tipo_idcomprador, numero_idcomprador, empleadoid, tipo_comprador) VALUES (@compania, @tipo_idproveedor, @numero_idproveedor, @tipo_idcomprador, @numero_idcomprador, @empleadoid, @tipo_comprador)", p);
+            return Conexion.Ejecutar("INSERT INTO dbo.proveedores_compradores (compania, tipo_idproveedor, numero_idproveedor, tipo_idcomprador, numero_idcomprador, empleadoid, tipo_comprador) VALUES (@compania, @tipo_idproveedor, @numero_idproveedor, @tipo_idcomprador, @numero_idcomprador, @empleadoid, @tipo_comprador)", p);
         }
 
         public string updateProveedores_compradores(proveedores_compradores p)
         {
-            return Ejecutar("UPDATE dbo.proveedores_compradores SET empleadoid = @empleadoid, tipo_comprador = @tipo_comprador WHERE " + ClaveAsignacion, p, "No existe la asignación del comprador al proveedor.");
+            return Conexion.Ejecutar("UPDATE dbo.proveedores_compradores SET empleadoid = @empleadoid, tipo_comprador = @tipo_comprador WHERE " + ClaveAsignacion, p, "No existe la asignación del comprador al proveedor.");
         }
 
         public string deleteProveedores_compradores(string compania, string tipo_idcomprador, string numero_idcomprador, string tipo_idproveedor, string numero_idproveedor)
         {
-            return Ejecutar("DELETE FROM dbo.proveedores_compradores WHERE " + ClaveAsignacion, new { compania, tipo_idcomprador, numero_idcomprador, tipo_idproveedor, numero_idproveedor }, "No existe la asignación del comprador al proveedor.");
+            return Conexion.Ejecutar("DELETE FROM dbo.proveedores_compradores WHERE " + ClaveAsignacion, new { compania, tipo_idcomprador, numero_idcomprador, tipo_idproveedor, numero_idproveedor }, "No existe la asignación del comprador al proveedor.");
         }
 
         // Adds to the target buyer the suppliers of the source buyer it lacks, as 'Alterno' (the supplier keeps its principal buyer); the target's own stay as they are.
         public string copiarProveedores(string idCompradorDesde, string idCompradorhasta)
         {
-            return Ejecutar(CopiaProveedores, new { idCompradorDesde, idCompradorhasta });
+            return Conexion.Ejecutar(CopiaProveedores, new { idCompradorDesde, idCompradorhasta });
         }
 
         // Replaces the target buyer's suppliers by the source buyer's: the target's own go, in the same transaction.
         public string replicarProveedores(string idCompradorDesde, string idCompradorhasta)
         {
-            return Ejecutar("DELETE FROM dbo.proveedores_compradores WHERE numero_idcomprador = @idCompradorhasta; " + CopiaProveedores, new { idCompradorDesde, idCompradorhasta });
+            return Conexion.Ejecutar("DELETE FROM dbo.proveedores_compradores WHERE numero_idcomprador = @idCompradorhasta; " + CopiaProveedores, new { idCompradorDesde, idCompradorhasta });
         }
 
         public List<pa_CompradoresProveedor> getpa_CompradoresProveedorAll(string numero_idProveedor)
@@ -69,21 +69,6 @@ namespace Servicio
             "JOIN dbo.tbl_compradores c ON c.compania = pc.compania AND c.numero_idcomprador = @idCompradorhasta WHERE pc.numero_idcomprador = @idCompradorDesde " +
             "ON CONFLICT DO NOTHING";
 
-        // Runs one write: "OK", or sinFilas when it touched no row, or the database's error text.
-        private static string Ejecutar(string sql, object parametros, string sinFilas = null)
-        {
-            try
-            {
-                using (NpgsqlConnection conexion = Conexion.Abrir())
-                {
-                    return conexion.Execute(sql, parametros) > 0 || sinFilas == null ? "OK" : sinFilas;
-                }
-            }
-            catch (NpgsqlException ex)
-            {
-                return ex.Message;
-            }
-        }
         #endregion
 
         #region PROVEEDORES
@@ -246,32 +231,32 @@ namespace Servicio
 
         public string UpdateTbl_TipoUnidadMedida(tbl_TipoUnidadMedida obj)
         {
-            return Ejecutar("UPDATE ppr.tbl_TipoUnidadMedida SET tu_descripcion = @tu_descripcion, tu_estado = @tu_estado, tu_usuario_modificacion = @tu_usuario_modificacion, tu_fecha_modificacion = @tu_fecha_modificacion WHERE tu_id = @tu_id", obj, "No existe la unidad de medida");
+            return Conexion.Ejecutar("UPDATE ppr.tbl_TipoUnidadMedida SET tu_descripcion = @tu_descripcion, tu_estado = @tu_estado, tu_usuario_modificacion = @tu_usuario_modificacion, tu_fecha_modificacion = @tu_fecha_modificacion WHERE tu_id = @tu_id", obj, "No existe la unidad de medida");
         }
 
         public string UpdateTbl_TipoEmbalajePrimario(tbl_TipoEmbalajePrimario obj)
         {
-            return Ejecutar("UPDATE ppr.tbl_TipoEmbalajePrimario SET tep_descripcion = @tep_descripcion, tep_estado = @tep_estado, tep_usuario_modificacion = @tep_usuario_modificacion, tep_fecha_modificacion = @tep_fecha_modificacion WHERE tep_id = @tep_id", obj, "No existe el embalaje primario");
+            return Conexion.Ejecutar("UPDATE ppr.tbl_TipoEmbalajePrimario SET tep_descripcion = @tep_descripcion, tep_estado = @tep_estado, tep_usuario_modificacion = @tep_usuario_modificacion, tep_fecha_modificacion = @tep_fecha_modificacion WHERE tep_id = @tep_id", obj, "No existe el embalaje primario");
         }
 
         public string UpdateTbl_TipoEmbalajeSecundario(tbl_TipoEmbalajeSecundario obj)
         {
-            return Ejecutar("UPDATE ppr.tbl_TipoEmbalajeSecundario SET tes_descripcion = @tes_descripcion, tes_estado = @tes_estado, tes_usuario_modificacion = @tes_usuario_modificacion, tes_fecha_modificacion = @tes_fecha_modificacion WHERE tes_id = @tes_id", obj, "No existe el embalaje secundario");
+            return Conexion.Ejecutar("UPDATE ppr.tbl_TipoEmbalajeSecundario SET tes_descripcion = @tes_descripcion, tes_estado = @tes_estado, tes_usuario_modificacion = @tes_usuario_modificacion, tes_fecha_modificacion = @tes_fecha_modificacion WHERE tes_id = @tes_id", obj, "No existe el embalaje secundario");
         }
 
         public string CreateTbl_TipoUnidadMedida(tbl_TipoUnidadMedida obj)
         {
-            return Ejecutar("INSERT INTO ppr.tbl_TipoUnidadMedida (tu_descripcion, tu_estado, tu_usuario_creacion, tu_usuario_modificacion, tu_fecha_creacion, tu_fecha_modificacion) VALUES (@tu_descripcion, @tu_estado, @tu_usuario_creacion, @tu_usuario_modificacion, @tu_fecha_creacion, @tu_fecha_modificacion)", obj);
+            return Conexion.Ejecutar("INSERT INTO ppr.tbl_TipoUnidadMedida (tu_descripcion, tu_estado, tu_usuario_creacion, tu_usuario_modificacion, tu_fecha_creacion, tu_fecha_modificacion) VALUES (@tu_descripcion, @tu_estado, @tu_usuario_creacion, @tu_usuario_modificacion, @tu_fecha_creacion, @tu_fecha_modificacion)", obj);
         }
 
         public string CreateTbl_TipoEmbalajePrimario(tbl_TipoEmbalajePrimario obj)
         {
-            return Ejecutar("INSERT INTO ppr.tbl_TipoEmbalajePrimario (tep_descripcion, tep_estado, tep_usuario_creacion, tep_usuario_modificacion, tep_fecha_creacion, tep_fecha_modificacion) VALUES (@tep_descripcion, @tep_estado, @tep_usuario_creacion, @tep_usuario_modificacion, @tep_fecha_creacion, @tep_fecha_modificacion)", obj);
+            return Conexion.Ejecutar("INSERT INTO ppr.tbl_TipoEmbalajePrimario (tep_descripcion, tep_estado, tep_usuario_creacion, tep_usuario_modificacion, tep_fecha_creacion, tep_fecha_modificacion) VALUES (@tep_descripcion, @tep_estado, @tep_usuario_creacion, @tep_usuario_modificacion, @tep_fecha_creacion, @tep_fecha_modificacion)", obj);
         }
 
         public string CreateTbl_TipoEmbalajeSecundario(tbl_TipoEmbalajeSecundario obj)
         {
-            return Ejecutar("INSERT INTO ppr.tbl_TipoEmbalajeSecundario (tes_descripcion, tes_estado, tes_usuario_creacion, tes_usuario_modificacion, tes_fecha_creacion, tes_fecha_modificacion) VALUES (@tes_descripcion, @tes_estado, @tes_usuario_creacion, @tes_usuario_modificacion, @tes_fecha_creacion, @tes_fecha_modificacion)", obj);
+            return Conexion.Ejecutar("INSERT INTO ppr.tbl_TipoEmbalajeSecundario (tes_descripcion, tes_estado, tes_usuario_creacion, tes_usuario_modificacion, tes_fecha_creacion, tes_fecha_modificacion) VALUES (@tes_descripcion, @tes_estado, @tes_usuario_creacion, @tes_usuario_modificacion, @tes_fecha_creacion, @tes_fecha_modificacion)", obj);
         }
         #endregion
     }

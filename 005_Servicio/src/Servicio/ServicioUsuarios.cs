@@ -14,21 +14,6 @@ namespace Servicio
 {
     public partial class ServicioUsuarios : IServicioUsuarios
     {
-        // Runs one write: "OK", or sinFilas when it touched no row, or the database's error text.
-        private static string Ejecutar(string sql, object parametros, string sinFilas = null)
-        {
-            try
-            {
-                using (NpgsqlConnection conexion = Conexion.Abrir())
-                {
-                    return conexion.Execute(sql, parametros) > 0 || sinFilas == null ? "OK" : sinFilas;
-                }
-            }
-            catch (Exception ex)
-            {
-                return ex.Message;
-            }
-        }
 
         #region EMPLEADOS
         // The enabled permissions of the employee in that application only (the pages test a module's presence, not Habilitado).
@@ -87,20 +72,20 @@ namespace Servicio
                 return "La contraseña no puede estar vacía.";
             if (contrasenia != confirmacion)
                 return "La contraseña y su confirmación no coinciden.";
-            return Ejecutar("UPDATE ppr.tbl_UsuarioProveedorComprador SET usrpc_clave = @contrasenia, usrpc_cambio_clave = 'N', usrpc_usuario_modifico = @usuario, usrpc_fecha_modificacion = localtimestamp " +
+            return Conexion.Ejecutar("UPDATE ppr.tbl_UsuarioProveedorComprador SET usrpc_clave = @contrasenia, usrpc_cambio_clave = 'N', usrpc_usuario_modifico = @usuario, usrpc_fecha_modificacion = localtimestamp " +
                 "WHERE usrpc_usuario = @usuario AND usrpc_numero_idproveedor = @rucproveedor AND usrpc_clase = @clase", new { usuario, rucproveedor, clase, contrasenia }, "No existe el usuario " + usuario + ".");
         }
 
         public string CambioPassword(tbl_UsuarioProveedorComprador upc)
         {
-            return Ejecutar("UPDATE ppr.tbl_UsuarioProveedorComprador SET usrpc_clave = @usrpc_clave, usrpc_cambio_clave = coalesce(@usrpc_cambio_clave, 'N'), usrpc_usuario_modifico = @usrpc_usuario, " +
+            return Conexion.Ejecutar("UPDATE ppr.tbl_UsuarioProveedorComprador SET usrpc_clave = @usrpc_clave, usrpc_cambio_clave = coalesce(@usrpc_cambio_clave, 'N'), usrpc_usuario_modifico = @usrpc_usuario, " +
                 "usrpc_fecha_modificacion = localtimestamp WHERE usrpc_usuario = @usrpc_usuario", upc, "No existe el usuario " + upc.usrpc_usuario + ".");
         }
 
         // The password goes back to the supplier's RUC, to be changed at the next sign-in (as the site does on reactivation).
         public bool reestablecerContrasena(tbl_UsuarioProveedorComprador upc)
         {
-            return Ejecutar("UPDATE ppr.tbl_UsuarioProveedorComprador SET usrpc_clave = usrpc_numero_idproveedor, usrpc_cambio_clave = 'S', usrpc_fecha_modificacion = localtimestamp " +
+            return Conexion.Ejecutar("UPDATE ppr.tbl_UsuarioProveedorComprador SET usrpc_clave = usrpc_numero_idproveedor, usrpc_cambio_clave = 'S', usrpc_fecha_modificacion = localtimestamp " +
                 "WHERE usrpc_usuario = @usrpc_usuario AND (@usrpc_numero_idproveedor IS NULL OR usrpc_numero_idproveedor = @usrpc_numero_idproveedor)", upc, "") == "OK";
         }
 
@@ -122,7 +107,7 @@ namespace Servicio
                 if (conexion.ExecuteScalar<bool>("SELECT EXISTS (SELECT 1 FROM ppr.tbl_UsuarioProveedorComprador WHERE lower(usrpc_correo_contacto) = lower(@correo))", new { correo = (usu.usrpc_correo_contacto ?? "").Trim() }))
                     return "El correo " + usu.usrpc_correo_contacto + " ya está registrado.";
             }
-            return Ejecutar("INSERT INTO ppr.tbl_UsuarioProveedorComprador (usrpc_numero_idproveedor, usrpc_tipo_idproveedor, usrpc_clase, usrpc_laboratorio, usrpc_nombres_contacto, usrpc_apellidos_contacto, " +
+            return Conexion.Ejecutar("INSERT INTO ppr.tbl_UsuarioProveedorComprador (usrpc_numero_idproveedor, usrpc_tipo_idproveedor, usrpc_clase, usrpc_laboratorio, usrpc_nombres_contacto, usrpc_apellidos_contacto, " +
                 "usrpc_correo_contacto, usrpc_telefono_contacto, usrpc_usuario, usrpc_clave, usrpc_estado, usrpc_cambio_clave, usrpc_usuario_ingreso) " +
                 "SELECT @usrpc_numero_idproveedor, @usrpc_tipo_idproveedor, @usrpc_clase, @usrpc_laboratorio, @usrpc_nombres_contacto, @usrpc_apellidos_contacto, @usrpc_correo_contacto, @usrpc_telefono_contacto, " +
                 "@usrpc_usuario, @usrpc_clave, coalesce(@usrpc_estado, 'Activo'), coalesce(@usrpc_cambio_clave, 'S'), @usrpc_usuario_ingreso " +
@@ -131,7 +116,7 @@ namespace Servicio
 
         public string updateUsuarioProveedorComprador(tbl_UsuarioProveedorComprador upc)
         {
-            return Ejecutar("UPDATE ppr.tbl_UsuarioProveedorComprador SET usrpc_clase = @usrpc_clase, usrpc_laboratorio = @usrpc_laboratorio, usrpc_nombres_contacto = @usrpc_nombres_contacto, " +
+            return Conexion.Ejecutar("UPDATE ppr.tbl_UsuarioProveedorComprador SET usrpc_clase = @usrpc_clase, usrpc_laboratorio = @usrpc_laboratorio, usrpc_nombres_contacto = @usrpc_nombres_contacto, " +
                 "usrpc_apellidos_contacto = @usrpc_apellidos_contacto, usrpc_correo_contacto = @usrpc_correo_contacto, usrpc_telefono_contacto = @usrpc_telefono_contacto, usrpc_clave = @usrpc_clave, " +
                 "usrpc_estado = coalesce(@usrpc_estado, usrpc_estado), usrpc_cambio_clave = coalesce(@usrpc_cambio_clave, usrpc_cambio_clave), usrpc_fecha_modificacion = localtimestamp WHERE usrpc_id = @usrpc_id",
                 upc, "No existe el usuario " + upc.usrpc_usuario + ".");
@@ -231,13 +216,13 @@ namespace Servicio
         // Grants the accesses the user lacks (an access once per user; a withdrawn one is granted again).
         public string guardarAsignacionAccesosPortalProveedores(string usuario, string[] accesos)
         {
-            return Ejecutar("UPDATE ppr.tbl_AsignacionAccesosPortalProveedores SET aapp_estado = true WHERE aapp_usuario = @usuario AND aapp_codigo_acceso = ANY(@accesos); " + NuevosAccesos, new { usuario, accesos = accesos ?? new string[0] });
+            return Conexion.Ejecutar("UPDATE ppr.tbl_AsignacionAccesosPortalProveedores SET aapp_estado = true WHERE aapp_usuario = @usuario AND aapp_codigo_acceso = ANY(@accesos); " + NuevosAccesos, new { usuario, accesos = accesos ?? new string[0] });
         }
 
         // Leaves the user exactly these accesses: the others are withdrawn (aapp_estado false), the missing ones granted.
         public string updateAsignacionAccesosPortalProveedores(string usuario, string[] codigo_accesos)
         {
-            return Ejecutar("UPDATE ppr.tbl_AsignacionAccesosPortalProveedores SET aapp_estado = (aapp_codigo_acceso = ANY(@accesos)) WHERE aapp_usuario = @usuario; " + NuevosAccesos, new { usuario, accesos = codigo_accesos ?? new string[0] });
+            return Conexion.Ejecutar("UPDATE ppr.tbl_AsignacionAccesosPortalProveedores SET aapp_estado = (aapp_codigo_acceso = ANY(@accesos)) WHERE aapp_usuario = @usuario; " + NuevosAccesos, new { usuario, accesos = codigo_accesos ?? new string[0] });
         }
 
         private const string NuevosAccesos = "INSERT INTO ppr.tbl_AsignacionAccesosPortalProveedores (aapp_usuario, aapp_codigo_acceso, aapp_estado) SELECT DISTINCT @usuario, a, true FROM unnest(@accesos) a " +
@@ -315,13 +300,13 @@ namespace Servicio
         // One logo per supplier: a new one replaces it.
         public string guardarLogoProveedor(tbl_PortalProveedoresLogo ppl)
         {
-            return Ejecutar("INSERT INTO ppr.tbl_PortalProveedoresLogo (ppl_id_proveedor, ppl_nombre_archivo, ppl_logo, ppl_fecha_carga) VALUES (@ppl_id_proveedor, @ppl_nombre_archivo, @ppl_logo, localtimestamp) " +
+            return Conexion.Ejecutar("INSERT INTO ppr.tbl_PortalProveedoresLogo (ppl_id_proveedor, ppl_nombre_archivo, ppl_logo, ppl_fecha_carga) VALUES (@ppl_id_proveedor, @ppl_nombre_archivo, @ppl_logo, localtimestamp) " +
                 "ON CONFLICT (ppl_id_proveedor) DO UPDATE SET ppl_nombre_archivo = excluded.ppl_nombre_archivo, ppl_logo = excluded.ppl_logo, ppl_fecha_carga = excluded.ppl_fecha_carga", ppl);
         }
 
         public string eliminarLogoProveedor(tbl_PortalProveedoresLogo ppl)
         {
-            return Ejecutar("DELETE FROM ppr.tbl_PortalProveedoresLogo WHERE ppl_id_proveedor = @ppl_id_proveedor", ppl, "No existe el logo del proveedor " + ppl.ppl_id_proveedor + ".");
+            return Conexion.Ejecutar("DELETE FROM ppr.tbl_PortalProveedoresLogo WHERE ppl_id_proveedor = @ppl_id_proveedor", ppl, "No existe el logo del proveedor " + ppl.ppl_id_proveedor + ".");
         }
         #endregion
     }
