@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Entidades;
-using Newtonsoft.Json;
 using WCF_PortalAdmin;
 using Xunit;
 

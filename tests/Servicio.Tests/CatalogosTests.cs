@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using Entidades;
-using Newtonsoft.Json;
 using WCF_PortalAdmin;
 using Xunit;
 

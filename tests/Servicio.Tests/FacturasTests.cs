@@ -1,18 +1,15 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.Data;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Text;
 using ClosedXML.Excel;
-using Dapper;
 using Entidades;
 using Entidades.BaseProveedores;
 using iTextSharp.text.pdf;
 using Newtonsoft.Json;
-using Npgsql;
 using WCF_PortalAdmin;
 using Xunit;
 

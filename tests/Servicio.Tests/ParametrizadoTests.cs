@@ -1,11 +1,7 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.Linq;
-using Dapper;
 using Entidades;
-using Newtonsoft.Json;
-using Npgsql;
 using WCF_PortalAdmin;
 using Xunit;
 

@@ -1,11 +1,8 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.Linq;
 using Entidades;
 using Entidades.BaseProveedores;
-using Newtonsoft.Json;
-using Npgsql;
 using WCF_PortalAdmin;
 using Xunit;
 

@@ -3,10 +3,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.IO;
 using System.Linq;
-using Dapper;
 using Entidades;
-using Newtonsoft.Json;
-using Npgsql;
 using WCF_PortalAdmin;
 using Xunit;
 
