@@ -1,5 +1,6 @@
 using System;
 using System.Configuration;
+using System.Data;
 using Dapper;
 using Npgsql;
 
@@ -19,6 +20,20 @@ namespace Servicio
             NpgsqlConnection conexion = new NpgsqlConnection(new NpgsqlConnectionStringBuilder(ConfigurationManager.ConnectionStrings["EasyGestionEmpresarial"].ConnectionString) { Enlist = false }.ConnectionString);
             conexion.Open();
             return conexion;
+        }
+
+        /// <summary>
+        /// The rows of a query as a DataTable of that name (WCF serialises a DataTable only when it has a name).
+        /// </summary>
+        public static DataTable Tabla(string nombre, string sql, object parametros = null)
+        {
+            using (NpgsqlConnection conexion = Abrir())
+            using (IDataReader lector = conexion.ExecuteReader(sql, parametros))
+            {
+                DataTable tabla = new DataTable(nombre);
+                tabla.Load(lector);
+                return tabla;
+            }
         }
 
         /// <summary>

@@ -205,14 +205,9 @@ namespace Servicio
 
         public DataTable GetVta_CodigosBarraDescripcionByCodigoNombre(string codigo, string nombre)
         {
-            DataTable tabla = new DataTable("vta_CodigosBarraDescripcion");
-            using (NpgsqlConnection conexion = Conexion.Abrir())
-            {
-                tabla.Load(conexion.ExecuteReader(@"SELECT * FROM ppr.vta_CodigosBarraDescripcion
-                    WHERE (@codigo::varchar IS NULL OR codigo = @codigo OR codigo_barra = @codigo) AND (@nombre::varchar IS NULL OR descripcion ILIKE '%' || @nombre || '%')
-                    ORDER BY codigo, codigo_barra", new { codigo = Filtro(codigo), nombre = Filtro(nombre) }));
-            }
-            return tabla;
+            return Conexion.Tabla("vta_CodigosBarraDescripcion", @"SELECT * FROM ppr.vta_CodigosBarraDescripcion
+                WHERE (@codigo::varchar IS NULL OR codigo = @codigo OR codigo_barra = @codigo) AND (@nombre::varchar IS NULL OR descripcion ILIKE '%' || @nombre || '%')
+                ORDER BY codigo, codigo_barra", new { codigo = Filtro(codigo), nombre = Filtro(nombre) });
         }
         #endregion
     }

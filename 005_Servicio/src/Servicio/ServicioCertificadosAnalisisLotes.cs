@@ -58,12 +58,7 @@ namespace Servicio
 
         public DataTable SelectDistinctLaboratorios()
         {
-            DataTable tabla = new DataTable("Laboratorios");
-            using (NpgsqlConnection conexion = Conexion.Abrir())
-            {
-                tabla.Load(conexion.ExecuteReader("SELECT DISTINCT cal_id_laboratorio, cal_nombre_laboratorio FROM ppr.tbl_CertificadoAnalisisLote ORDER BY cal_nombre_laboratorio, cal_id_laboratorio"));
-            }
-            return tabla;
+            return Conexion.Tabla("Laboratorios", "SELECT DISTINCT cal_id_laboratorio, cal_nombre_laboratorio FROM ppr.tbl_CertificadoAnalisisLote ORDER BY cal_nombre_laboratorio, cal_id_laboratorio");
         }
 
         public string getClaseByOC(string oc)

@@ -25,7 +25,7 @@ namespace Servicio
         public DataTable Getvta_ActualizacionDocumentosFiltro(string codigoEAN, string nombreProducto, string tipoProducto, string idProveedor, string clase, bool porVencer)
         {
             // porVencer: only the documents that expire within 30 days or have expired.
-            return Tabla("vta_ActualizacionDocumentos", "SELECT * FROM ppr.vta_ActualizacionDocumentos WHERE (@codigoEAN IS NULL OR codigo_ean LIKE @codigoEAN || '%') " +
+            return Conexion.Tabla("vta_ActualizacionDocumentos", "SELECT * FROM ppr.vta_ActualizacionDocumentos WHERE (@codigoEAN IS NULL OR codigo_ean LIKE @codigoEAN || '%') " +
                 "AND (@nombreProducto IS NULL OR nombre_producto ILIKE '%' || @nombreProducto || '%') AND (@tipoProducto IS NULL OR id_tipo_producto::text = @tipoProducto OR tipo_producto = @tipoProducto) " +
                 "AND (@idProveedor IS NULL OR numero_idproveedor = @idProveedor) AND (@clase IS NULL OR clase = @clase) AND (@porVencer = false OR dias <= 30) ORDER BY dias, codigo_producto",
                 new { codigoEAN = Opcional(codigoEAN), nombreProducto = Opcional(nombreProducto), tipoProducto = Opcional(tipoProducto), idProveedor = Opcional(idProveedor), clase = Opcional(clase), porVencer });
@@ -680,7 +680,7 @@ namespace Servicio
 
         public DataTable getArticulosProveedorLaboratorio(string id_proveedor, string clase)
         {
-            return Tabla("tbl_articulos", "SELECT a.codigo, cb.codigo_barra, a.descripcion, a.marca, a.linea, a.clase, a.status FROM dbo.tbl_articulos a " +
+            return Conexion.Tabla("tbl_articulos", "SELECT a.codigo, cb.codigo_barra, a.descripcion, a.marca, a.linea, a.clase, a.status FROM dbo.tbl_articulos a " +
                 "LEFT JOIN dbo.tbl_articulos_codigosbarra cb ON cb.Compania = a.Compania AND cb.codigo = a.codigo AND cb.es_principal = 'S' " +
                 "WHERE a.numero_idproveedor = @id_proveedor AND (@clase IS NULL OR a.clase = @clase) ORDER BY a.descripcion", new { id_proveedor, clase = Opcional(clase) });
         }
@@ -732,18 +732,6 @@ namespace Servicio
         private static decimal Numero(XElement elemento)
         {
             return elemento == null ? 0 : decimal.Parse(elemento.Value, CultureInfo.InvariantCulture);
-        }
-
-        private static DataTable Tabla(string nombre, string sql, object parametros)
-        {
-            // WCF serialises a DataTable only when it has a name.
-            using (NpgsqlConnection conexion = Conexion.Abrir())
-            using (IDataReader lector = conexion.ExecuteReader(sql, parametros))
-            {
-                DataTable tabla = new DataTable(nombre);
-                tabla.Load(lector);
-                return tabla;
-            }
         }
     }
 }

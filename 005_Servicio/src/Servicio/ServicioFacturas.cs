@@ -601,12 +601,7 @@ namespace Servicio
 
         public DataTable getPaises()
         {
-            using (NpgsqlConnection conexion = Conexion.Abrir())
-            {
-                DataTable paises = new DataTable("paises");
-                paises.Load(conexion.ExecuteReader("SELECT id_pais, pais, id_origen FROM ppr.tbl_pais_articulo ORDER BY id_pais"));
-                return paises;
-            }
+            return Conexion.Tabla("paises", "SELECT id_pais, pais, id_origen FROM ppr.tbl_pais_articulo ORDER BY id_pais");
         }
 
         public List<SI_Condicion_Almacenamiento> getCondicionesAlmacenamiento()

@@ -170,13 +170,8 @@ namespace Servicio
         // Each supplier category with its two reasons and their percentages.
         public DataTable getParametrizadoCodRetencionPorcentaje()
         {
-            using (NpgsqlConnection conexion = Conexion.Abrir())
-            {
-                DataTable tabla = new DataTable("tbl_ParametrizadoCodRetencion");
-                tabla.Load(conexion.ExecuteReader("SELECT p.pcr_codigo_atributo_proveedor, p.pcr_atributo_proveedor, p.pcr_motivo_retencion_fuente, f.porcentaje AS porcentaje_fuente, p.pcr_motivo_retencion_iva, i.porcentaje AS porcentaje_iva FROM ppr.tbl_ParametrizadoCodRetencion p " +
-                    "LEFT JOIN dbo.tbl_motivoretencion f ON f.tipo = 'F' AND f.motivo_retencion = p.pcr_motivo_retencion_fuente LEFT JOIN dbo.tbl_motivoretencion i ON i.tipo = 'I' AND i.motivo_retencion = p.pcr_motivo_retencion_iva ORDER BY p.pcr_codigo_atributo_proveedor"));
-                return tabla;
-            }
+            return Conexion.Tabla("tbl_ParametrizadoCodRetencion", "SELECT p.pcr_codigo_atributo_proveedor, p.pcr_atributo_proveedor, p.pcr_motivo_retencion_fuente, f.porcentaje AS porcentaje_fuente, p.pcr_motivo_retencion_iva, i.porcentaje AS porcentaje_iva FROM ppr.tbl_ParametrizadoCodRetencion p " +
+                "LEFT JOIN dbo.tbl_motivoretencion f ON f.tipo = 'F' AND f.motivo_retencion = p.pcr_motivo_retencion_fuente LEFT JOIN dbo.tbl_motivoretencion i ON i.tipo = 'I' AND i.motivo_retencion = p.pcr_motivo_retencion_iva ORDER BY p.pcr_codigo_atributo_proveedor");
         }
         #endregion
 
