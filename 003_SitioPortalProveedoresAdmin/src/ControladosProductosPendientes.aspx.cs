@@ -575,7 +575,7 @@ namespace SitioPortalProveedoresAdmin
                     {
                         string mensajeString = "La Solicitud #" + soli.sa_idsolicitud + " ha sido Devuelta con éxito y se ha enviado el correo.";
 
-                        ScriptManager.RegisterStartupScript(this, GetType(), "alerta", "alerta('" + mensajeString + "', 'ComiteProductosPendientes.aspx');", true);
+                        ScriptManager.RegisterStartupScript(this, GetType(), "alerta", "alerta('" + mensajeString + "', 'ControladosProductosPendientes.aspx');", true);
                         cargarDatos();
                     }
                     else
@@ -692,7 +692,7 @@ namespace SitioPortalProveedoresAdmin
                     {
                         string mensajeString = "La Solicitud #" + soli.sa_idsolicitud + " ha sido Devuelta con éxito y se ha enviado el correo.";
 
-                        ScriptManager.RegisterStartupScript(this, GetType(), "alerta", "alerta('" + mensajeString + "', 'ComiteProductosPendientes.aspx');", true);
+                        ScriptManager.RegisterStartupScript(this, GetType(), "alerta", "alerta('" + mensajeString + "', 'ControladosProductosPendientes.aspx');", true);
                         cargarDatos();
                     }
                     else
@@ -766,7 +766,7 @@ namespace SitioPortalProveedoresAdmin
             if (respuesta.Equals("OK"))
             {
                 string mensajeString = "La Solicitud #" + soli.sa_idsolicitud + " ha sido aprobada con éxito y se ha enviado el correo.";
-                ScriptManager.RegisterStartupScript(this, GetType(), "alerta", "alerta('" + mensajeString + "', 'ComiteProductosPendientes.aspx');", true);
+                ScriptManager.RegisterStartupScript(this, GetType(), "alerta", "alerta('" + mensajeString + "', 'ControladosProductosPendientes.aspx');", true);
                 cargarDatos();
             }
             else

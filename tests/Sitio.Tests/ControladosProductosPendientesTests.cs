@@ -64,7 +64,7 @@ namespace Sitio.Tests
                 navegador.Enviar(Grilla.Campo(Grilla.Fila(navegador.Html, id), "$btnAprobar"));
                 navegador.Enviar("btnConfirmarAprobar", null, evento: true);
 
-                Assert.Contains("La Solicitud #" + id + " ha sido aprobada con éxito", navegador.Html);
+                Assert.Contains("La Solicitud #" + id + " ha sido aprobada con éxito y se ha enviado el correo.', 'ControladosProductosPendientes.aspx')", navegador.Html);
                 Assert.Null(Grilla.Fila(navegador.Html, id));
                 Assert.Equal("EN REVISION|APROBADO CALIDAD", SolicitudPrueba.Estado(id));
                 Assert.Equal(new[] { "EN REVISION|APROBADO CALIDAD|Ana Demo|" }, SolicitudPrueba.Log(id));
