@@ -308,7 +308,11 @@ namespace Sitio.Tests
         public void UnCodigoDeBarrasSeAgregaSiNadieLoUsaOSiSuArticuloEstaAgotado()
         {
             string id = SolicitudPrueba.Copiar("1004", "EN REVISION", "APROBADO COMITE");
-            string nuevo = "789" + new Random().Next(100000000, 999999999) + "7";
+            string otra = SolicitudPrueba.Copiar("1002", "EN REVISION", "PENDIENTE");
+            Random azar = new Random();
+            string usado = "788" + azar.Next(100000000, 999999999) + "1", nuevo = "789" + azar.Next(100000000, 999999999) + "7";
+            using (NpgsqlConnection conexion = Navegador.Conexion())
+                conexion.Execute("INSERT INTO ppr.tbl_SolicitudCodigoBarras (sa_idsolicitud, sca_ean13) VALUES (@otra, @usado)", new { otra, usado });
             try
             {
                 Navegador navegador = Abrir("CodificacionProductosPendientes.aspx", id);
@@ -317,7 +321,7 @@ namespace Sitio.Tests
                     navegador.Enviar("ltsCodigoEan13", new Dictionary<string, string> { { "ltsCodigoEan13", "manual" } }, evento: true);
                     return navegador.Enviar("btnAgregarCodigoEan13", new Dictionary<string, string> { { "txtCB13", codigo } }, evento: true);
                 };
-                Assert.Contains("El código de barras ya se encuentra en el catálogo, codificado a la solicitud 1002.", agregar("7861000010023"));
+                Assert.Contains("El código de barras ya se encuentra en el catálogo, codificado a la solicitud " + otra + ".", agregar(usado));
                 Assert.Contains("El código de barras pertenece a un producto ya ingresado.", agregar("7861000000011"));
                 Assert.DoesNotContain("alert(", agregar("7861000000035"));
                 Assert.DoesNotContain("alert(", agregar(nuevo));
@@ -333,6 +337,7 @@ namespace Sitio.Tests
             finally
             {
                 SolicitudPrueba.Borrar(id);
+                SolicitudPrueba.Borrar(otra);
             }
         }
 
