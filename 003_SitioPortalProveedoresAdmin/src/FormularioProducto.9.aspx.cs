@@ -60,8 +60,7 @@ namespace SitioPortalProveedoresAdmin
                     solicitud.sa_cum_rs = txtCumRS.Text;
                     solicitud.sa_autorizacion_distribucion = txtAutorizacion.Text;
                     DateTime fechaCaducidad;
-                    // An empty or unparseable date is stored as null. The save button instead uses
-                    // Convert.ToDateTime, which throws on the same input.
+                    // An empty or unparseable date is stored as null.
                     if (DateTime.TryParse(txtFechaDistribucion.Text, out fechaCaducidad))
                     {
                         solicitud.sa_caducidad_distribucion = fechaCaducidad;
@@ -254,7 +253,7 @@ namespace SitioPortalProveedoresAdmin
                     solicitud.sa_descripcion_cum_msp = txtdescripcionMSP.Text;
                     solicitud.sa_cum_rs = txtCumRS.Text;
                     solicitud.sa_autorizacion_distribucion = txtAutorizacion.Text;
-                    solicitud.sa_caducidad_distribucion = Convert.ToDateTime(txtFechaDistribucion.Text);
+                    solicitud.sa_caducidad_distribucion = string.IsNullOrEmpty(txtFechaDistribucion.Text) ? (DateTime?)null : Convert.ToDateTime(txtFechaDistribucion.Text);
                     if (string.IsNullOrEmpty(rbVadecum.SelectedValue))
                         solicitud.sa_vadecum = null;
                     else

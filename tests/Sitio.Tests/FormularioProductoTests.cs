@@ -149,6 +149,25 @@ namespace Sitio.Tests
         }
 
         [Fact]
+        public void CodificacionGuardaSusDatosSinFechaDeCaducidadYVuelveASuCola()
+        {
+            string id = SolicitudPrueba.Copiar("1004", "EN REVISION", "APROBADO COMITE");
+            try
+            {
+                Navegador navegador = Abrir("CodificacionProductosPendientes.aspx", id);
+                Assert.Equal("", Entrada(navegador, "txtFechaDistribucion"));
+                // "Guardar codificación" validates its group, so its postback is the one WebForm_DoPostBackWithOptions names.
+                navegador.Enviar("ctl00$ContentPlaceHolder1$btnGuardar", new Dictionary<string, string> { { "ddlDeducible", "NO DEDUCIBLE" } }, evento: true);
+                Assert.EndsWith("CodificacionProductosPendientes.aspx", navegador.Url);
+                Assert.Equal("NO DEDUCIBLE|", Dato<string>("SELECT sa_deducible || '|' || coalesce(sa_caducidad_distribucion::text, '') FROM ppr.tbl_SolicitudArticulos WHERE sa_idsolicitud = @id", id));
+            }
+            finally
+            {
+                SolicitudPrueba.Borrar(id);
+            }
+        }
+
+        [Fact]
         public void CodificacionApruebaUnaReactivacionYLaAnunciaComoTal()
         {
             string id = SolicitudPrueba.Copiar("1004", "EN REVISION", "APROBADO COMITE");
