@@ -52,7 +52,7 @@ namespace SitioPortalProveedoresAdmin
             if (!IsPostBack)
             {
                 CargarSolicitudes(null);
-                
+                cargarTipoProducto();
             }
             if (Session["numSolicitudes"] != null)
             {
