@@ -968,7 +968,8 @@ namespace SitioPortalProveedoresAdmin
 
         /// <summary>
         /// Changing the product type enables the buyer list and stores the type's text and id in
-        /// session for later requests. It also decides whether bulk upload is offered.
+        /// session for later requests. It enables the tabs and documents set up for the type, and
+        /// decides whether bulk upload is offered.
         /// </summary>
         protected void changeTipoProducto(object sender, EventArgs e)
         {
@@ -979,6 +980,8 @@ namespace SitioPortalProveedoresAdmin
             this.lblTipoProductoSeleccionado.Text = ddlProducto.SelectedItem.Text;
             Session["TipoProductoSeleccionado"] = ddlProducto.SelectedItem.Text;
             Session["IDTipoProductoSeleccionado"] = ddlProducto.SelectedValue;
+            aplicarParametrizadoPantallas(Convert.ToInt32(ddlProducto.SelectedValue));
+            activarDocumentosPorParametrizado();
 
             //rango de carga para tab carga
             List<tbl_TipoDocumento> parametrizados = buscarParametrizado(Convert.ToInt32(ddlProducto.SelectedValue), "P");

@@ -608,7 +608,7 @@ namespace SitioPortalProveedoresAdmin
 
             tbl_log_Estado_SolicitudArticulo v_Log_Estado = new tbl_log_Estado_SolicitudArticulo();
 
-            if (Session["Empleado"] == null && D_Name != null)
+            if (D_Name != null)
             {
                 v_Log_Estado.esa_idsolicitud = soli.sa_idsolicitud;
                 v_Log_Estado.esa_estado_proveedor = soli.sa_estado;

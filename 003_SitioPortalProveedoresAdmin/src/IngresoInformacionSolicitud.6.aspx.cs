@@ -213,6 +213,19 @@ namespace SitioPortalProveedoresAdmin
 
         }
 
+        /// <summary>
+        /// The document buttons of gvDocumentos (cargarBotonesImagenes) carry the type id as command name and
+        /// the description as argument: the images row opens the image dialog, any other the document dialog.
+        /// </summary>
+        protected void gvDocumentos_RowCommand(Object sender, GridViewCommandEventArgs e)
+        {
+            string descripcion = HttpUtility.HtmlDecode(e.CommandArgument.ToString()).ToLower();
+            if (descripcion.EndsWith("imagenes") || descripcion.EndsWith("imágenes"))
+                btnAbrir_DialogoImagen();
+            else
+                btnAbrir_Dialogo(Convert.ToInt32(e.CommandName));
+        }
+
         #endregion Fin de Modal Despliegue Archivo Cargado
 
 
@@ -290,6 +303,8 @@ namespace SitioPortalProveedoresAdmin
             jsonEmp = Session["Empleado"].ToString();
 
 
+            newSolicitud.sa_idsolicitud = lblNrosolicitud.Text;
+            newSolicitud.sa_codigoCodificacion = newSolicitud.sa_codigoCodificacion ?? "";
             newSolicitud.sa_numero_idproveedor = proveedor.numero_idproveedor;
             newSolicitud.sa_tipoProducto = long.Parse(ddlProducto.SelectedValue.ToString());
             newSolicitud.sa_numero_idcomprador = ddlComprador.SelectedValue;
@@ -704,9 +719,10 @@ namespace SitioPortalProveedoresAdmin
 
             // A success message is shown only when the service returns exactly "OK"; any other
             // reply gives no feedback.
-            consulta = cl.getGuardarPoducto(newSolicitud);
+            consulta = transaccion == "editar" ? cl.getUpdatePoducto(newSolicitud, getCodigoBarras(ltsCodigoEan13.Items, newSolicitud.sa_idsolicitud)) : cl.getGuardarPoducto(newSolicitud);
             if (consulta == "OK")
             {
+                Session["Solicitud"] = newSolicitud;
                 string script = "Datos guardados en el formulario.";
                 ClientScript.RegisterStartupScript(GetType(), "alert", "alert('" + script + "');", true);
             }

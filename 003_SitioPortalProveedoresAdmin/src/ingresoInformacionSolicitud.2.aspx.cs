@@ -94,7 +94,7 @@ namespace SitioPortalProveedoresAdmin
 
                 cargarDatosCodificacion();
                 cargarTipoProducto();
-                getCompradorAsignado(emp1);
+                getCompradorAsignado(JsonConvert.DeserializeObject<Proveedor>(Session["Proveedor"].ToString()).numero_idproveedor);
 
                 if (!vieneDeConsulta)
                 {
