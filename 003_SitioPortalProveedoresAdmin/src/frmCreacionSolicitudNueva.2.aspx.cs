@@ -97,7 +97,7 @@ namespace SitioPortalProveedoresAdmin
                     }
                     else
                     {
-                        Session["Empleado"] = vUsuario;
+                        Session["Empleado"] = resp;
                     }
 
 
@@ -105,7 +105,7 @@ namespace SitioPortalProveedoresAdmin
 
                 cargarDatosCodificacion();
                 cargarTipoProducto();
-                getCompradorAsignado(strRuc);
+                getCompradorAsignado(JsonConvert.DeserializeObject<Entidades.Proveedor>(Session["Proveedor"].ToString()).numero_idproveedor);
 
                 if (!bndNueva)
                 {

@@ -1215,7 +1215,7 @@ namespace SitioPortalProveedoresAdmin
 
         /// <summary>
         /// A change of product type resets the buyer lock and records the type in session for later
-        /// steps. Bulk loading is offered only if the type's parameterized "P" documents include
+        /// steps, and enables the tabs and documents set up for the type. Bulk loading is offered only if the type's parameterized "P" documents include
         /// "CARGA MASIVA". Otherwise it is forced to "0" (individual) and greyed out.
         /// </summary>
         protected void changeTipoProducto(object sender, EventArgs e)
@@ -1224,6 +1224,8 @@ namespace SitioPortalProveedoresAdmin
             lblTipoProductoSeleccionado.Text = ddlProducto.SelectedItem.Text;
             Session["TipoProductoSeleccionado"] = ddlProducto.SelectedItem.Text;
             Session["IDTipoProductoSeleccionado"] = ddlProducto.SelectedValue;
+            aplicarParametrizadoPantallas(Convert.ToInt32(ddlProducto.SelectedValue));
+            activarDocumentosPorParametrizado();
             List<tbl_TipoDocumento> documentosRequeridos = buscarParametrizado(Convert.ToInt32(ddlProducto.SelectedValue), "P");
             tbl_TipoDocumento carga_masiva = documentosRequeridos.Find(x => x.td_descripcion.Equals("CARGA MASIVA"));
             if (carga_masiva != null)

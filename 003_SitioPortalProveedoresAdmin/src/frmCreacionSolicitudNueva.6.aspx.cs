@@ -195,6 +195,19 @@ namespace SitioPortalProveedoresAdmin
             return validacion;
         }
 
+        /// <summary>
+        /// The document buttons of gvDocumentos (cargarBotonesImagenes) carry the type id as command name and
+        /// the description as argument: the images row opens the image dialog, any other the document dialog.
+        /// </summary>
+        protected void gvDocumentos_RowCommand(Object sender, GridViewCommandEventArgs e)
+        {
+            string descripcion = HttpUtility.HtmlDecode(e.CommandArgument.ToString()).ToLower();
+            if (descripcion.EndsWith("imagenes") || descripcion.EndsWith("imágenes"))
+                btnAbrir_DialogoImagen();
+            else
+                btnAbrir_Dialogo(Convert.ToInt32(e.CommandName));
+        }
+
         #region sologuardar
         /// <summary>
         /// Builds the request from the form controls and saves it through the service. An existing
@@ -256,6 +269,8 @@ namespace SitioPortalProveedoresAdmin
             Entidades.Proveedor proveedor = JsonConvert.DeserializeObject<Entidades.Proveedor>(proveed);
             String empleado = Session["Empleado"].ToString();
 
+            solicitud.sa_idsolicitud = lblNrosolicitud.Text;
+            solicitud.sa_codigoCodificacion = solicitud.sa_codigoCodificacion ?? "";
             solicitud.sa_numero_idproveedor = proveedor.numero_idproveedor;
             solicitud.sa_tipoProducto = long.Parse(ddlProducto.SelectedValue.ToString());
             solicitud.sa_numero_idcomprador = ddlComprador.SelectedValue;
@@ -624,10 +639,11 @@ namespace SitioPortalProveedoresAdmin
             }
 
             // Only the exact result "OK" counts as success. Any other result shows no message.
-            salidaGuardar = cl.getGuardarPoducto(solicitud);
+            salidaGuardar = verificacion == "editar" ? cl.getUpdatePoducto(solicitud, getCodigoBarras(ltsCodigoEan13.Items, solicitud.sa_idsolicitud)) : cl.getGuardarPoducto(solicitud);
 
             if (salidaGuardar == "OK")
             {
+                Session["Solicitud"] = solicitud;
                 string html = "Datos guardados en el formulario.";
                 // The message is built into a script literal, so it must not contain a single
                 // quote.
