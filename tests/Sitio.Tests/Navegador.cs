@@ -108,7 +108,7 @@ namespace Sitio.Tests
                 if (opcion.Success) datos[HttpUtility.HtmlDecode(m.Groups[1].Value)] = HttpUtility.HtmlDecode(opcion.Groups[1].Success ? opcion.Groups[1].Value : opcion.Groups[2].Value);
             }
             foreach (Match m in Regex.Matches(Html, "<textarea[^>]*name=\"([^\"]*)\"[^>]*>(.*?)</textarea>", RegexOptions.Singleline))
-                datos[HttpUtility.HtmlDecode(m.Groups[1].Value)] = HttpUtility.HtmlDecode(m.Groups[2].Value);
+                datos[HttpUtility.HtmlDecode(m.Groups[1].Value)] = Regex.Replace(HttpUtility.HtmlDecode(m.Groups[2].Value), "^\r?\n", ""); // as a browser, without the first line break
             return datos;
         }
 

@@ -1,0 +1,232 @@
+using System.Collections.Generic;
+using Dapper;
+using Npgsql;
+using Xunit;
+
+namespace Sitio.Tests
+{
+    // The supplier's request form over HTTP (?user=&id=): a new request (its number reserved in tbl_IdSolicitudes) filled,
+    // saved as a draft or sent; a returned one edited and sent again; and the acquisitions and coding actions it holds,
+    // on copies of 1002 (ALFA, sent, pending acquisitions), 1008 (ALFA, returned by coding) and 1004 (BETA, in coding).
+    // Its parallel copy frmCreacionSolicitudNueva holds the same code: the theories run on both pages.
+    public class IngresoInformacionSolicitudTests
+    {
+        private const string Pagina = "IngresoInformacionSolicitud";
+
+        [Fact]
+        public void ElProveedorCreaLaSolicitudConSusArchivosYLaEnviaAlComprador()
+        {
+            string[] correos = SolicitudPrueba.CorreosActuales();
+            Navegador navegador = new Navegador();
+            string id = FormularioSolicitud.Nueva(navegador, Pagina);
+            try
+            {
+                using (NpgsqlConnection conexion = Navegador.Conexion())
+                    Assert.Equal(1, conexion.QuerySingle<int>("SELECT count(*) FROM ppr.tbl_IdSolicitudes WHERE sa_idsolicitud = @id", new { id }));
+                FormularioSolicitud.Llenar(navegador, id);
+                FormularioSolicitud.Documentos(navegador, id);
+                FormularioSolicitud.Enviar(navegador);
+
+                Assert.EndsWith("EstadoSolicitudes.aspx?user=alfa.lab", navegador.Url);
+                Assert.NotNull(Grilla.Fila(navegador.Html, id));
+                Assert.Equal("EN REVISION|PENDIENTE", SolicitudPrueba.Estado(id));
+                Assert.Equal(new[] { "EN REVISION|PENDIENTE|alfa.lab|" }, SolicitudPrueba.Log(id));
+                using (NpgsqlConnection conexion = Navegador.Conexion())
+                    Assert.Equal(new[] { ".pdf", ".png" }, conexion.Query<string>("SELECT dsa_tipoarchivo FROM ppr.tbl_DocumentosSolicitudArticulos WHERE dsa_idsolicitud = @id ORDER BY 1", new { id }));
+                Assert.Contains("To: comprador.uno@distribuidora.example", Assert.Single(SolicitudPrueba.Correos(correos, "No. " + id)));
+                Navegador empleado = Navegador.ConSesion();
+                empleado.Abrir("AdquisicionesProductosPendientes.aspx");
+                Assert.NotNull(Grilla.Fila(empleado.Html, id));
+            }
+            finally
+            {
+                FormularioSolicitud.Borrar(id);
+            }
+        }
+
+        [Theory, InlineData("IngresoInformacionSolicitud"), InlineData("frmCreacionSolicitudNueva")]
+        public void UnCampoObligatorioVacioDevuelveALaDescripcionDelArticulo(string pagina)
+        {
+            Navegador navegador = new Navegador();
+            string id = FormularioSolicitud.Nueva(navegador, pagina);
+            try
+            {
+                FormularioSolicitud.Llenar(navegador, id);
+                navegador.Enviar("TabContainer1", new Dictionary<string, string> { { "TabContainer1", "3" }, { "txtMarca", "" } }, evento: true);
+                Assert.Contains("error('Complete los campos obligartorios.')", navegador.Html);
+                Assert.Matches("TabContainer1_h\"[^>]*value=\"1\"", navegador.Html);
+                Assert.Matches("rftxtMarca\"[^>]*>Campo obligatorio<", navegador.Html);
+            }
+            finally
+            {
+                FormularioSolicitud.Borrar(id);
+            }
+        }
+
+        [Theory, InlineData("IngresoInformacionSolicitud"), InlineData("frmCreacionSolicitudNueva")]
+        public void ElBorradorSeGuardaCreadoYSeEnviaDespues(string pagina)
+        {
+            Navegador navegador = new Navegador();
+            string id = FormularioSolicitud.Nueva(navegador, pagina);
+            try
+            {
+                FormularioSolicitud.Llenar(navegador, id);
+                navegador.Enviar("btnSoloGuardar", evento: true);
+                Assert.Contains("Datos guardados en el formulario.", navegador.Html);
+                Assert.Equal("CREADO|CREADO", SolicitudPrueba.Estado(id));
+
+                navegador.Enviar("btnSoloGuardar", evento: true);
+                Assert.Contains("Datos guardados en el formulario.", navegador.Html);
+                FormularioSolicitud.Documentos(navegador, id);
+                FormularioSolicitud.Enviar(navegador);
+                Assert.Equal("EN REVISION|PENDIENTE", SolicitudPrueba.Estado(id));
+            }
+            finally
+            {
+                FormularioSolicitud.Borrar(id);
+            }
+        }
+
+        [Theory, InlineData("IngresoInformacionSolicitud", "codificacion@proveedores.example"), InlineData("frmCreacionSolicitudNueva", "codificacion@portal.example")]
+        public void UnaSolicitudDevueltaPorCodificacionSeEditaYVuelveACodificacion(string pagina, string correo)
+        {
+            string id = SolicitudPrueba.Copiar("1008", "DEVUELTO", "DEVUELTO CODIFICACION");
+            string[] correos = SolicitudPrueba.CorreosActuales();
+            try
+            {
+                Navegador navegador = new Navegador();
+                navegador.Abrir(pagina + ".aspx?user=alfa.lab&id=" + id);
+                Assert.Equal(id, FormularioSolicitud.Numero(navegador));
+                Assert.Contains("value=\"ALFA\"", navegador.Html);
+                navegador.Enviar("btnGuardarEnviarClick", new Dictionary<string, string> { { "ltsCodigoEan13", "7861000010054" }, { "txtCB14", "17861000010055" }, { "rbEnvioMuestra", "1" } }, evento: true);
+                navegador.Enviar("btnConfirmarEnvio");
+
+                Assert.EndsWith("EstadoSolicitudes.aspx?user=alfa.lab", navegador.Url);
+                Assert.Equal("EN REVISION|APROBADO COMITE", SolicitudPrueba.Estado(id));
+                using (NpgsqlConnection conexion = Navegador.Conexion())
+                    Assert.Equal("17861000010055", conexion.QuerySingle<string>("SELECT sa_codigoBarraCaja FROM ppr.tbl_SolicitudArticulos WHERE sa_idsolicitud = @id", new { id }));
+                Assert.Contains("To: " + correo, Assert.Single(SolicitudPrueba.Correos(correos, "#" + id)));
+            }
+            finally
+            {
+                SolicitudPrueba.Borrar(id);
+            }
+        }
+
+        [Theory, InlineData("IngresoInformacionSolicitud"), InlineData("frmCreacionSolicitudNueva")]
+        public void AdquisicionesApruebaYAvisaAlComprador(string pagina)
+        {
+            string id = SolicitudPrueba.Copiar("1002", "EN REVISION", "PENDIENTE");
+            string[] correos = SolicitudPrueba.CorreosActuales();
+            try
+            {
+                Navegador navegador = FormularioSolicitud.Revisor("AdquisicionesProductosPendientes.aspx", id, pagina);
+                navegador.Enviar("btnAprobar", evento: true);
+                Assert.Contains("$('#modalAprobar').modal('show')", navegador.Html);
+                navegador.Enviar("btnConfirmarAprobar", new Dictionary<string, string> { { "rbNuevo", "1" }, { "rbReactivacion", "0" }, { "rbReemplazoHerencia", "0" },
+                    { "ddlLinea", FormularioSolicitud.Opcion(navegador.Html, "ddlLinea") }, { "ddlAdquisicion", "COMPRA" }, { "rbCorreo", "1" } }, evento: true);
+
+                Assert.Contains("Solicitud aprobada.", navegador.Html);
+                using (NpgsqlConnection conexion = Navegador.Conexion())
+                    Assert.Equal("COMPRA", conexion.QuerySingle<string>("SELECT sa_adquisicion FROM ppr.tbl_SolicitudArticulos WHERE sa_idsolicitud = @id", new { id }));
+                string correo = Assert.Single(SolicitudPrueba.Correos(correos, id));
+                Assert.Contains("Subject: Solicitud aprobada adquisiciones", correo);
+                Assert.Contains("To: usuario.demo@distribuidora.example", correo);
+            }
+            finally
+            {
+                SolicitudPrueba.Borrar(id);
+            }
+        }
+
+        [Theory, InlineData("IngresoInformacionSolicitud"), InlineData("frmCreacionSolicitudNueva")]
+        public void AdquisicionesDevuelveConSuMotivo(string pagina)
+        {
+            string id = SolicitudPrueba.Copiar("1002", "EN REVISION", "PENDIENTE");
+            string[] correos = SolicitudPrueba.CorreosActuales();
+            try
+            {
+                Navegador navegador = FormularioSolicitud.Revisor("AdquisicionesProductosPendientes.aspx", id, pagina);
+                navegador.Enviar("btnDevolver", evento: true);
+                navegador.Enviar("btnConfirmarDevolver", new Dictionary<string, string> { { "txtMensajeDevolver", "" } }, evento: true);
+                Assert.Contains("Debe ingresar un motivo", navegador.Html);
+                Assert.Equal("EN REVISION|PENDIENTE", SolicitudPrueba.Estado(id));
+                navegador.Enviar("btnConfirmarDevolver", new Dictionary<string, string> { { "txtMensajeDevolver", "Falta la ficha " + id } }, evento: true);
+
+                Assert.Contains("Solicitud devuelta.", navegador.Html);
+                Assert.Equal("DEVUELTO|DEVUELTO ADQUISICION", SolicitudPrueba.Estado(id));
+                Assert.Single(SolicitudPrueba.Correos(correos, "Falta la ficha " + id));
+            }
+            finally
+            {
+                SolicitudPrueba.Borrar(id);
+            }
+        }
+
+        [Theory, InlineData("IngresoInformacionSolicitud"), InlineData("frmCreacionSolicitudNueva")]
+        public void AdquisicionesRechazaConSuMotivo(string pagina)
+        {
+            string id = SolicitudPrueba.Copiar("1002", "EN REVISION", "PENDIENTE");
+            string[] correos = SolicitudPrueba.CorreosActuales();
+            try
+            {
+                Navegador navegador = FormularioSolicitud.Revisor("AdquisicionesProductosPendientes.aspx", id, pagina);
+                navegador.Enviar("btnRechazar", evento: true);
+                navegador.Enviar("btnConfirmarRechazar", new Dictionary<string, string> { { "txtMensajeRechazar", "Producto repetido " + id } }, evento: true);
+
+                Assert.Contains("Solicitud rechazada.", navegador.Html);
+                Assert.Equal("RECHAZADO|RECHAZADO ADQUISICION", SolicitudPrueba.Estado(id));
+                Assert.Single(SolicitudPrueba.Correos(correos, "Producto repetido " + id));
+            }
+            finally
+            {
+                SolicitudPrueba.Borrar(id);
+            }
+        }
+
+        [Theory, InlineData("IngresoInformacionSolicitud"), InlineData("frmCreacionSolicitudNueva")]
+        public void CodificacionApruebaConLosDatosDeCodificacion(string pagina)
+        {
+            string id = SolicitudPrueba.Copiar("1004", "EN REVISION", "APROBADO COMITE");
+            string[] correos = SolicitudPrueba.CorreosActuales();
+            try
+            {
+                Navegador navegador = FormularioSolicitud.Revisor("CodificacionProductosPendientes.aspx", id, pagina);
+                navegador.Enviar("btnAprobarCodificacion", evento: true);
+                navegador.Enviar("btnConfirmarAprobarCodificacion", new Dictionary<string, string> { { "ddlConsumidor", "-1" } }, evento: true);
+                Assert.Contains("complete los campos requeridos", navegador.Html);
+                Assert.Equal("EN REVISION|APROBADO COMITE", SolicitudPrueba.Estado(id));
+
+                navegador.Enviar("btnConfirmarAprobarCodificacion", new Dictionary<string, string> { { "ddlConsumidor", FormularioSolicitud.Opcion(navegador.Html, "ddlConsumidor") } }, evento: true);
+                Assert.Contains("ha sido aprobada", navegador.Html);
+                Assert.Equal("APROBADO|APROBADO CODIFICACION", SolicitudPrueba.Estado(id));
+                Assert.Single(SolicitudPrueba.Correos(correos, id));
+            }
+            finally
+            {
+                SolicitudPrueba.Borrar(id);
+            }
+        }
+
+        [Theory, InlineData("IngresoInformacionSolicitud"), InlineData("frmCreacionSolicitudNueva")]
+        public void CodificacionDevuelveConSuMotivo(string pagina)
+        {
+            string id = SolicitudPrueba.Copiar("1004", "EN REVISION", "APROBADO COMITE");
+            string[] correos = SolicitudPrueba.CorreosActuales();
+            try
+            {
+                Navegador navegador = FormularioSolicitud.Revisor("CodificacionProductosPendientes.aspx", id, pagina);
+                navegador.Enviar("btnDevolverCodificacion", evento: true);
+                navegador.Enviar("btnConfirmarDevolverCodificacion", new Dictionary<string, string> { { "txtMensajeDevolverCodificacion", "Revise el peso " + id } }, evento: true);
+
+                Assert.Contains("ha sido devuelta", navegador.Html);
+                Assert.Equal("DEVUELTO|DEVUELTO CODIFICACION", SolicitudPrueba.Estado(id));
+                Assert.Single(SolicitudPrueba.Correos(correos, "Revise el peso " + id));
+            }
+            finally
+            {
+                SolicitudPrueba.Borrar(id);
+            }
+        }
+    }
+}
