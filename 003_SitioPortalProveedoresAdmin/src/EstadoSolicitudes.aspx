@@ -38,7 +38,7 @@
             </div>
         </div>
         <div class="col-md-2 align-self-end">
-            <asp:ImageButton ID="btnBuscar" runat="server" ImageUrl="~/images/buscar.svg" Width="32" AlternateText="Buscar" ToolTip="Filtrar" OnClick="FlistrarSolicitudes" />
+            <asp:ImageButton ID="btnBuscar" runat="server" ImageUrl="~/images/buscar.svg" AlternateText="Buscar" ToolTip="Filtrar" OnClick="FlistrarSolicitudes" />
             <asp:Button ID="btnNuevaSolicitud" runat="server" Text="Nueva solicitud" CssClass="btn btn-primary ml-2" OnClick="btnCrearProducto" />
         </div>
     </div>
@@ -49,8 +49,8 @@
             <Columns>
                 <asp:TemplateField HeaderText="Acciones">
                     <ItemTemplate>
-                        <asp:ImageButton ID="btnEditar" runat="server" ImageUrl="~/images/editar.svg" Width="22" AlternateText="Editar" ToolTip="Editar solicitud" OnClick="btnEditarSolicitud" />
-                        <asp:ImageButton ID="btnMessage" runat="server" ImageUrl="~/images/ver.svg" Width="22" AlternateText="Mensaje" ToolTip="Mensaje del Negociador" CommandName="mensaje" CommandArgument='<%# Container.DataItemIndex %>' />
+                        <asp:ImageButton ID="btnEditar" runat="server" ImageUrl="~/images/editar.svg" Width="60" AlternateText="Editar" ToolTip="Editar solicitud" OnClick="btnEditarSolicitud" />
+                        <asp:ImageButton ID="btnMessage" runat="server" ImageUrl="~/images/ver.svg" Width="40" AlternateText="Mensaje" ToolTip="Mensaje del Negociador" CommandName="mensaje" CommandArgument='<%# Container.DataItemIndex %>' />
                     </ItemTemplate>
                 </asp:TemplateField>
                 <asp:BoundField DataField="sa_idsolicitud" HeaderText="Solicitud" />
