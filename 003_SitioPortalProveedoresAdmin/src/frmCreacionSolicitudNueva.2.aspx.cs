@@ -114,6 +114,7 @@ namespace SitioPortalProveedoresAdmin
                     TabPanel6.Enabled = false;
                     Entidades.tbl_SolicitudArticulos solicitud = (Entidades.tbl_SolicitudArticulos)Session["Solicitud"];
 
+                    txtNombre.Text = solicitud.sa_descripcion; // the name cargarCamposSolicitudEdit copies
                     cargarCamposSolicitudEdit(solicitud);
                     activarDocumentosPorParametrizado();
                     TabContainer1.ActiveTabIndex = 1;

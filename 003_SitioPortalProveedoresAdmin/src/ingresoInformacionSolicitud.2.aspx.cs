@@ -102,6 +102,7 @@ namespace SitioPortalProveedoresAdmin
                     TabPanel6.Visible = false;
                     TabPanel6.Enabled = false;
                     tbl_SolicitudArticulos listaInformacionUsuario = (tbl_SolicitudArticulos)Session["Solicitud"];
+                    txtNombre.Text = listaInformacionUsuario.sa_descripcion; // the name cargarCamposSolicitudEdit copies
                     cargarCamposSolicitudEdit(listaInformacionUsuario);
                     activarDocumentosPorParametrizado();
                     TabContainer1.ActiveTabIndex = 1;

@@ -128,7 +128,7 @@ namespace Sitio.Tests
 
                 Assert.Contains("Solicitud aprobada.", navegador.Html);
                 using (NpgsqlConnection conexion = Navegador.Conexion())
-                    Assert.Equal("COMPRA", conexion.QuerySingle<string>("SELECT sa_adquisicion FROM ppr.tbl_SolicitudArticulos WHERE sa_idsolicitud = @id", new { id }));
+                    Assert.Equal("COMPRA|IBUPROFENO ALFA 600MG TABLETAS", conexion.QuerySingle<string>("SELECT sa_adquisicion || '|' || sa_descripcion FROM ppr.tbl_SolicitudArticulos WHERE sa_idsolicitud = @id", new { id }));
                 string correo = Assert.Single(SolicitudPrueba.Correos(correos, id));
                 Assert.Contains("Subject: Solicitud aprobada adquisiciones", correo);
                 Assert.Contains("To: usuario.demo@distribuidora.example", correo);
