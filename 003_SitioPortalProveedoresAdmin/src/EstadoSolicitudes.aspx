@@ -1,9 +1,5 @@
 <%@ Page Title="Estado de solicitudes" Language="C#" MasterPageFile="~/MasterPage.master" AutoEventWireup="true" CodeBehind="EstadoSolicitudes.aspx.cs" Inherits="SitioPortalProveedoresAdmin.EstadoSolicitudes" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="head" runat="server">
-    <script>
-        // Date boxes are plain text boxes (Mono drops the value of TextMode="Date"); the browser shows them as dates.
-        $(function () { $('input.fecha').attr('type', 'date'); });
-    </script>
 </asp:Content>
 <asp:Content ID="Content2" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
     <asp:ScriptManager ID="ScriptManager" runat="server" EnablePartialRendering="false" />

@@ -9,10 +9,6 @@
     <script>
         // The code-behind sets OnClientClick="activarLoader()" on the document buttons: a wait cursor until the postback answers.
         function activarLoader() { document.body.style.cursor = 'wait'; }
-        // Date boxes are plain text boxes (Mono drops the value of TextMode="Date"); the browser shows them as dates.
-        $(function () { $('input.fecha').attr('type', 'date'); });
-        // Mono renders an empty multi-line box as a line break and a tab: left untouched it would post the tab.
-        $(function () { $('textarea').each(function () { if (!this.value.trim()) this.value = ''; }); });
     </script>
 </asp:Content>
 <asp:Content ID="Content2" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">

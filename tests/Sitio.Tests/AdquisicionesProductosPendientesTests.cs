@@ -45,24 +45,5 @@ namespace Sitio.Tests
                 SolicitudPrueba.Borrar(aprobada);
             }
         }
-
-        [Fact]
-        public void VerAbreLaSolicitudEnElFormularioDeAdquisiciones()
-        {
-            string id = SolicitudPrueba.Copiar("1002", "EN REVISION", "PENDIENTE");
-            try
-            {
-                Navegador navegador = Navegador.ConSesion();
-                navegador.Abrir("AdquisicionesProductosPendientes.aspx");
-                navegador.Enviar(Grilla.Campo(Grilla.Fila(navegador.Html, id), "$btnVisualizar"));
-                Assert.EndsWith("FormularioProducto.aspx", navegador.Url);
-                Assert.Matches("lblNrosolicitud\"[^>]*>" + id + "<", navegador.Html);
-                Assert.Contains("ADQUISICION", navegador.Html);
-            }
-            finally
-            {
-                SolicitudPrueba.Borrar(id);
-            }
-        }
     }
 }

@@ -36,24 +36,6 @@ namespace Sitio.Tests
         }
 
         [Fact]
-        public void VerAbreLaSolicitudEnElFormulario()
-        {
-            string id = SolicitudPrueba.Copiar("1004", "EN REVISION", "APROBADO COMITE");
-            try
-            {
-                Navegador navegador = Navegador.ConSesion();
-                navegador.Abrir("CodificacionProductosPendientes.aspx");
-                navegador.Enviar(Grilla.Campo(Grilla.Fila(navegador.Html, id), "$btnVisualizar"));
-                Assert.EndsWith("FormularioProducto.aspx", navegador.Url);
-                Assert.Matches("lblNrosolicitud\"[^>]*>" + id + "<", navegador.Html);
-            }
-            finally
-            {
-                SolicitudPrueba.Borrar(id);
-            }
-        }
-
-        [Fact]
         public void DevolverPideElMotivoYAvisaAlProveedorYAlComprador()
         {
             string id = SolicitudPrueba.Copiar("1004", "EN REVISION", "APROBADO COMITE");

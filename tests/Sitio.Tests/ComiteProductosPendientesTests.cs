@@ -45,23 +45,6 @@ namespace Sitio.Tests
         }
 
         [Fact]
-        public void VerAbreLaSolicitudEnElFormulario()
-        {
-            string id = SolicitudPrueba.Copiar("1003", "EN REVISION", "APROBADO ADQUISICION");
-            try
-            {
-                Navegador navegador = Abrir(id);
-                navegador.Enviar(Grilla.Campo(Grilla.Fila(navegador.Html, id), "$btnVisualizar"));
-                Assert.EndsWith("FormularioProducto.aspx", navegador.Url);
-                Assert.Matches("lblNrosolicitud\"[^>]*>" + id + "<", navegador.Html);
-            }
-            finally
-            {
-                SolicitudPrueba.Borrar(id);
-            }
-        }
-
-        [Fact]
         public void ElAnalisisDeInventarioSeDescargaYSinElSeAvisa()
         {
             string id = SolicitudPrueba.Copiar("1003", "EN REVISION", "APROBADO ADQUISICION");

@@ -35,24 +35,6 @@ namespace Sitio.Tests
         }
 
         [Fact]
-        public void VerAbreLaSolicitudEnElFormulario()
-        {
-            string id = SolicitudPrueba.Copiar("1015", "EN REVISION", "APROBADO COMITE");
-            try
-            {
-                Navegador navegador = Navegador.ConSesion();
-                navegador.Abrir("ControladosProductosPendientes.aspx");
-                navegador.Enviar(Grilla.Campo(Grilla.Fila(navegador.Html, id), "$btnVisualizar"));
-                Assert.EndsWith("FormularioProducto.aspx", navegador.Url);
-                Assert.Matches("lblNrosolicitud\"[^>]*>" + id + "<", navegador.Html);
-            }
-            finally
-            {
-                SolicitudPrueba.Borrar(id);
-            }
-        }
-
-        [Fact]
         public void AprobarLaPasaACodificacionConSuLogYElCorreo()
         {
             string id = SolicitudPrueba.Copiar("1015", "EN REVISION", "APROBADO COMITE");

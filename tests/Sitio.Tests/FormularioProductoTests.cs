@@ -60,6 +60,7 @@ namespace Sitio.Tests
             return Regex.Match(boton, "src=\"([^\"]*)\"").Groups[1].Value;
         }
 
+        // Each queue's "Ver" opens its request in the form, with the queue's module.
         [Theory]
         [InlineData("AdquisicionesProductosPendientes.aspx", "1002", "PENDIENTE", "ADQUISICION")]
         [InlineData("ComiteProductosPendientes.aspx", "1004", "APROBADO ADQUISICION", "COMITE")]

@@ -39,23 +39,6 @@ namespace Sitio.Tests
         }
 
         [Fact]
-        public void VerAbreLaSolicitudEnElFormulario()
-        {
-            string id = SolicitudPrueba.Copiar("1003", "EN REVISION", "APROBADO COMITE");
-            try
-            {
-                Navegador navegador = Buscar(id);
-                navegador.Enviar(Grilla.Campo(Grilla.Fila(navegador.Html, id), "$btnVisualizar"));
-                Assert.EndsWith("FormularioProducto.aspx", navegador.Url);
-                Assert.Matches("lblNrosolicitud\"[^>]*>" + id + "<", navegador.Html);
-            }
-            finally
-            {
-                SolicitudPrueba.Borrar(id);
-            }
-        }
-
-        [Fact]
         public void ElAnalisisDeInventarioSeDescarga()
         {
             string id = SolicitudPrueba.Copiar("1003", "EN REVISION", "APROBADO COMITE");

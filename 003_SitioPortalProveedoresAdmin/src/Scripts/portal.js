@@ -17,3 +17,7 @@ var Modal = {
     open: function () { $('#modalBusqueda').modal('show'); },
     close: function () { $('#modalBusqueda').modal('hide'); $('.modal-backdrop').remove(); }
 };
+// Mono renders an empty multi-line box as a line break and a tab: cleared, so that a box left untouched posts nothing.
+$(function () { $('textarea').each(function () { if (!this.value.trim()) this.value = ''; }); });
+// Date boxes (class fecha) are plain text boxes, as Mono drops the value of TextMode="Date": the browser shows them as dates.
+$(function () { $('input.fecha').attr('type', 'date'); });
