@@ -211,7 +211,7 @@ RETURNS TABLE (numero_idcomprador varchar, tipo_comprador varchar, es_comprador 
                tipo_idcomprador varchar)
 LANGUAGE sql STABLE AS $$
     SELECT c.numero_idcomprador,
-           pc.tipo_comprador,
+           coalesce(pc.tipo_comprador, 'Ninguno'),
            pc.numero_idcomprador IS NOT NULL,
            coalesce(c.comprador_asignado, ''),
            coalesce(u.Nombre || ' ' || u.Apellido, c.numero_idcomprador) AS nombre,

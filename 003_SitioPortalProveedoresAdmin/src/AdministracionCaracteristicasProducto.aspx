@@ -10,6 +10,7 @@
                 <asp:TextBox ID="txtNombreUnidadMedida" runat="server" CssClass="form-control mr-2" placeholder="Nombre" />
                 <asp:ImageButton ID="btnGuardarUnidadMedida" runat="server" ImageUrl="~/images/guardar.svg" AlternateText="Guardar" OnClick="btnGuardarunidadMedida_Click" />
             </div>
+            <div class="table-responsive">
             <asp:GridView ID="gvUnidadMedida" runat="server" AutoGenerateColumns="false" DataKeyNames="tu_id" AllowPaging="true" PageSize="10"
                 CssClass="table table-sm table-bordered" OnRowEditing="gvUnidadMedida_RowEditing" OnRowUpdating="gvUnidadMedida_RowUpdating"
                 OnRowCancelingEdit="gvUnidadMedida_RowCancelingEdit" OnPageIndexChanging="gvUnidadMedida_PageIndexChanging">
@@ -28,6 +29,7 @@
                     <asp:CommandField ShowEditButton="true" EditText="Editar" UpdateText="Guardar" CancelText="Cancelar" />
                 </Columns>
             </asp:GridView>
+            </div>
         </div>
         <div class="col-lg-4">
             <h5>Tipos de embalaje primario</h5>
@@ -35,6 +37,7 @@
                 <asp:TextBox ID="txtEmbalajePrimario" runat="server" CssClass="form-control mr-2" placeholder="Nombre" />
                 <asp:ImageButton ID="btnGuardarEmbalajePrimario" runat="server" ImageUrl="~/images/guardar.svg" AlternateText="Guardar" OnClick="btnGuardarEmbalajePrimario_Click" />
             </div>
+            <div class="table-responsive">
             <asp:GridView ID="gvEmbalajePrimario" runat="server" AutoGenerateColumns="false" DataKeyNames="tep_id" AllowPaging="true" PageSize="10"
                 CssClass="table table-sm table-bordered" OnRowEditing="gvEmbalajePrimario_RowEditing" OnRowUpdating="gvEmbalajePrimario_RowUpdating"
                 OnRowCancelingEdit="gvEmbalajePrimario_RowCancelingEdit" OnPageIndexChanging="gvEmbalajePrimario_PageIndexChanging">
@@ -53,6 +56,7 @@
                     <asp:CommandField ShowEditButton="true" EditText="Editar" UpdateText="Guardar" CancelText="Cancelar" />
                 </Columns>
             </asp:GridView>
+            </div>
         </div>
         <div class="col-lg-4">
             <h5>Tipos de embalaje secundario</h5>
@@ -60,6 +64,7 @@
                 <asp:TextBox ID="txtEmbalajeSecundario" runat="server" CssClass="form-control mr-2" placeholder="Nombre" />
                 <asp:ImageButton ID="btnGuardarEmbalajeSecundario" runat="server" ImageUrl="~/images/guardar.svg" AlternateText="Guardar" OnClick="btnGuardarEmbalajeSecundario_Click" />
             </div>
+            <div class="table-responsive">
             <asp:GridView ID="gvEmbalajeSecundario" runat="server" AutoGenerateColumns="false" DataKeyNames="tes_id" AllowPaging="true" PageSize="10"
                 CssClass="table table-sm table-bordered" OnRowEditing="gvEmbalajeSecundario_RowEditing" OnRowUpdating="gvEmbalajeSecundario_RowUpdating"
                 OnRowCancelingEdit="gvEmbalajeSecundario_RowCancelingEdit" OnPageIndexChanging="gvEmbalajeSecundario_PageIndexChanging">
@@ -78,6 +83,7 @@
                     <asp:CommandField ShowEditButton="true" EditText="Editar" UpdateText="Guardar" CancelText="Cancelar" />
                 </Columns>
             </asp:GridView>
+            </div>
         </div>
     </div>
 </asp:Content>

@@ -8,7 +8,7 @@
         <asp:TextBox ID="txtNombreDocumento" runat="server" CssClass="form-control mr-2" />
         <asp:ImageButton ID="btnGuardar" runat="server" ImageUrl="~/images/guardar.svg" AlternateText="Guardar" OnClick="btn_GuardarDocumento" />
     </div>
-    <asp:GridView ID="gvDocumento" runat="server" AutoGenerateColumns="false" DataKeyNames="td_id"
+    <asp:GridView ID="gvDocumento" runat="server" AutoGenerateColumns="false" DataKeyNames="td_id" AllowPaging="true" PageSize="15"
         CssClass="table table-sm table-bordered" OnRowDataBound="gvDocumento_RowDataBound" OnRowCommand="gvDocumento_RowCommand"
         OnRowEditing="gvDocumento_RowEditing" OnRowUpdating="gvDocumento_RowUpdating" OnRowCancelingEdit="gvDocumento_RowCancelingEdit"
         OnPageIndexChanging="gvDocumento_PageIndexChanging">

@@ -1,4 +1,4 @@
-using Entidades;
+﻿using Entidades;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
@@ -85,6 +85,8 @@ namespace SitioPortalProveedoresAdmin
         /// </summary>
         protected void gvDocumento_RowDataBound(object sender, GridViewRowEventArgs e)
         {
+            // The pager row has a single cell.
+            if (e.Row.RowType == DataControlRowType.Pager) return;
             //Se Paso requerido
             if (e.Row.Cells[4].Text == "True")
             {
@@ -240,11 +242,8 @@ namespace SitioPortalProveedoresAdmin
             //Obtengo la descripcion del documento en la celda
             string codPE = gvDocumento.Rows[gvrow.RowIndex].Cells[2].Text;
 
-            // The cell text comes back HTML-encoded, so the Ó and Á entities are turned back into
-            // letters for the match against the stored description; other encoded characters are
-            // not converted.
-            String Gestion = codPE.Replace("&#211;", "Ó");
-            Gestion = Gestion.Replace("&#193;", "Á");
+            // The cell text comes back HTML-encoded: decoded for the match against the stored description.
+            String Gestion = HttpUtility.HtmlDecode(codPE);
 
             // Reads the SI or NO text written in RowDataBound, so the toggle depends on that
             // mapping: NO sets the flag and anything else clears it.

@@ -69,7 +69,7 @@
                 </div>
                 <div class="modal-footer">
                     <button type="button" class="btn btn-secondary" data-dismiss="modal">Cancelar</button>
-                    <button id="btnConfirmarAprobar" runat="server" class="btn btn-success" validationgroup="aprobar" onserverclick="btnConfirmarAprobar_ServerClick">Aprobar</button>
+                    <button id="btnConfirmarAprobar" runat="server" type="button" class="btn btn-success" validationgroup="aprobar" onserverclick="btnConfirmarAprobar_ServerClick">Aprobar</button>
                 </div>
             </ContentTemplate></asp:UpdatePanel>
         </div></div>
@@ -90,7 +90,7 @@
                 </div>
                 <div class="modal-footer">
                     <button type="button" class="btn btn-secondary" data-dismiss="modal">Cancelar</button>
-                    <button id="btnConfirmarDevolver" runat="server" class="btn btn-warning" validationgroup="devolver" onserverclick="btnConfirmarDevolver_ServerClick">Devolver</button>
+                    <button id="btnConfirmarDevolver" runat="server" type="button" class="btn btn-warning" validationgroup="devolver" onserverclick="btnConfirmarDevolver_ServerClick">Devolver</button>
                 </div>
             </ContentTemplate></asp:UpdatePanel>
         </div></div>
@@ -105,7 +105,7 @@
                 </div>
                 <div class="modal-footer">
                     <button type="button" class="btn btn-secondary" data-dismiss="modal">Cancelar</button>
-                    <button id="btnConfirmarRechazar" runat="server" class="btn btn-danger" causesvalidation="false" onserverclick="btnConfirmarRechazar_ServerClick">Rechazar</button>
+                    <button id="btnConfirmarRechazar" runat="server" type="button" class="btn btn-danger" causesvalidation="false" onserverclick="btnConfirmarRechazar_ServerClick">Rechazar</button>
                 </div>
             </ContentTemplate></asp:UpdatePanel>
         </div></div>

@@ -174,13 +174,12 @@ namespace SitioPortalProveedoresAdmin
 
                 List<vta_CreacionProductos> productos = new List<vta_CreacionProductos>();
 
-                // The selected buyer is read but is not passed to the service call below.
                 string comprador = dlComprador.SelectedValue;
 
                 // The fixed status and module arguments limit the list to committee-approved
                 // controlled products. If no supplier has been picked in this application domain,
                 // numProvedorBusqueda is null.
-                productos = JsonConvert.DeserializeObject<List<vta_CreacionProductos>>(cl.GetVta_CreacionProductosFiltroAdministracion("", "APROBADO COMITE", true, txtFechaDesde.Text.ToString(), txtFechaHasta.Text.ToString(), "", "CONTROLADOS", numProvedorBusqueda, ""));
+                productos = JsonConvert.DeserializeObject<List<vta_CreacionProductos>>(cl.GetVta_CreacionProductosFiltroAdministracion(comprador, "APROBADO COMITE", true, txtFechaDesde.Text.ToString(), txtFechaHasta.Text.ToString(), "", "CONTROLADOS", numProvedorBusqueda, ""));
 
                 gvSolicitudes.DataSource = productos;
                 gvSolicitudes.DataBind();

@@ -188,7 +188,7 @@
                 </ContentTemplate></asp:UpdatePanel>
                 <asp:UpdatePanel ID="uptxtProveedorBus" runat="server"><ContentTemplate>
                     <div class="form-inline my-2">
-                        <asp:TextBox ID="txtProveedorBus" runat="server" MaxLength="100" CssClass="form-control mr-2" OnTextChanged="txtProveedorBus_TextChanged" />
+                        <asp:TextBox ID="txtProveedorBus" runat="server" CssClass="form-control mr-2" OnTextChanged="txtProveedorBus_TextChanged" />
                         <asp:Button ID="btnBuscarProv" runat="server" Text="Buscar" CssClass="btn btn-primary" OnClick="btn_BuscarProveedor" />
                     </div>
                 </ContentTemplate></asp:UpdatePanel>

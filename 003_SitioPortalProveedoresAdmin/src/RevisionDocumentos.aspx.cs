@@ -595,7 +595,7 @@ namespace SitioPortalProveedoresAdmin
         {
             if (e.Row.RowType == DataControlRowType.DataRow)
             {
-                if (e.Row.Cells[2].Text.Equals("Hoja de seguridad"))
+                if (e.Row.Cells[4].Text.Equals("Hoja de seguridad"))
                 {
                     e.Row.Cells[7].Text = "";
                     e.Row.Cells[8].Text = "";

@@ -39,7 +39,8 @@ namespace Sitio.Tests
         [Fact]
         public void ElClicEnRequierePlantillaLaPoneYLaQuitaPorSql()
         {
-            string nombre = "PRUEBA PLANTILLA " + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper();
+            // An accented name comes back HTML-encoded from the grid cell.
+            string nombre = "PRUEBA TÉCNICO " + Guid.NewGuid().ToString("N").Substring(0, 8).ToUpper();
             using (NpgsqlConnection conexion = Navegador.Conexion())
             {
                 conexion.Execute("INSERT INTO ppr.tbl_TipoDocumento (td_descripcion, td_estado, td_plantilla, td_tipo) VALUES (@nombre, 'ACTIVO', false, 'D')", new { nombre });

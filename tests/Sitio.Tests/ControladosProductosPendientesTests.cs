@@ -26,6 +26,9 @@ namespace Sitio.Tests
                 navegador.Enviar("btnBuscar", new Dictionary<string, string> { { "txtFechaDesde", hoy }, { "txtFechaHasta", hoy } });
                 Assert.Contains("success('Filtro aplicado.')", navegador.Html);
                 Assert.NotNull(Grilla.Fila(navegador.Html, controlado));
+                // 1015's buyer is Ana Demo: Carla Compras has none of these.
+                navegador.Enviar("btnBuscar", new Dictionary<string, string> { { "txtFechaDesde", hoy }, { "txtFechaHasta", hoy }, { "dlComprador", "0910000003" } });
+                Assert.Null(Grilla.Fila(navegador.Html, controlado));
             }
             finally
             {

@@ -159,9 +159,18 @@ namespace Sitio.Tests
             Navegador navegador = Navegador.ConSesion();
             navegador.Abrir("RevisionDocumentos.aspx");
             navegador.Enviar("btnBuscarProveedor", null, evento: true);
-            navegador.Enviar("btnBuscarProv", new Dictionary<string, string> { { "txtProveedorBus", "GAMMA" } });
+            navegador.Enviar("rbOpcionesBusqueda", new Dictionary<string, string> { { "rbOpcionesBusqueda", "2" } }, evento: true);
+            string caja = Regex.Match(navegador.Html, "<input[^>]*name=\"[^\"]*txtProveedorBus\"[^>]*>").Value;
+            Assert.Contains("maxlength=\"13\"", caja);
+            Assert.DoesNotContain("maxlength=\"100\"", caja);
+            navegador.Enviar("btnBuscarProv", new Dictionary<string, string> { { "txtProveedorBus", "0990000003001" } });
             navegador.Enviar(Grilla.Campo(Grilla.Fila(navegador.Html, "0990000003001"), "$linkComercial"));
             Assert.Contains("<option value=\"301\">301-GAMMA COSM&#201;TICA</option>", navegador.Html);
+
+            // Every type: the view's own safety-sheet row shows no dates.
+            navegador.Enviar("btnBuscar2");
+            Assert.DoesNotMatch("\\d{4}/\\d{2}/\\d{2}", Grilla.Fila(navegador.Html, ">Hoja de seguridad<"));
+            Assert.Matches("\\d{4}/\\d{2}/\\d{2}", Grilla.Fila(navegador.Html, ">Notificación de precios<"));
 
             navegador.Enviar("ddlTipoDocumento2", new Dictionary<string, string> { { "ddlTipoDocumento2", "Hoja de seguridad" } }, evento: true);
             navegador.Enviar("btnBuscar2");

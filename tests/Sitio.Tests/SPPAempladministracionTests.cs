@@ -28,10 +28,13 @@ namespace Sitio.Tests
                 string diego = Grilla.Campo(Grilla.Fila(navegador.Html, "gvCompradores", "Diego Negocios"), "$rblEsComprador");
                 navegador.Enviar(diego, new Dictionary<string, string> { { diego, "SI" } }, evento: true);
                 Assert.Contains("selected=\"selected\" value=\"Alterno\"", Grilla.Fila(navegador.Html, "gvCompradores", "Diego Negocios"));
+                string ana = Grilla.Campo(Grilla.Fila(navegador.Html, "gvCompradores", "Ana Demo"), "$ddlTipoComprador");
+                navegador.Enviar(ana, new Dictionary<string, string> { { ana, "Alterno" } }, evento: true);
+                Assert.Contains("selected=\"selected\" value=\"Alterno\"", Grilla.Fila(navegador.Html, "gvCompradores", "Ana Demo"));
                 navegador.Enviar("btnGuardar");
                 Assert.Contains("Se ha guardado los datos con éxito", navegador.Html);
 
-                Assert.Equal(new[] { Carla + "|Principal", Diego + "|Alterno" }, Asignaciones("numero_idproveedor", Beta));
+                Assert.Equal(new[] { Ana + "|Alterno", Carla + "|Principal", Diego + "|Alterno" }, Asignaciones("numero_idproveedor", Beta));
             }
             finally
             {
