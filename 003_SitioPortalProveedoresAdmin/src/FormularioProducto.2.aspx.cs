@@ -51,6 +51,10 @@ namespace SitioPortalProveedoresAdmin
                 lblNrosolicitud.Text = soli.sa_idsolicitud.ToString();
 
                 CargarCodigoBarras(lblNrosolicitud.Text);
+                // The extra active ingredients and their concentrations.
+                ltsOtroPrincipio.DataSource = ltsOtraConcentracion.DataSource = cl.loadOtraConcentracion(lblNrosolicitud.Text);
+                ltsOtroPrincipio.DataBind();
+                ltsOtraConcentracion.DataBind();
 
                 txtNombre.Text = soli.sa_descripcion.ToString();
                 

@@ -592,5 +592,124 @@ namespace SitioPortalProveedoresAdmin
         {
             ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "mensaje", " $('#modalRechazar').modal('show');", true);
         }
+
+        protected void btnConfirmarAprobar_ServerClick(object sender, EventArgs e)
+        {
+            Page.Validate("adquisicion");
+            if (Page.IsValid)
+            {
+                // Parciales moves the request to EN REVISION / APROBADO ADQUISICION (module ADQUISICION) and logs it.
+                this.Parciales();
+                tbl_SolicitudArticulos solicitud = (tbl_SolicitudArticulos)Session["Solicitud"];
+                Usuario comprador = JsonConvert.DeserializeObject<Usuario>(cl.getDatosEmpleadoPorCedula(ddlComprador.SelectedValue));
+                vta_CreacionProductos vista = JsonConvert.DeserializeObject<List<vta_CreacionProductos>>(cl.GetVta_CreacionProductosByIdSolicitud(solicitud.sa_idsolicitud)).FirstOrDefault();
+                Usuario empleado = JsonConvert.DeserializeObject<Usuario>(Session["Empleado"].ToString());
+
+                CorreoOffice365 correo = new CorreoOffice365();
+                var mns = correo.getMsn("AprobacionSolicitudAquisiciones.html");
+                mns = mns.Replace("@comprador", comprador.Nombre + " " + comprador.Apellido);
+                mns = mns.Replace("@solicitud", solicitud.sa_idsolicitud);
+                mns = mns.Replace("@nombreProd", solicitud.sa_descripcion);
+                mns = mns.Replace("@tipoProd", vista.tp_descripcion);
+                mns = mns.Replace("@firma", empleado.Nombre + " " + empleado.Apellido);
+                correo.EnviarCorreo(comprador.Email, "comite@portal.example,inventarios@portal.example", "copia@portal.example",
+                    "Solicitud aprobada adquisiciones", mns, "");
+
+                ScriptManager.RegisterStartupScript(this as Page, this.GetType(), "alerta", "alerta('Solicitud aprobada.', 'AdquisicionesProductosPendientes.aspx');", true);
+            }
+            else
+            {
+                ScriptManager.RegisterStartupScript(this as Page, this.GetType(), "error", "error1('Estimado usuario, complete los campos requeridos.');", true);
+            }
+        }
+
+        protected void btnConfirmarDevolver_ServerClick(object sender, EventArgs e)
+        {
+            cerrarAdquisicion(txtMensajeDevolver, "modalDevolver", "devuelve", "DEVUELTO", "DevolucionSolicitudAquisiciones.html", "Solicitud devuelta adquisiciones", "Solicitud devuelta.");
+        }
+
+        protected void btnConfirmarRechazar_ServerClick(object sender, EventArgs e)
+        {
+            cerrarAdquisicion(txtMensajeRechazar, "modalRechazar", "rechaza", "RECHAZADO", "RechazoSolicitudAquisiciones.html", "Solicitud rechazada adquisiciones", "Solicitud rechazada.");
+        }
+
+        /// <summary>
+        /// Returns or rejects the request from the acquisitions tab (estado DEVUELTO or RECHAZADO, administrator
+        /// state estado + " ADQUISICION"): mails the supplier's contact and the buyer, keeps the tab's fields and
+        /// restrictions, logs the change with the reason and goes back to the acquisitions queue.
+        /// </summary>
+        private void cerrarAdquisicion(TextBox txtMotivo, string modal, string accion, string estado, string plantilla, string asunto, string msj)
+        {
+            if (string.IsNullOrEmpty(txtMotivo.Text))
+            {
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "error", "error1('Debe ingresar un motivo por el cual se " + accion + " la solicitud.');", true);
+                ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "mensaje", " $('#" + modal + "').modal('show');", true);
+                return;
+            }
+
+            var usuario = (tbl_UsuarioProveedorComprador)Session["nombresUsuario"];
+            if (string.IsNullOrEmpty(usuario.usrpc_correo_contacto))
+            {
+                string usuariojson = cl.getUsuariosProveedorCompradorPorIdProveedor(usuario.usrpc_numero_idproveedor);
+                usuario = JsonConvert.DeserializeObject<List<tbl_UsuarioProveedorComprador>>(usuariojson).First();
+            }
+            Usuario responsablejson = JsonConvert.DeserializeObject<Usuario>(cl.getDatosEmpleadoPorCedula(ddlComprador.SelectedValue));
+            tbl_SolicitudArticulos solicitudInsert = (tbl_SolicitudArticulos)Session["Solicitud"];
+            Entidades.Proveedor p = JsonConvert.DeserializeObject<Entidades.Proveedor>(cl.getProveedorById(solicitudInsert.sa_numero_idproveedor));
+            Usuario oUsuario = JsonConvert.DeserializeObject<Usuario>(Session["Empleado"].ToString());
+
+            CorreoOffice365 email = new CorreoOffice365();
+            string msn = email.getMsn(plantilla);
+            msn = msn.Replace("@nombreComercial", HttpUtility.HtmlEncode(p.nombre_comercial));
+            msn = msn.Replace("@nroSolicitud", solicitudInsert.sa_idsolicitud);
+            msn = msn.Replace("@motivo", HttpUtility.HtmlEncode(txtMotivo.Text));
+            msn = msn.Replace("@nombreProd", HttpUtility.HtmlEncode(solicitudInsert.sa_descripcion));
+            msn = msn.Replace("@firma", oUsuario.Nombre + " " + oUsuario.Apellido);
+            email.EnviarCorreo(usuario.usrpc_correo_contacto, responsablejson.Email, "adquisiciones@portal.example", asunto, msn, "");
+
+            solicitudInsert.sa_estado = estado;
+            solicitudInsert.sa_estado_administrador = estado + " ADQUISICION";
+            try
+            {
+                if (estado.Equals("DEVUELTO"))
+                    solicitudInsert.sa_mensajeDevuelto = txtMotivo.Text;
+                else
+                    solicitudInsert.sa_mensajeRechazado = txtMotivo.Text;
+                solicitudInsert.sa_producto_nuevo = rbNuevo.SelectedValue.Equals("1");
+                solicitudInsert.sa_reactivacion_producto = rbReactivacion.SelectedValue.Equals("1");
+                solicitudInsert.sa_codigo = txtCodigo.Text;
+                solicitudInsert.sa_reemplazo_herencia = rbReemplazoHerencia.SelectedValue.Equals("1");
+                solicitudInsert.sa_codigo_reemplazo = txtCodigoReemplazo.Text;
+                solicitudInsert.sa_division = ddlDivision.SelectedValue.Equals("-1") ? "" : ddlDivision.SelectedValue;
+                solicitudInsert.sa_adquisicion = ddlAdquisicion.SelectedValue.Equals("-1") ? "" : ddlAdquisicion.SelectedValue;
+                solicitudInsert.sa_venta_fraccion = rbVenta.SelectedValue.Equals("1");
+                // The division is "compania-linea-clase".
+                string[] division = ddlDivision.SelectedValue.Equals("-1") ? new[] { "", "", "" } : ddlDivision.SelectedValue.Split('-');
+                solicitudInsert.li_compania = division[0];
+                solicitudInsert.li_linea = division[1];
+                solicitudInsert.li_clase = division[2];
+
+                cl.limpiarRestriccionesBySolicitud(solicitudInsert.sa_idsolicitud);
+                foreach (ListItem item in lbRestricciones.Items)
+                {
+                    if (item.Selected)
+                    {
+                        string[] datos = item.Value.Split('-');
+                        cl.guardarRestricciones(new tbl_SolicitudArticulosRestricciones { sar_idsolicitud = solicitudInsert.sa_idsolicitud, sar_compania = datos[0], sar_sucursal = datos[1] });
+                    }
+                }
+
+                guardarLogEstados(solicitudInsert, txtMotivo.Text);
+
+                // The list's placeholders ("0", "manual") are no barcodes.
+                var codigos = getCodigoBarras(ltsCodigoEan13.Items, solicitudInsert.sa_idsolicitud).Where(c => c.sca_ean13 != "0" && c.sca_ean13 != "manual" && c.sca_ean13 != "").ToArray();
+                if (cl.getUpdatePoducto(solicitudInsert, codigos).Equals("OK"))
+                    ScriptManager.RegisterStartupScript(this, this.GetType(), "alerta", "alerta('" + msj + "', 'AdquisicionesProductosPendientes.aspx');", true);
+            }
+            catch (Exception)
+            {
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "error", "error1('Error al guardar.');", true);
+            }
+        }
     }
 }

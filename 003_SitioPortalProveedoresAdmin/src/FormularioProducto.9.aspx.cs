@@ -160,8 +160,8 @@ namespace SitioPortalProveedoresAdmin
         }
 
         /// <summary>
-        /// Unlike the other handlers, this one converts every field directly. An empty date or
-        /// numeric box throws, and the catch absorbs the exception, so the request is not updated.
+        /// Unlike the other handlers, this one converts every field directly. An empty numeric box
+        /// throws, and the catch absorbs the exception, so the request is not updated.
         /// </summary>
         protected void btnAnteriorView_Click(object sender, EventArgs e)
         {
@@ -190,7 +190,7 @@ namespace SitioPortalProveedoresAdmin
                     solicitud.sa_descripcion_cum_msp = txtdescripcionMSP.Text;
                     solicitud.sa_cum_rs = txtCumRS.Text;
                     solicitud.sa_autorizacion_distribucion = txtAutorizacion.Text;
-                    solicitud.sa_caducidad_distribucion = Convert.ToDateTime(txtFechaDistribucion.Text);
+                    solicitud.sa_caducidad_distribucion = string.IsNullOrEmpty(txtFechaDistribucion.Text) ? (DateTime?)null : Convert.ToDateTime(txtFechaDistribucion.Text);
                     // Without a selection, this stores false rather than null.
                     solicitud.sa_vadecum = rbVadecum.SelectedValue.Equals("1") ? true : false;
                     solicitud.sa_id_nivel = id_nivel;

@@ -81,8 +81,8 @@
                     <div class="form-group col-md-4"><label>Tipo de medicina</label><asp:ListBox ID="lbTipoMedicina" runat="server" SelectionMode="Multiple" Rows="4" CssClass="form-control form-control-sm"></asp:ListBox><asp:RequiredFieldValidator ID="rvallbTipoMedicina" runat="server" EnableClientScript="false" Display="Dynamic" CssClass="text-danger small" ControlToValidate="lbTipoMedicina" ValidationGroup="medicina" InitialValue="-1" ErrorMessage="Campo obligatorio" /></div>
                     <div class="form-group col-md-4"><label>Clasificación</label><asp:DropDownList ID="ddlCTipoMedicina" runat="server"  CssClass="form-control form-control-sm"><asp:ListItem Value="">--Seleccione--</asp:ListItem><asp:ListItem Value="MARCA">MARCA</asp:ListItem><asp:ListItem Value="GENERICO">GENÉRICO</asp:ListItem></asp:DropDownList></div>
                     <div class="form-group col-md-4"><label>Principio activo</label><asp:TextBox ID="txtPrincipio" runat="server"  CssClass="form-control form-control-sm" /></div>
-                    <div class="form-group col-md-4"><label>Otros principios activos</label><asp:DropDownList ID="ltsOtroPrincipio" runat="server"  CssClass="form-control form-control-sm"></asp:DropDownList></div>
-                    <div class="form-group col-md-4"><label>Otras concentraciones</label><asp:DropDownList ID="ltsOtraConcentracion" runat="server"  CssClass="form-control form-control-sm"></asp:DropDownList>
+                    <div class="form-group col-md-4"><label>Otros principios activos</label><asp:DropDownList ID="ltsOtroPrincipio" runat="server"  CssClass="form-control form-control-sm" DataTextField="sa_principioActivo" DataValueField="sa_principioActivo"></asp:DropDownList></div>
+                    <div class="form-group col-md-4"><label>Otras concentraciones</label><asp:DropDownList ID="ltsOtraConcentracion" runat="server"  CssClass="form-control form-control-sm" DataTextField="sa_concentracion" DataValueField="sa_concentracion"></asp:DropDownList>
                         <asp:LinkButton ID="lnkAgregarConcentracion" runat="server" CssClass="btn btn-outline-primary btn-sm mt-1 mr-1" CausesValidation="false" OnClick="btnAgregarConcentracion">Agregar concentración</asp:LinkButton>
                         <asp:LinkButton ID="lnkQuitarConcentracion" runat="server" CssClass="btn btn-outline-danger btn-sm mt-1" CausesValidation="false" OnClick="btnEliminarPrincipioN_Click">Quitar</asp:LinkButton></div>
                     <div class="form-group col-md-4"><label>Concentración</label>
@@ -338,14 +338,13 @@
         </div></div>
     </div>
 
-    <%-- The confirm buttons of modalAprobar, modalDevolver and modalRechazar have no handler in this page's code. --%>
     <div class="modal" id="modalAprobar" tabindex="-1">
         <div class="modal-dialog"><div class="modal-content">
             <div class="modal-header"><h5 class="modal-title">Aprobar</h5></div>
             <asp:UpdatePanel ID="UpdatePanel9" runat="server"><ContentTemplate>
             <div class="modal-body">¿Aprobar la solicitud?</div>
             <div class="modal-footer"><button type="button" class="btn btn-secondary btn-sm" data-dismiss="modal">Cancelar</button>
-                <button id="btnConfirmarAprobar" runat="server" type="button" class="btn btn-primary btn-sm" disabled="disabled">Aprobar</button></div>
+                <button id="btnConfirmarAprobar" runat="server" type="button" class="btn btn-primary btn-sm" causesvalidation="false" onserverclick="btnConfirmarAprobar_ServerClick">Aprobar</button></div>
             </ContentTemplate></asp:UpdatePanel>
         </div></div>
     </div>
@@ -368,7 +367,7 @@
             <asp:UpdatePanel ID="UpdatePanel19" runat="server"><ContentTemplate>
             <div class="modal-body"><label>Motivo</label><asp:TextBox ID="txtMensajeDevolver" runat="server"  CssClass="form-control form-control-sm" /></div>
             <div class="modal-footer"><button type="button" class="btn btn-secondary btn-sm" data-dismiss="modal">Cancelar</button>
-                <button id="btnConfirmarDevolver" runat="server" type="button" class="btn btn-primary btn-sm" disabled="disabled">Devolver</button></div>
+                <button id="btnConfirmarDevolver" runat="server" type="button" class="btn btn-primary btn-sm" causesvalidation="false" onserverclick="btnConfirmarDevolver_ServerClick">Devolver</button></div>
             </ContentTemplate></asp:UpdatePanel>
         </div></div>
     </div>
@@ -391,7 +390,7 @@
             <asp:UpdatePanel ID="UpdatePanel21" runat="server"><ContentTemplate>
             <div class="modal-body"><label>Motivo</label><asp:TextBox ID="txtMensajeRechazar" runat="server"  CssClass="form-control form-control-sm" /></div>
             <div class="modal-footer"><button type="button" class="btn btn-secondary btn-sm" data-dismiss="modal">Cancelar</button>
-                <button id="btnConfirmarRechazar" runat="server" type="button" class="btn btn-primary btn-sm" disabled="disabled">Rechazar</button></div>
+                <button id="btnConfirmarRechazar" runat="server" type="button" class="btn btn-primary btn-sm" causesvalidation="false" onserverclick="btnConfirmarRechazar_ServerClick">Rechazar</button></div>
             </ContentTemplate></asp:UpdatePanel>
         </div></div>
     </div>

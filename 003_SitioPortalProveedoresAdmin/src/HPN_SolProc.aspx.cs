@@ -25,6 +25,7 @@ namespace SitioPortalProveedoresAdmin
             {
                 this.lblNrosolicitud.Text = soli.sa_idsolicitud.ToString();
                 CargarCodigoBarras(this.lblNrosolicitud.Text);
+                CargarOtraConcentracion(this.lblNrosolicitud.Text);
                 // This copies whatever txtNombre holds at the time, so txtNombre must already be
                 // filled before this method is called.
                 this.lblarticulo.Text = this.txtNombre.Text;

@@ -303,8 +303,9 @@ namespace SitioPortalProveedoresAdmin
 
             if (lista != null)
             {
-                ltsOtraConcentracion.DataSource = lista;
+                ltsOtraConcentracion.DataSource = ltsOtroPrincipio.DataSource = lista;
                 ltsOtraConcentracion.DataBind();
+                ltsOtroPrincipio.DataBind();
             }
             else
             {

@@ -325,8 +325,9 @@ namespace SitioPortalProveedoresAdmin
             Entidades.BaseProveedores.tbl_OtraConcentracion[] lista = proxy.loadOtraConcentracion(id_solcitud);
             if (lista != null)
             {
-                ltsOtraConcentracion.DataSource = lista;
+                ltsOtraConcentracion.DataSource = ltsOtroPrincipio.DataSource = lista;
                 ltsOtraConcentracion.DataBind();
+                ltsOtroPrincipio.DataBind();
             }
             else
             {

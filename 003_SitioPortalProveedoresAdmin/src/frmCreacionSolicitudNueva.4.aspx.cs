@@ -34,6 +34,7 @@ namespace SitioPortalProveedoresAdmin
             {
                 lblNrosolicitud.Text = soli.sa_idsolicitud.ToString();
                 CargarCodigoBarras(lblNrosolicitud.Text);
+                CargarOtraConcentracion(lblNrosolicitud.Text);
                 // Copies whatever txtNombre already holds; this method never writes txtNombre, so
                 // the name must be set before this call.
                 lblarticulo.Text = txtNombre.Text; 

@@ -1,6 +1,7 @@
 // Stand-in: AjaxControlToolkit's TabContainer and TabPanel (the toolkit is not served). Plain HTML tabs:
 // the active index travels in a hidden field (the control's post data) and ViewState; a click on a header
-// shows its panel, or posts the form back when AutoPostBack is set, raising ActiveTabChanged.
+// shows its panel, or, when AutoPostBack is set, posts back naming the container as its source (so the page
+// validates nothing) and raises ActiveTabChanged.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -13,7 +14,7 @@ namespace AjaxControlToolkit
     [ParseChildren(false)]
     public class TabContainer : WebControl, IPostBackDataHandler
     {
-        const string Script = "function ajaxTab(id,i,pb){var h=document.getElementById(id+'_h');h.value=i;if(pb){h.form.submit();return false;}" +
+        const string Script = "function ajaxTab(id,i,pb){var h=document.getElementById(id+'_h');h.value=i;if(pb){__doPostBack(h.name,'');return false;}" +
             "var e=document.querySelectorAll('#'+id+'>[data-i],#'+id+'>div>a[data-i]');for(var k=0;k<e.length;k++){var s=e[k].getAttribute('data-i')==i;" +
             "if(e[k].tagName=='A')e[k].style.fontWeight=s?'bold':'';else e[k].style.display=s?'':'none';}return false;}";
 
@@ -54,6 +55,7 @@ namespace AjaxControlToolkit
         {
             base.OnPreRender(e);
             Page.ClientScript.RegisterClientScriptBlock(typeof(TabContainer), "ajaxTab", Script, true);
+            if (AutoPostBack) Page.ClientScript.GetPostBackEventReference(this, "");
         }
 
         protected override void Render(HtmlTextWriter w)

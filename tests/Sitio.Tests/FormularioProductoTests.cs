@@ -108,21 +108,33 @@ namespace Sitio.Tests
             }
         }
 
-        [Fact]
-        public void AdquisicionesApruebaPorParcialesConSuModulo()
+        // The Adquisiciones tab's Aprobar, Devolver and Rechazar and their modals; a return or reject asks for its reason first.
+        [Theory]
+        [InlineData("Aprobar", "", "EN REVISION|APROBADO ADQUISICION", "Solicitud aprobada adquisiciones")]
+        [InlineData("Devolver", "Falta la ficha técnica.", "DEVUELTO|DEVUELTO ADQUISICION", "Solicitud devuelta adquisiciones")]
+        [InlineData("Rechazar", "Producto duplicado.", "RECHAZADO|RECHAZADO ADQUISICION", "Solicitud rechazada adquisiciones")]
+        public void AdquisicionesApruebaDevuelveORechazaDesdeSuPestana(string accion, string motivo, string estado, string asunto)
         {
             string id = SolicitudPrueba.Copiar("1002", "EN REVISION", "PENDIENTE");
+            string[] correos = SolicitudPrueba.CorreosActuales();
             try
             {
                 Navegador navegador = Abrir("AdquisicionesProductosPendientes.aspx", id);
-                navegador.Enviar("btnAprobarCodificacion", evento: true);
-                Assert.Contains("$('#modalAprobarCodificacion').modal('show')", navegador.Html);
+                navegador.Enviar("btn" + accion, evento: true);
+                Assert.Contains("$('#modal" + accion + "').modal('show')", navegador.Html);
+                if (motivo != "")
+                {
+                    navegador.Enviar("btnConfirmar" + accion, new Dictionary<string, string> { { "txtMensaje" + accion, "" } }, evento: true);
+                    Assert.Contains("Debe ingresar un motivo por el cual se", navegador.Html);
+                    Assert.Equal("EN REVISION|PENDIENTE", SolicitudPrueba.Estado(id));
+                }
 
-                navegador.Enviar("btnConfirmarAprobarCodificacion", new Dictionary<string, string> { { "ddlAdquisicion", "COMPRA" } }, evento: true);
-                Assert.EndsWith("CodificacionProductosPendientes.aspx", navegador.Url);
-                Assert.Equal("EN REVISION|APROBADO ADQUISICION", SolicitudPrueba.Estado(id));
+                navegador.Enviar("btnConfirmar" + accion, new Dictionary<string, string> { { "ddlAdquisicion", "COMPRA" }, { "txtMensaje" + accion, motivo } }, evento: true);
+                Assert.Contains("', 'AdquisicionesProductosPendientes.aspx')", navegador.Html);
+                Assert.Equal(estado, SolicitudPrueba.Estado(id));
                 Assert.Equal("COMPRA", Dato<string>("SELECT sa_adquisicion FROM ppr.tbl_SolicitudArticulos WHERE sa_idsolicitud = @id", id));
-                Assert.Equal("EN REVISION|APROBADO ADQUISICION|usuario.demo|", Assert.Single(SolicitudPrueba.Log(id)));
+                Assert.Equal(estado + "|usuario.demo|" + motivo, Assert.Single(SolicitudPrueba.Log(id)));
+                Assert.Contains(asunto, Assert.Single(SolicitudPrueba.Correos(correos, id)));
             }
             finally
             {
@@ -157,6 +169,8 @@ namespace Sitio.Tests
             {
                 Navegador navegador = Abrir("CodificacionProductosPendientes.aspx", id);
                 Assert.Equal("", Entrada(navegador, "txtFechaDistribucion"));
+                navegador.Enviar("btnAnteriorView", new Dictionary<string, string> { { "ddlDeducible", "SALUD" }, { "txtcantidadVentaPos", "4" } }, evento: true);
+                Assert.Equal("SALUD|4", Dato<string>("SELECT sa_deducible || '|' || sa_cantidad_fac_venta_pos FROM ppr.tbl_SolicitudArticulos WHERE sa_idsolicitud = @id", id));
                 // "Guardar codificación" validates its group, so its postback is the one WebForm_DoPostBackWithOptions names.
                 navegador.Enviar("ctl00$ContentPlaceHolder1$btnGuardar", new Dictionary<string, string> { { "ddlDeducible", "NO DEDUCIBLE" } }, evento: true);
                 Assert.EndsWith("CodificacionProductosPendientes.aspx", navegador.Url);
@@ -456,6 +470,8 @@ namespace Sitio.Tests
             try
             {
                 Navegador navegador = Abrir("AdquisicionesProductosPendientes.aspx", id);
+                Assert.Equal("CAFEÍNA", HttpUtility.HtmlDecode(Assert.Single(Opciones(navegador, "ltsOtroPrincipio"))));
+                Assert.Equal("65 MG", Assert.Single(Opciones(navegador, "ltsOtraConcentracion")));
                 navegador.Enviar("lnkAgregarConcentracion", evento: true);
                 Assert.Equal("ALFA TABLETA 65 MG  CAJA X 20 TABLETAS", Entrada(navegador, "txtNombre"));
                 Assert.Contains("/ProyectoCarga/Concentracion/index?id=" + id + "'", navegador.Html);
