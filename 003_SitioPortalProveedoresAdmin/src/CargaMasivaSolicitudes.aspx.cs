@@ -498,7 +498,7 @@ namespace SitioPortalProveedoresAdmin
                                 Session["mensajeCargaMasiva"] = "Se han cargado las solicitudes, por favor proceda a cargar los documentos requeridos de la\\las solicitudes creadas.";
                                 Session["numSolicitudes"] = numSolicitudes;
                                 String result = "Solicitudes guardadas";
-                                String script = "alerta('" + result + "', 'https://portalproveedores.example/SitioPortalProveedores/EstadoSolicitudes.aspx');";
+                                String script = "alerta('" + result + "', 'EstadoSolicitudes.aspx?user=" + usuPrComp.usrpc_usuario + "');";
                                 ScriptManager.RegisterStartupScript(this, this.GetType(), "alerta", script, true);
                             }
                             else

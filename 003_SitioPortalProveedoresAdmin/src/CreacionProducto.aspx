@@ -528,8 +528,8 @@
                         <asp:DropDownList ID="ddltipoDocumento" runat="server" CssClass="form-control" />
                     </div>
                     <div class="col-md-6 form-group">
-                        <label id="titleCodigoDoc" runat="server">Código del documento</label>
-                        <asp:TextBox ID="codigoDocumento" runat="server" CssClass="form-control" />
+                        <label id="titleCodigoDoc" runat="server" EnableViewState="false">Código del documento</label>
+                        <asp:TextBox ID="codigoDocumento" runat="server" EnableViewState="false" CssClass="form-control" />
                         <asp:Label ID="mensajeCodigoDocumento" runat="server" CssClass="small" />
                     </div>
                 </div>

@@ -1452,7 +1452,7 @@ namespace SitioPortalProveedoresAdmin
                                     Session.Remove("mensajeCargaMasiva");
                                     string msnfinal = "Solicitud guardada y enviada.";
                                     ScriptManager.RegisterStartupScript(this, GetType(),
-                                        "alerta", "alerta('" + msnfinal + "', 'EstadoSolicitudes.aspx');", true);
+                                        "alerta", "alerta('" + msnfinal + "', 'EstadoSolicitudes.aspx?user=" + nombresUsuario.usrpc_usuario + "');", true);
                                 }
                             }
                             catch (Exception ex)

@@ -457,7 +457,7 @@ namespace SitioPortalProveedoresAdmin
 
             s.sa_efectos_secundarios = txtEfectosSecundarios.Text;
             s.sa_id_tipo_unidad_medida = int.Parse(dllUnidadMedida.SelectedValue.ToString());
-            s.sa_id_tipo_embalaje_primario = int.Parse(dllUnidadMedida.SelectedValue.ToString());
+            s.sa_id_tipo_embalaje_primario = int.Parse(ddlEmbalajePrimario.SelectedValue.ToString());
             s.sa_id_tipo_embalaje_secundario = int.Parse(ddlEmbalajeSecundario.SelectedValue.ToString());
             s.sa_cant_embalaje_primario = int.Parse(txtCantidadEmbalajePrimario.Text);
             s.sa_cant_embalaje_secundario = int.Parse(txtCantEmbalajeSecundario.Text);

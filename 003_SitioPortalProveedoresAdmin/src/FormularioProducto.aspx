@@ -270,7 +270,7 @@
             <div class="modal-body">
                 <div id="seccion1" runat="server" class="form-row">
                     <div class="form-group col-md-6"><label>Tipo de documento</label><asp:DropDownList ID="ddltipoDocumento" runat="server" Enabled="false" CssClass="form-control form-control-sm"></asp:DropDownList></div>
-                    <div class="form-group col-md-6"><label id="titleCodigoDoc" runat="server">Código del documento</label><asp:TextBox ID="codigoDocumento" runat="server"  CssClass="form-control form-control-sm" /><asp:Label ID="mensajeCodigoDocumento" runat="server" CssClass="small"></asp:Label></div>
+                    <div class="form-group col-md-6"><label id="titleCodigoDoc" runat="server" EnableViewState="false">Código del documento</label><asp:TextBox ID="codigoDocumento" runat="server" EnableViewState="false"  CssClass="form-control form-control-sm" /><asp:Label ID="mensajeCodigoDocumento" runat="server" CssClass="small"></asp:Label></div>
                 </div>
                 <div id="seccion2" runat="server" class="form-row">
                     <div class="form-group col-md-6"><label>Fecha de inicio</label><asp:TextBox ID="txtFechaInicio" runat="server" placeholder="aaaa-mm-dd" CssClass="form-control form-control-sm" /><asp:Label ID="mensajeFechaInicio" runat="server" CssClass="text-danger small"></asp:Label></div>

@@ -620,7 +620,7 @@ namespace SitioPortalProveedoresAdmin
 
             newSolicitud.sa_efectos_secundarios = txtEfectosSecundarios.Text;
             newSolicitud.sa_id_tipo_unidad_medida = int.Parse(dllUnidadMedida.SelectedValue.ToString());
-            newSolicitud.sa_id_tipo_embalaje_primario = int.Parse(dllUnidadMedida.SelectedValue.ToString());
+            newSolicitud.sa_id_tipo_embalaje_primario = int.Parse(ddlEmbalajePrimario.SelectedValue.ToString());
             newSolicitud.sa_id_tipo_embalaje_secundario = int.Parse(ddlEmbalajeSecundario.SelectedValue.ToString());
             newSolicitud.sa_cant_embalaje_primario = int.Parse(txtCantidadEmbalajePrimario.Text);
             newSolicitud.sa_cant_embalaje_secundario = int.Parse(txtCantEmbalajeSecundario.Text);

@@ -20,6 +20,11 @@ namespace SitioPortalProveedoresAdmin
         /// </summary>
         public void btnConfirmarGuardar(object sender, System.EventArgs e)
         {
+            if (!validarGuardarEnviar().Equals("ok"))
+            {
+                ScriptManager.RegisterStartupScript(this, GetType(), "error", "error1('Para realizar el envío, necesita cargar todos los documentos solicitados.');", true);
+                return;
+            }
             // The session user is read twice. usrpc may be replaced below by a service lookup,
             // while usuario stays the session copy and is used for the user name.
             var usrpc = (tbl_UsuarioProveedorComprador)Session["nombresUsuario"];
@@ -156,10 +161,7 @@ namespace SitioPortalProveedoresAdmin
                 }
 
                 // Clasificación del Medicamento
-                if (!ddlCTipoMedicina.SelectedValue.ToString().Equals("-1"))
-                {
-                    solicitud.sa_clasificacionMedicamento = ddlCTipoMedicina.SelectedValue.ToString();
-                }
+                solicitud.sa_clasificacionMedicamento = ddlCTipoMedicina.SelectedValue.ToString();
 
                 // Principio Activo
                 solicitud.sa_principioActivo = principioActivoTable.ToUpper();

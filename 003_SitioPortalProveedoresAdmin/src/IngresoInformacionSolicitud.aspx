@@ -264,7 +264,7 @@
             <div class="modal-body">
                 <div id="seccion1" runat="server" class="form-row">
                     <div class="form-group col-md-6"><label>Tipo de documento</label><asp:DropDownList ID="ddltipoDocumento" runat="server" CssClass="form-control" Enabled="false" /></div>
-                    <div class="form-group col-md-6"><label id="titleCodigoDoc" runat="server">Código del documento</label><asp:TextBox ID="codigoDocumento" runat="server" CssClass="form-control" /><asp:Label ID="mensajeCodigoDocumento" runat="server" CssClass="small" /></div>
+                    <div class="form-group col-md-6"><label id="titleCodigoDoc" runat="server" EnableViewState="false">Código del documento</label><asp:TextBox ID="codigoDocumento" runat="server" EnableViewState="false" CssClass="form-control" /><asp:Label ID="mensajeCodigoDocumento" runat="server" CssClass="small" /></div>
                 </div>
                 <div id="seccion2" runat="server" class="form-row">
                     <div class="form-group col-md-6"><label>Fecha de inicio</label><asp:TextBox ID="txtFechaInicio" runat="server" CssClass="form-control fecha" placeholder="aaaa-mm-dd" AutoPostBack="true" OnTextChanged="completarFechaFin" /><asp:Label ID="mensajeFechaInicio" runat="server" CssClass="small text-danger" /></div>

@@ -541,7 +541,7 @@ namespace SitioPortalProveedoresAdmin
             }
             solicitud.sa_efectos_secundarios = txtEfectosSecundarios.Text;
             solicitud.sa_id_tipo_unidad_medida = int.Parse(dllUnidadMedida.SelectedValue.ToString());
-            solicitud.sa_id_tipo_embalaje_primario = int.Parse(dllUnidadMedida.SelectedValue.ToString());
+            solicitud.sa_id_tipo_embalaje_primario = int.Parse(ddlEmbalajePrimario.SelectedValue.ToString());
             solicitud.sa_id_tipo_embalaje_secundario = int.Parse(ddlEmbalajeSecundario.SelectedValue.ToString());
             solicitud.sa_cant_embalaje_primario = int.Parse(txtCantidadEmbalajePrimario.Text);
             solicitud.sa_cant_embalaje_secundario = int.Parse(txtCantEmbalajeSecundario.Text);

@@ -19,6 +19,11 @@ namespace SitioPortalProveedoresAdmin
 
         public void btnConfirmarGuardar(object sender, EventArgs e)
         {
+            if (!validarGuardarEnviar().Equals("ok"))
+            {
+                ScriptManager.RegisterStartupScript(this, GetType(), "error", "error1('Para realizar el envío, necesita cargar todos los documentos solicitados.');", true);
+                return;
+            }
 
             Entidades.tbl_UsuarioProveedorComprador usr = (Entidades.tbl_UsuarioProveedorComprador)Session["nombresUsuario"];
             SitioPortalProveedoresAdmin.wcfProveedor.IwcfProveedorClient clienteWSProveedor = new SitioPortalProveedoresAdmin.wcfProveedor.IwcfProveedorClient();
@@ -140,8 +145,7 @@ namespace SitioPortalProveedoresAdmin
                     }
                 }
 
-                if (!ddlCTipoMedicina.SelectedValue.ToString().Equals("-1"))
-                    solicitud.sa_clasificacionMedicamento = ddlCTipoMedicina.SelectedValue.ToString();
+                solicitud.sa_clasificacionMedicamento = ddlCTipoMedicina.SelectedValue.ToString();
 
                 solicitud.sa_principioActivo = principioActivoTable.ToUpper();
 

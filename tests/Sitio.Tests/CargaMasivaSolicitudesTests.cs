@@ -40,7 +40,9 @@ namespace Sitio.Tests
                 Assert.NotNull(Grilla.Fila(navegador.Html, "gvSolicitudes", "LOCION PRUEBA " + sufijo));
                 navegador.Enviar("btnGuardarDialog");
                 navegador.Enviar("btnGuardar");
-                Assert.Contains("Solicitudes guardadas", navegador.Html);
+                Assert.Contains("alerta('Solicitudes guardadas', 'EstadoSolicitudes.aspx?user=alfa.lab')", navegador.Html);
+                navegador.Abrir("EstadoSolicitudes.aspx?user=alfa.lab");
+                Assert.Contains("Se han cargado las solicitudes", navegador.Html);
 
                 using (NpgsqlConnection conexion = Navegador.Conexion())
                     ids = conexion.Query<string>(@"SELECT sa_idsolicitud FROM ppr.tbl_SolicitudArticulos WHERE sa_descripcion LIKE '%PRUEBA ' || @sufijo

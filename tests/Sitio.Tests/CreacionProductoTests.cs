@@ -51,7 +51,7 @@ namespace Sitio.Tests
                     { "ddlEmbalajePrimario", Opcion(navegador.Html, "ddlEmbalajePrimario") },
                     { "txtcosto", "1.10" }, { "txtdevCad", "3" }, { "txtpvf", "1.40" }, { "txtpvp", "1.75" }
                 });
-                Assert.Contains("Solicitud guardada y enviada.", navegador.Html);
+                Assert.Contains("alerta('Solicitud guardada y enviada.', 'EstadoSolicitudes.aspx?user=alfa.lab')", navegador.Html);
 
                 Assert.Equal("EN REVISION|PENDIENTE", SolicitudPrueba.Estado(id));
                 using (NpgsqlConnection conexion = Navegador.Conexion())

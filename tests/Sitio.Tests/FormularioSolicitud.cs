@@ -19,11 +19,11 @@ namespace Sitio.Tests
         public const string Pdf = "%PDF-1.4\n%%EOF\n";
         public const string Png = "iVBORw0KGgoAAAANSUhEUgAAAAEAAAABCAYAAAAfFcSJAAAADUlEQVR42mNk+M9QDwADhgGAWjR9awAAAABJRU5ErkJggg==";
 
-        /// <summary>A new request of alfa.lab: the page (?user=&id=-1), the ALIMENTOS type and its buyer chosen; returns its number.</summary>
-        public static string Nueva(Navegador navegador, string pagina)
+        /// <summary>A new request of alfa.lab: the page (?user=&id=-1), the type (ALIMENTOS unless named) and its buyer chosen; returns its number.</summary>
+        public static string Nueva(Navegador navegador, string pagina, string tipo = "3")
         {
             navegador.Abrir(pagina + ".aspx?user=alfa.lab&id=-1");
-            navegador.Enviar("ddlProducto", new Dictionary<string, string> { { "ddlProducto", "3" }, { "ddlComprador", "0910000003" } }, evento: true);
+            navegador.Enviar("ddlProducto", new Dictionary<string, string> { { "ddlProducto", tipo }, { "ddlComprador", "0910000003" } }, evento: true);
             return Numero(navegador);
         }
 
@@ -44,7 +44,7 @@ namespace Sitio.Tests
                 { "ddlPLFabricante", "1" }, { "ddlPaisFabricante", "1" }, { "txtTiempoVida", "12" }, { "rbFotosensible", "0" }, { "rbInflamable", "0" },
                 { "ddlCondiciones", Opcion(navegador.Html, "ddlCondiciones") }, { "rbTemperaturaA", "1" }, { "txtmaxT", "30" }, { "rbCertificado", "1" },
                 { "txtProdSimilar", "NINGUNO" }, { "txtpeso", "0,2" }, { "lbRestricciones", Opcion(navegador.Html, "lbRestricciones") }, { "rbVenta", "0" },
-                { "txtAlto", "10" }, { "ddlEmbalajePrimario", Opcion(navegador.Html, "ddlEmbalajePrimario") }, { "txtCantidadEmbalajePrimario", "12" },
+                { "txtAlto", "10" }, { "ddlEmbalajePrimario", "2" }, { "txtCantidadEmbalajePrimario", "12" },
                 { "txtAncho", "5" }, { "ddlEmbalajeSecundario", Opcion(navegador.Html, "ddlEmbalajeSecundario") }, { "txtCantEmbalajeSecundario", "6" },
                 { "txtProfundidad", "3" }, { "dllUnidadMedida", Opcion(navegador.Html, "dllUnidadMedida") }, { "txtSabor", "VAINILLA" }, { "txtAroma", "NINGUNO" },
                 { "txtTalla", "UNICA" }, { "txtModoEmpleo", "Listo para consumir" }, { "ddlMasterP", Opcion(navegador.Html, "ddlMasterP") }, { "txtMasterP", "24" },
@@ -67,12 +67,29 @@ namespace Sitio.Tests
             Assert.Contains("foto.png", navegador.Html);
         }
 
+        /// <summary>A send before the required documents are there is refused (with a sample, so no image is asked first).</summary>
+        public static void EnviarSinDocumentos(Navegador navegador)
+        {
+            navegador.Enviar("btnGuardarEnviarClick", new Dictionary<string, string> { { "rbEnvioMuestra", "1" } }, evento: true);
+            navegador.Enviar("btnConfirmarEnvio");
+            Assert.Contains("error1('Para realizar el envío, necesita cargar todos los documentos solicitados.')", navegador.Html);
+        }
+
         /// <summary>"Guardar y enviar" and the dialog's confirmation.</summary>
         public static void Enviar(Navegador navegador)
         {
             navegador.Enviar("btnGuardarEnviarClick", evento: true);
             Assert.Contains("$('#guardarEnviar').modal('show')", navegador.Html);
             navegador.Enviar("btnConfirmarEnvio");
+        }
+
+        /// <summary>The sent request opens again in the form with its fields filled.</summary>
+        public static void Reabrir(Navegador navegador, string pagina, string id)
+        {
+            navegador.Abrir(pagina + ".aspx?user=alfa.lab&id=" + id);
+            Assert.DoesNotContain("Ha ocurrido un error", navegador.Html);
+            Assert.Contains("value=\"PRUEBA\"", Regex.Match(navegador.Html, "<input[^>]*\\$txtMarca\"[^>]*>").Value);
+            Assert.Contains("value=\"VAINILLA\"", Regex.Match(navegador.Html, "<input[^>]*\\$txtSabor\"[^>]*>").Value);
         }
 
         /// <summary>A reviewer's session on a request: usuario.demo views it in a queue, which keeps it in the session, and opens the form.</summary>
@@ -87,7 +104,7 @@ namespace Sitio.Tests
         }
 
         // The button the form builds for a document type in the grid of the "Carga de archivos" tab.
-        private static string BotonDocumento(Navegador navegador, int tipoDocumento)
+        public static string BotonDocumento(Navegador navegador, int tipoDocumento)
         {
             return Regex.Match(navegador.Html, "name=\"([^\"]*gvDocumentos\\$ctl\\d+\\$" + tipoDocumento + ")\"").Groups[1].Value;
         }

@@ -24,12 +24,14 @@ namespace Sitio.Tests
                 using (NpgsqlConnection conexion = Navegador.Conexion())
                     Assert.Equal(1, conexion.QuerySingle<int>("SELECT count(*) FROM ppr.tbl_IdSolicitudes WHERE sa_idsolicitud = @id", new { id }));
                 FormularioSolicitud.Llenar(navegador, id);
+                FormularioSolicitud.EnviarSinDocumentos(navegador);
                 FormularioSolicitud.Documentos(navegador, id);
                 FormularioSolicitud.Enviar(navegador);
 
                 Assert.EndsWith("EstadoSolicitudes.aspx?user=alfa.lab", navegador.Url);
                 Assert.NotNull(Grilla.Fila(navegador.Html, id));
                 Assert.Equal("EN REVISION|PENDIENTE", SolicitudPrueba.Estado(id));
+                FormularioSolicitud.Reabrir(navegador, Pagina, id);
                 Assert.Equal(new[] { "EN REVISION|PENDIENTE|alfa.lab|" }, SolicitudPrueba.Log(id));
                 using (NpgsqlConnection conexion = Navegador.Conexion())
                     Assert.Equal(new[] { ".pdf", ".png" }, conexion.Query<string>("SELECT dsa_tipoarchivo FROM ppr.tbl_DocumentosSolicitudArticulos WHERE dsa_idsolicitud = @id ORDER BY 1", new { id }));
@@ -63,6 +65,25 @@ namespace Sitio.Tests
             }
         }
 
+        // In a MEDICAMENTOS CONTROLADOS request, NOTIFICACIÓN DE PRECIOS takes no code and LICENCIA takes one.
+        [Theory, InlineData("IngresoInformacionSolicitud"), InlineData("frmCreacionSolicitudNueva")]
+        public void ElDialogoDeUnDocumentoConCodigoMuestraSuCajaTrasUnoSinCodigo(string pagina)
+        {
+            Navegador navegador = new Navegador();
+            string id = FormularioSolicitud.Nueva(navegador, pagina, "10");
+            try
+            {
+                navegador.Enviar(FormularioSolicitud.BotonDocumento(navegador, 6));
+                Assert.DoesNotMatch("name=\"[^\"]*\\$codigoDocumento\"", navegador.Html);
+                navegador.Enviar(FormularioSolicitud.BotonDocumento(navegador, 7));
+                Assert.Matches("name=\"[^\"]*\\$codigoDocumento\"", navegador.Html);
+            }
+            finally
+            {
+                FormularioSolicitud.Borrar(id);
+            }
+        }
+
         [Theory, InlineData("IngresoInformacionSolicitud"), InlineData("frmCreacionSolicitudNueva")]
         public void ElBorradorSeGuardaCreadoYSeEnviaDespues(string pagina)
         {
@@ -74,6 +95,8 @@ namespace Sitio.Tests
                 navegador.Enviar("btnSoloGuardar", evento: true);
                 Assert.Contains("Datos guardados en el formulario.", navegador.Html);
                 Assert.Equal("CREADO|CREADO", SolicitudPrueba.Estado(id));
+                using (NpgsqlConnection conexion = Navegador.Conexion())
+                    Assert.Equal(2, conexion.QuerySingle<int>("SELECT sa_id_tipo_embalaje_primario FROM ppr.tbl_SolicitudArticulos WHERE sa_idsolicitud = @id", new { id }));
 
                 navegador.Enviar("btnSoloGuardar", evento: true);
                 Assert.Contains("Datos guardados en el formulario.", navegador.Html);
@@ -98,6 +121,7 @@ namespace Sitio.Tests
                 navegador.Abrir(pagina + ".aspx?user=alfa.lab&id=" + id);
                 Assert.Equal(id, FormularioSolicitud.Numero(navegador));
                 Assert.Contains("value=\"ALFA\"", navegador.Html);
+                FormularioSolicitud.Documentos(navegador, id);
                 navegador.Enviar("btnGuardarEnviarClick", new Dictionary<string, string> { { "ltsCodigoEan13", "7861000010054" }, { "txtCB14", "17861000010055" }, { "rbEnvioMuestra", "1" } }, evento: true);
                 navegador.Enviar("btnConfirmarEnvio");
 

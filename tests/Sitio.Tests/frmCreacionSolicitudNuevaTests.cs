@@ -19,12 +19,14 @@ namespace Sitio.Tests
             try
             {
                 FormularioSolicitud.Llenar(navegador, id);
+                FormularioSolicitud.EnviarSinDocumentos(navegador);
                 FormularioSolicitud.Documentos(navegador, id);
                 FormularioSolicitud.Enviar(navegador);
 
                 Assert.EndsWith("EstadoSolicitudes.aspx?user=alfa.lab", navegador.Url);
                 Assert.NotNull(Grilla.Fila(navegador.Html, id));
                 Assert.Equal("CREADO|CREADO", SolicitudPrueba.Estado(id));
+                FormularioSolicitud.Reabrir(navegador, Pagina, id);
                 Assert.Equal(new[] { "CREADO|CREADO|Pedro Prueba|" }, SolicitudPrueba.Log(id));
                 using (NpgsqlConnection conexion = Navegador.Conexion())
                     Assert.Equal(new[] { ".pdf", ".png" }, conexion.Query<string>("SELECT dsa_tipoarchivo FROM ppr.tbl_DocumentosSolicitudArticulos WHERE dsa_idsolicitud = @id ORDER BY 1", new { id }));
