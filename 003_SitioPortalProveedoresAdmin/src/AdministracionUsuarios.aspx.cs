@@ -175,7 +175,7 @@ namespace SitioPortalProveedoresAdmin
         /// 
         public void btn_GuardarUsuario(object sender, EventArgs e)
         {
-            if (txtNombres.Text.Equals("") || txtApellidos.Text.Equals("") || txtTelefono.Text.Equals("") ||
+            if (txtNombres.Text.Equals("") || txtApellidos.Text.Equals("") || txtCorreo.Text.Equals("") || txtTelefono.Text.Equals("") ||
                     dlLaboratorio.SelectedValue.Equals("|"))
             {
                 string mensaje = "";

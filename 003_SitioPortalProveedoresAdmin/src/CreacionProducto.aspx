@@ -20,7 +20,7 @@
                 <div class="col ml-3"><asp:Label ID="Label1" runat="server" Text="Tipo de producto: " Font-Bold="true" /><asp:Label ID="lblTipoProductoSeleccionado" runat="server" /></div>
             </ContentTemplate></asp:UpdatePanel>
             <asp:UpdatePanel ID="UpdatePanel8" runat="server"><ContentTemplate>
-                <div class="col ml-3"><asp:LinkButton ID="btnGuardarEnviarClick" runat="server" Text="Guardar y enviar" CssClass="btn btn-sm btn-success" CausesValidation="false" OnClick="btnGuardarEnviar" /></div>
+                <div class="col ml-3"><asp:LinkButton ID="btnGuardarEnviarClick" runat="server" Visible="false" Text="Guardar y enviar" CssClass="btn btn-sm btn-success" CausesValidation="false" OnClick="btnGuardarEnviar" /></div>
             </ContentTemplate></asp:UpdatePanel>
         </div>
 

@@ -1077,6 +1077,7 @@ namespace SitioPortalProveedoresAdmin
                 }
                 TabPanel6.Enabled = false;
                 TabContainer1.ActiveTabIndex = 1;
+                btnGuardarEnviarClick.Visible = true;
             }
         }
         public void activarDocumentosPorParametrizado()

@@ -81,6 +81,8 @@ namespace Servicio.Tests
             tbl_SolicitudArticulos solicitud = Guardada();
             solicitud.sa_estado = "EN REVISION";
             solicitud.sa_estado_administrador = "PENDIENTE";
+            solicitud.sa_usuario_solicitud = "alfa.lab";
+            string Creador() => Json<List<tbl_SolicitudArticulos>>(servicio.getCargarSolicitud(solicitud.sa_idsolicitud)).Single().sa_usuario_solicitud;
             List<tbl_SolicitudCodigoBarras> Barras(params string[] eans) => eans.Select(e => new tbl_SolicitudCodigoBarras { sca_ean13 = e }).ToList();
 
             Assert.Equal("OK", servicio.getUpdatePoducto(solicitud, Barras("7869990000011", "7869990000028")));
@@ -88,8 +90,11 @@ namespace Servicio.Tests
             Assert.Equal("EN REVISION", vista.sa_estado);
             Assert.Equal("PENDIENTE", vista.sa_estado_administrador);
             Assert.Equal(new[] { "7869990000011", "7869990000028" }, servicio.loadCodigoBarra(solicitud.sa_idsolicitud).Select(b => b.sca_ean13));
+            Assert.Equal("alfa.lab", Creador());
 
+            solicitud.sa_usuario_solicitud = "beta.lab";
             Assert.Equal("OK", servicio.getUpdatePoducto(solicitud, Barras("7869990000035")));
+            Assert.Equal("alfa.lab", Creador());
             Assert.Equal(new[] { "7869990000035" }, servicio.loadCodigoBarra(solicitud.sa_idsolicitud).Select(b => b.sca_ean13));
             Assert.Equal("OK", servicio.getUpdatePoducto(solicitud, null));
             Assert.Single(servicio.loadCodigoBarra(solicitud.sa_idsolicitud));

@@ -47,13 +47,15 @@ namespace Sitio.Tests
             }
         }
 
-        [Fact]
-        public void SinLaboratorioElegidoNoSeGuarda()
+        [Theory]
+        [InlineData("@proveedores.example", "|", "-Debe seleccionar un laboratorio")]
+        [InlineData(null, "301", "-El campo correo no puede estar vacío")]
+        public void SinLaboratorioOSinCorreoNoSeGuarda(string dominio, string laboratorio, string mensaje)
         {
             string apellido = "Prueba" + Guid.NewGuid().ToString("N").Substring(0, 6);
             Navegador navegador = ElegirGamma();
-            navegador.Enviar("btnGuardarUsuario", Datos(apellido, apellido + "@proveedores.example", "|"));
-            Assert.Contains("-Debe seleccionar un laboratorio", navegador.Html);
+            navegador.Enviar("btnGuardarUsuario", Datos(apellido, dominio == null ? "" : apellido + dominio, laboratorio));
+            Assert.Contains(mensaje, navegador.Html);
             using (NpgsqlConnection conexion = Navegador.Conexion())
                 Assert.Equal(0, conexion.ExecuteScalar<int>("SELECT count(*) FROM ppr.tbl_UsuarioProveedorComprador WHERE usrpc_apellidos_contacto = @apellido", new { apellido }));
         }

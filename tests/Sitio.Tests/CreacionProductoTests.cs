@@ -25,8 +25,11 @@ namespace Sitio.Tests
             Assert.EndsWith("loguin1.aspx", navegador.Url);
             navegador.Enviar("btnIngresar", new Dictionary<string, string> { { "txtUsuario", "alfa.lab" }, { "txtClave", "Alfa.2024" } });
             Assert.EndsWith("CreacionProducto.aspx", navegador.Url);
+            Assert.DoesNotContain("btnGuardarEnviarClick", navegador.Html); // no send before the type, the buyer and the entry are chosen
             navegador.Enviar("ddlProducto", new Dictionary<string, string> { { "ddlProducto", "3" } }, evento: true);
             navegador.Enviar("btnSiguienteTipo", new Dictionary<string, string> { { "ddlComprador", "0910000003" } });
+            navegador.Enviar("btnGuardarEnviarClick", evento: true);
+            Assert.Contains("$('#guardarEnviar').modal('show')", navegador.Html);
             string id = Regex.Match(navegador.Html, "lblNrosolicitud\">(\\d+)<").Groups[1].Value;
             string nombre = "GALLETAS PRUEBA " + DateTime.Now.ToString("HHmmssfff");
             try

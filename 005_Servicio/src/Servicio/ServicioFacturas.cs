@@ -20,9 +20,10 @@ namespace Servicio
         private static readonly string[] ColumnasSolicitud = typeof(tbl_SolicitudArticulos).GetProperties()
             .Where(p => !p.IsDefined(typeof(NotMappedAttribute), false)).Select(p => p.Name).ToArray();
 
-        // An update keeps the request's id, creator and creation date, and stamps the modification date.
+        // An update keeps the request's id, creation date and a stored creator (the given one fills a request saved without one, as a draft is), and stamps the modification date.
         private static readonly string ActualizarSolicitud = "UPDATE ppr.tbl_SolicitudArticulos SET "
             + string.Join(", ", ColumnasSolicitud.Except(new[] { "sa_idsolicitud", "sa_usuario_solicitud", "sa_fecha_solicitud", "sa_fecha_modificacion" }).Select(c => c + " = @" + c))
+            + ", sa_usuario_solicitud = COALESCE(NULLIF(sa_usuario_solicitud, ''), @sa_usuario_solicitud)"
             + ", sa_fecha_modificacion = localtimestamp WHERE sa_idsolicitud = @sa_idsolicitud";
 
         /// <summary>
