@@ -22,7 +22,7 @@ namespace Servicio.Tests
 
         public void Dispose()
         {
-            foreach (string tablaYColumna in new[] { "tbl_SolicitudArticulos.sa_", "tbl_SolicitudCodigoBarras.sa_", "tbl_OtraConcentracion.sa_", "tbl_log_Estado_SolicitudArticulo.esa_",
+            foreach (string tablaYColumna in new[] { "tbl_SolicitudArticulos.sa_", "tbl_IdSolicitudes.sa_", "tbl_SolicitudCodigoBarras.sa_", "tbl_OtraConcentracion.sa_", "tbl_log_Estado_SolicitudArticulo.esa_",
                                                       "tbl_SolicitudArticulosRestricciones.sar_", "tbl_DocumentosSolicitudArticulos.dsa_" })
                 Sql("DELETE FROM ppr." + tablaYColumna.Replace(".", " WHERE ") + "idsolicitud = ANY(@ids)", new { ids = creadas.ToArray() });
         }
@@ -61,6 +61,17 @@ namespace Servicio.Tests
             string parte = solicitud.sa_descripcion.Substring(10, 12);
             Assert.Single(Json<List<tbl_SolicitudArticulos>>(servicio.getVerificarSolicitud(parte, true)));
             Assert.Empty(Json<List<tbl_SolicitudArticulos>>(servicio.getVerificarSolicitud(parte, false)));
+        }
+
+        [Fact]
+        public void UnaSolicitudNuevaQuedaReservadaUnaSolaVez()
+        {
+            tbl_SolicitudArticulos solicitud = Guardada(), reservada = Nueva();
+            Assert.Equal(solicitud.sa_idsolicitud, Sql<string>("SELECT sa_idsolicitud FROM ppr.tbl_IdSolicitudes ORDER BY id_soli DESC LIMIT 1"));
+
+            Sql("INSERT INTO ppr.tbl_IdSolicitudes (sa_idsolicitud, estado) VALUES (@sa_idsolicitud, 'A')", reservada);
+            Assert.Equal("OK", servicio.getGuardarPoducto(reservada));
+            Assert.Equal(1, Sql("SELECT count(*) FROM ppr.tbl_IdSolicitudes WHERE sa_idsolicitud = @sa_idsolicitud", reservada));
         }
 
         [Fact]

@@ -170,7 +170,8 @@ namespace Servicio
 
         public string getGuardarPoductoMasivo(List<tbl_SolicitudArticulos> soli)
         {
-            // All or none; a request without a date is dated now.
+            // All or none; a request without a date is dated now. A new numeric id the form has not reserved yet is recorded in
+            // ppr.tbl_IdSolicitudes ('A', as GuardarIdSolicitud writes it), so the form's next number is past it; a reserved one is not written twice.
             try
             {
                 foreach (tbl_SolicitudArticulos s in soli.Where(s => s.sa_fecha_solicitud == DateTime.MinValue))
@@ -179,6 +180,8 @@ namespace Servicio
                 using (NpgsqlTransaction transaccion = conexion.BeginTransaction())
                 {
                     conexion.Execute("INSERT INTO ppr.tbl_SolicitudArticulos (" + string.Join(", ", ColumnasSolicitud) + ") VALUES (@" + string.Join(", @", ColumnasSolicitud) + ")", soli, transaccion);
+                    conexion.Execute("INSERT INTO ppr.tbl_IdSolicitudes (sa_idsolicitud, estado) SELECT @sa_idsolicitud, 'A' WHERE @sa_idsolicitud ~ '^[0-9]+$'"
+                        + " AND NOT EXISTS (SELECT 1 FROM ppr.tbl_IdSolicitudes WHERE sa_idsolicitud = @sa_idsolicitud)", soli, transaccion);
                     transaccion.Commit();
                     return "OK";
                 }
