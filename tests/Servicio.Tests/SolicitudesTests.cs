@@ -22,8 +22,8 @@ namespace Servicio.Tests
 
         public void Dispose()
         {
-            foreach (string tablaYColumna in new[] { "tbl_SolicitudArticulos.sa_", "tbl_IdSolicitudes.sa_", "tbl_SolicitudCodigoBarras.sa_", "tbl_OtraConcentracion.sa_", "tbl_log_Estado_SolicitudArticulo.esa_",
-                                                      "tbl_SolicitudArticulosRestricciones.sar_", "tbl_DocumentosSolicitudArticulos.dsa_" })
+            foreach (string tablaYColumna in new[] { "tbl_SolicitudArticulos.sa_", "tbl_SolicitudCodigoBarras.sa_", "tbl_OtraConcentracion.sa_", "tbl_log_Estado_SolicitudArticulo.esa_",
+                                                      "tbl_SolicitudArticulosRestricciones.sar_", "tbl_DocumentosSolicitudArticulos.dsa_", "tbl_IdSolicitudes.sa_" })
                 Sql("DELETE FROM ppr." + tablaYColumna.Replace(".", " WHERE ") + "idsolicitud = ANY(@ids)", new { ids = creadas.ToArray() });
         }
 
