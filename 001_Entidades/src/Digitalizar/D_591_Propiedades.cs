@@ -41,7 +41,7 @@ namespace Entidades.Digitalizar
                         new Propiedades()
                         {
                             prd_nombre = "NOMBRE LABORATORIO",
-                            datos= value.ToString(),
+                            datos= value,
                         }
                         );
             }
@@ -55,7 +55,7 @@ namespace Entidades.Digitalizar
                       new Propiedades()
                       {
                           prd_nombre = "CODIGO DE LABORATORIO",
-                          datos = value.ToString(),
+                          datos = value,
                       }
                       );
             }
@@ -70,7 +70,7 @@ namespace Entidades.Digitalizar
                 new Propiedades()
                 {
                     prd_nombre = "NUMERO ORDEN DE COMPRA",
-                    datos = value.ToString(),
+                    datos = value,
                 }
                 );
             }
@@ -85,7 +85,7 @@ namespace Entidades.Digitalizar
                new Propiedades()
                {
                    prd_nombre = "DESCRIPCION PRODUCTO",
-                   datos = value.ToString()
+                   datos = value
                }
                );
             }
@@ -100,7 +100,7 @@ namespace Entidades.Digitalizar
                new Propiedades()
                {
                    prd_nombre = "CODIGO BARRAS PRODUCTO",
-                   datos = value.ToString(),
+                   datos = value,
                }
                );
             }
@@ -114,7 +114,7 @@ namespace Entidades.Digitalizar
                new Propiedades()
                {
                    prd_nombre = "CODIGO INTERNO PRODUCTO",
-                   datos = value.ToString()
+                   datos = value
                }
                );
             }
@@ -130,7 +130,7 @@ namespace Entidades.Digitalizar
                new Propiedades()
                {
                    prd_nombre = "NUMERO DE LOTE",
-                   datos = value.ToString()
+                   datos = value
                }
                );
             }
