@@ -73,7 +73,8 @@ namespace AccesoZALNETRA_API
                 {
                     // Caller property names must be upper case and must each match some template
                     // property, or Find returns null and this throws.
-                    _resultado1.propiedades.Find(x => x.prd_nombre.ToUpper().Contains(_p.prd_nombre)).datos = _p.datos;
+                    (_resultado1.propiedades.Find(x => x.prd_nombre.ToUpper() == _p.prd_nombre)
+                        ?? _resultado1.propiedades.Find(x => x.prd_nombre.ToUpper().Contains(_p.prd_nombre))).datos = _p.datos;
                 }
 
 
