@@ -17,8 +17,8 @@ namespace AccesoZALNETRA_API
     class Program
     {
         /// <summary>
-        /// Posts a D_156 document to any template number. The token result is not checked, so a
-        /// failed token leads to using a null api.token and a NullReferenceException.
+        /// Posts a D_156 document to any template number. A failed token request raises an
+        /// InvalidOperationException.
         /// </summary>
         public static void EnviarDocuento(int numero_documento, Entidades.Digitalizar.D_156 doc)
         {
@@ -41,6 +41,10 @@ namespace AccesoZALNETRA_API
                 // instead.
                 strToken = m.mensaje;
             }
+            else
+            {
+                throw new InvalidOperationException(m.mensaje);
+            }
 
             var client = new RestSharp.RestClient(ConfigurationManager.AppSettings["urlBase"] + "/api/Documento/"+ numero_documento);
             var request = new RestRequest("", Method.GET);
@@ -48,6 +52,10 @@ namespace AccesoZALNETRA_API
 
             request.RequestFormat = DataFormat.Json;
             IRestResponse response = client.Execute(request);
+            if (response.StatusCode != System.Net.HttpStatusCode.OK)
+            {
+                throw new InvalidOperationException(response.StatusDescription);
+            }
 
             D_156 _resultado = deserial.Deserialize<D_156>(response);
 
@@ -62,10 +70,14 @@ namespace AccesoZALNETRA_API
             _resultado1.imagenes = doc.imagenes;
             _resultado1.centroCosto = doc.centroCosto;
 
-            // There is no empty-template check here. A property with no match throws at Find.
+            // There is no empty-template check here. A property with no match is skipped.
             foreach (Propiedades _p in doc.propiedades)
             {
-                _resultado1.propiedades.Find(x => x.prd_nombre.ToUpper().Contains(_p.prd_nombre)).datos = _p.datos;
+                Propiedades _match = _resultado1.propiedades.Find(x => x.prd_nombre.ToUpper().Contains(_p.prd_nombre.ToUpper()));
+                if (_match != null)
+                {
+                    _match.datos = _p.datos;
+                }
             }
 
             //Enviar el documento a la nueva plataforma
