@@ -33,6 +33,7 @@ namespace SitioPortalProveedoresAdmin
                 // Permissions are fetched on every load for the "PPRA" application; the page opens
                 // only when the list holds an entry whose Modulo is "CatalogoCaracteristicas".
                 string objetoSession = client.GetAtribuciones(user.NombreCorto, user.Perfil_Referencia, "PPRA");
+                client.Close();
                 List<Entidades.Atribuciones> lstatri = JsonConvert.DeserializeObject<List<Entidades.Atribuciones>>(objetoSession);
                 Atribuciones atribucion = lstatri.Find(x => x.Modulo.Equals("CatalogoCaracteristicas"));
                 // Response.Redirect(string) ends the response here, so code below this block does
@@ -79,6 +80,7 @@ namespace SitioPortalProveedoresAdmin
             //Cargar datos en el grid de Tipo embalaje secundario
             List<tbl_TipoEmbalajeSecundario> lsttbladm2 = new List<tbl_TipoEmbalajeSecundario>();
             string objPaisesAD2 = client.GetAllTbl_TipoEmbalajeSecundario();
+            client.Close();
             lsttbladm2 = JsonConvert.DeserializeObject<List<tbl_TipoEmbalajeSecundario>>(objPaisesAD2);
             gvEmbalajeSecundario.DataSource = lsttbladm2;
             gvEmbalajeSecundario.DataBind();
@@ -137,6 +139,7 @@ namespace SitioPortalProveedoresAdmin
             
             //Actualizamos los datos en la base de datos
             string respuesta = client.UpdateTbl_TipoUnidadMedida(mediEdit);
+            client.Close();
             // The service signals success with the exact string "OK"; any other text is treated as
             // an error message and shown as is.
             if (respuesta.Equals("OK"))
@@ -211,6 +214,7 @@ namespace SitioPortalProveedoresAdmin
                 tbladm4.tu_fecha_modificacion = DateTime.Now;
 
                 String respuesta = client.CreateTbl_TipoUnidadMedida(tbladm4);
+                client.Close();
                 if (respuesta.Equals("OK"))
                 {
                     ScriptManager.RegisterStartupScript(this, this.GetType(), "error", "error('La unidad de medida se ingresó correctamente.')", true);
@@ -261,6 +265,7 @@ namespace SitioPortalProveedoresAdmin
                 tEPrimario.tep_fecha_modificacion = DateTime.Now;
 
                 String respuesta = client.CreateTbl_TipoEmbalajePrimario(tEPrimario);
+                client.Close();
                 if (respuesta.Equals("OK"))
                 {
                     ScriptManager.RegisterStartupScript(this, this.GetType(), "error", "error('El tipo de embalaje primario se ingresó correctamente.')", true);
@@ -309,6 +314,7 @@ namespace SitioPortalProveedoresAdmin
             tEPrimaEdit.tep_fecha_modificacion = DateTime.Now;
             //Actualizamos los datos en la base de datos
             string respuesta = client.UpdateTbl_TipoEmbalajePrimario(tEPrimaEdit);
+            client.Close();
             if (respuesta.Equals("OK"))
             {
                 ScriptManager.RegisterStartupScript(this, this.GetType(), "error", "error('El tipo de embalaje primario se actualizó correctamente.')", true);
@@ -371,6 +377,7 @@ namespace SitioPortalProveedoresAdmin
                 tESecudario.tes_fecha_modificacion = DateTime.Now;
 
                 String respuesta = client.CreateTbl_TipoEmbalajeSecundario(tESecudario);
+                client.Close();
                 if (respuesta.Equals("OK"))
                 {
                     ScriptManager.RegisterStartupScript(this, this.GetType(), "error", "error('El tipo de embalaje secundario se ingresó correctamente.')", true);
@@ -419,6 +426,7 @@ namespace SitioPortalProveedoresAdmin
             tESecundaEdit.tes_fecha_modificacion = DateTime.Now;
             //Actualizamos los datos en la base de datos
             string respuesta = client.UpdateTbl_TipoEmbalajeSecundario(tESecundaEdit);
+            client.Close();
             if (respuesta.Equals("OK"))
             {
                 ScriptManager.RegisterStartupScript(this, this.GetType(), "error", "error('El tipo de embalaje secundario se actualizó correctamente.')", true);
