@@ -27,7 +27,12 @@ namespace SitioPortalProveedoresAdmin
                 Usuario u = JsonConvert.DeserializeObject<Usuario>(userLogin);
                 string atribuciones = cl.GetAtribuciones(u.NombreCorto, u.Perfil_Referencia, "PPRA");
                 List<Atribuciones> listAtribuciones = JsonConvert.DeserializeObject<List<Atribuciones>>(atribuciones);
-                var at = listAtribuciones.Find(x => x.Modulo.Equals("ParametrizadoAtributos"));
+                var at = listAtribuciones == null ? null : listAtribuciones.Find(x => x.Modulo.Equals("ParametrizadoAtributos"));
+                if (at == null)
+                {
+                    Response.Redirect("Login.aspx");
+                    return;
+                }
 
                 if (!IsPostBack)
                 {
@@ -104,7 +109,7 @@ namespace SitioPortalProveedoresAdmin
         public void validarFiltros()
         {
             Regex regex_numero = new Regex(@"^[0-9]*$");
-            Regex regex_texto = new Regex(@"^[a-zA-Z]*$");
+            Regex regex_texto = new Regex(@"^[^0-9]*$");
             String opcion = "";
             if (rbOpcionesBusqueda.SelectedItem != null)
                 opcion = rbOpcionesBusqueda.SelectedItem.Value;
