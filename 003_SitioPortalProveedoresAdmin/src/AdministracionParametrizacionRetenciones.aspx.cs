@@ -357,8 +357,9 @@ namespace SitioPortalProveedoresAdmin
                     cont++;
                 }
 
-                // Only the VAT code is set here. The income-tax value still holds the credit-card
-                // selection during the comparison and is blanked only after a difference is found.
+                // Only the VAT code is taken from a dropdown here. The income-tax value is blanked
+                // before the comparison, as this category has no income-tax code.
+                pa.pcr_motivo_retencion_fuente = "";
                 pa.pcr_motivo_retencion_iva = ddlehIva.SelectedValue;
                 paR = Newtonsoft.Json.JsonConvert.DeserializeObject<Entidades.tbl_ParametrizadoCodRetencion>(cl.getParametrizadoCodRetencionByID("expor_habitual"));
 
