@@ -25,7 +25,7 @@ namespace SitioPortalProveedoresAdmin
     {
         protected void Page_PreInit(object sender, EventArgs e)
         {
-            String tipo = Session["TipoProductoSeleccionado"].ToString();
+            String tipo = Convert.ToString(Session["TipoProductoSeleccionado"]);
 
          
             MasterPageFile = "MasterPage2.master";
@@ -476,6 +476,10 @@ namespace SitioPortalProveedoresAdmin
                                 {
                                     id++;
                                 }
+                                else
+                                {
+                                    break;
+                                }
 
                             }
                             if (id == solList.Count)
@@ -503,6 +507,8 @@ namespace SitioPortalProveedoresAdmin
                             }
                             else
                             {
+                                solList.RemoveRange(0, id);
+                                Session["solcitudesCargaMasiva"] = solList;
                                 String script = "error('" + respuesta + "')";
                                 ScriptManager.RegisterStartupScript(this, this.GetType(), "error", script, true);
                             }
@@ -1305,6 +1311,10 @@ namespace SitioPortalProveedoresAdmin
                                         soli.sa_laboratorio = e.clase;
 
                                         msg1 = "ok";
+                                        if (e.nombre_corto.ToUpper().Equals(sti.ToUpper()))
+                                        {
+                                            break;
+                                        }
 
                                     }
                                 }
@@ -1405,6 +1415,10 @@ namespace SitioPortalProveedoresAdmin
                                         soli.sa_origen = Convert.ToInt32(e.id_origen);
 
                                         msg1 = "ok";
+                                        if (e.descripcion.ToUpper().Equals(sti.ToUpper()))
+                                        {
+                                            break;
+                                        }
                                     }
                                 }
                                 if (!msg1.Equals("ok"))
