@@ -15,10 +15,10 @@ namespace SitioPortalProveedoresAdmin
     public partial class CodificacionProductosPendientes : System.Web.UI.Page
     {
         /// <summary>
-        /// Being static, this field is shared by every session in the application domain and keeps
-        /// the last provider picked in the dialog across postbacks, until another row is selected.
+        /// Holds the provider picked in the dialog for this page. It is kept in ViewState so it
+        /// survives postbacks until another row is selected.
         /// </summary>
-        private static string numProvedorBusqueda;
+        private string numProvedorBusqueda;
         private IwcfProveedorClient cl = new IwcfProveedorClient();
 
         private string opcion = "";
@@ -83,6 +83,7 @@ namespace SitioPortalProveedoresAdmin
                 // The number is kept aside for btnBuscar_Click because the visible text box only
                 // holds the trade name.
                 numProvedorBusqueda = proveedor.numero_idproveedor;
+                ViewState["numProvedorBusqueda"] = numProvedorBusqueda;
                 txtProveedor.Text = proveedor.nombre_comercial;
             }
         }
@@ -139,6 +140,7 @@ namespace SitioPortalProveedoresAdmin
             Usuario usuario = JsonConvert.DeserializeObject<Usuario>(jsonusuario);
             List<vta_CreacionProductos> productos = new List<vta_CreacionProductos>();
             string numero_proveedor = txtProveedor.Text;
+            numProvedorBusqueda = ViewState["numProvedorBusqueda"] as string;
             string numeroProveedor = numProvedorBusqueda;
             string comprador = dlComprador.SelectedValue;
             // The search sends the provider id saved from the dialog, not the text in
@@ -378,7 +380,7 @@ namespace SitioPortalProveedoresAdmin
             else
             {
                 // If the supplier had no contact row, btnDevolver_Click stored null here, and
-                // reading usrpc_correo_contacto below would throw.
+                // the e-mail below is skipped in that case.
                 tbl_UsuarioProveedorComprador usuario = (tbl_UsuarioProveedorComprador)Session["nombresUsuario"];
                 // The request is reloaded from the service by the id kept in session, so the saved
                 // record reflects current data rather than a copy held since the grid was shown.
@@ -395,11 +397,6 @@ namespace SitioPortalProveedoresAdmin
                 mensaje = mensaje.Replace("@nroSolicitud", solicitud.sa_idsolicitud);
                 mensaje = mensaje.Replace("@motivo", txtMensajeDevolver.Text);
                 mensaje = mensaje.Replace("@nombreProd", solicitud.sa_descripcion);
-                // The e-mail is sent before the status update, so it goes out even when
-                // getUpdatePoducto later returns something other than "OK". The recipients are the
-                // supplier contact saved in session by btnDevolver_Click and the buyer looked up
-                // by the request's buyer id.
-                correo_dispositivo.EnviarCorreo(usuario.usrpc_correo_contacto, comprador.Email, "codificacion@proveedores.example", "Solicitud devuelta codificación", mensaje, "");
                 // The rejection text is cleared so that only the return reason stays on the
                 // request. Both the supplier-facing state and the administrator state change
                 // together.
@@ -410,6 +407,11 @@ namespace SitioPortalProveedoresAdmin
                 string resultado = cl.getUpdatePoducto(solicitud, null);
                 if (resultado.Equals("OK"))
                 {
+                    // The e-mail is sent only after getUpdatePoducto returns "OK". The recipients are
+                    // the supplier contact saved in session by btnDevolver_Click and the buyer looked
+                    // up by the request's buyer id.
+                    if (usuario != null)
+                        correo_dispositivo.EnviarCorreo(usuario.usrpc_correo_contacto, comprador.Email, "codificacion@proveedores.example", "Solicitud devuelta codificación", mensaje, "");
                     string insertMensaje = "La Solicitud #" + solicitud.sa_idsolicitud + " ha sido devuelta con éxito y se ha enviado el correo.";
                     ScriptManager.RegisterStartupScript(this, this.GetType(), "error", "success('" + insertMensaje + "');", true);
                     cargarDatos();
@@ -496,10 +498,10 @@ namespace SitioPortalProveedoresAdmin
 
         public void validarFiltros()
         {
-            // Both patterns use *, so an empty string matches and passes. The name pattern accepts
-            // only ASCII letters, so spaces, accents and digits fail it and clear the box.
+            // Both patterns use *, so an empty string matches and passes. The name pattern rejects
+            // only digits, so a name containing a digit fails it and clears the box.
             Regex isNumber = new Regex("^[0-9]*$");
-            Regex matriculaCheck = new Regex("^[a-zA-Z]*$");
+            Regex matriculaCheck = new Regex("^[^0-9]*$");
             string rbSeleccionado = "";
             // With no option selected, none of the branches run and the text is left as typed.
             if (this.rbOpcionesBusqueda.SelectedItem != null)
