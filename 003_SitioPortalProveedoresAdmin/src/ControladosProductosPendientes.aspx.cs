@@ -26,10 +26,14 @@ namespace SitioPortalProveedoresAdmin
         /// </summary>
         IwcfProveedorClient cl = new IwcfProveedorClient();
         /// <summary>
-        /// Static, so the supplier picked in the search dialog survives postbacks. It is shared by
-        /// every request in the application domain, not kept per user or session.
+        /// Kept in view state, so the supplier picked in the search dialog survives postbacks of
+        /// this page only and is not shared with other users.
         /// </summary>
-        private static string numProvedorBusqueda;
+        private string numProvedorBusqueda
+        {
+            get { return ViewState["numProvedorBusqueda"] as string; }
+            set { ViewState["numProvedorBusqueda"] = value; }
+        }
         string opcion = "";
 
         /// <summary>
@@ -177,7 +181,7 @@ namespace SitioPortalProveedoresAdmin
                 string comprador = dlComprador.SelectedValue;
 
                 // The fixed status and module arguments limit the list to committee-approved
-                // controlled products. If no supplier has been picked in this application domain,
+                // controlled products. If no supplier has been picked on this page,
                 // numProvedorBusqueda is null.
                 productos = JsonConvert.DeserializeObject<List<vta_CreacionProductos>>(cl.GetVta_CreacionProductosFiltroAdministracion(comprador, "APROBADO COMITE", true, txtFechaDesde.Text.ToString(), txtFechaHasta.Text.ToString(), "", "CONTROLADOS", numProvedorBusqueda, ""));
 
@@ -513,9 +517,6 @@ namespace SitioPortalProveedoresAdmin
                     mensaje = mensaje.Replace("@motivo", HttpUtility.HtmlEncode(txtMensajeDevolver.Text));
                     mensaje = mensaje.Replace("@nombreProd", HttpUtility.HtmlEncode(soli.sa_descripcion));
                     mensaje = mensaje.Replace("@firma", usuario.Nombre + " " + usuario.Apellido);
-                    // The mail is sent before the update, so it goes out even if the update below
-                    // fails.
-                    correo.EnviarCorreo(UsuarioProveedorComprador.usrpc_correo_contacto, "inventarios@empresa.example,comite@empresa.example", "copia@empresa.example", "Solicitud Devuelta Calidad Proveedor", mensaje, "");
 
                     soli.sa_mensajeDevuelto = txtMensajeDevolver.Text;
                     soli.sa_mensajeRechazado = "";
@@ -534,6 +535,7 @@ namespace SitioPortalProveedoresAdmin
 
                     if (respuesta.Equals("OK"))
                     {
+                        correo.EnviarCorreo(UsuarioProveedorComprador.usrpc_correo_contacto, "inventarios@empresa.example,comite@empresa.example", "copia@empresa.example", "Solicitud Devuelta Calidad Proveedor", mensaje, "");
                         string mensajeString = "La Solicitud #" + soli.sa_idsolicitud + " ha sido Devuelta con éxito y se ha enviado el correo.";
                         ScriptManager.RegisterStartupScript(this, GetType(), "alerta", "alerta('" + mensajeString + "', 'ControladosProductosPendientes.aspx');", true);
                         // The grid is refreshed so the returned request no longer shows among the
@@ -556,7 +558,6 @@ namespace SitioPortalProveedoresAdmin
                     mensaje = mensaje.Replace("@motivo", HttpUtility.HtmlEncode(txtMensajeDevolver.Text));
                     mensaje = mensaje.Replace("@nombreProd", HttpUtility.HtmlEncode(soli.sa_descripcion));
                     mensaje = mensaje.Replace("@firma", usuario.Nombre + " " + usuario.Apellido);
-                    correo.EnviarCorreo(msg, "inventarios@empresa.example,comite@empresa.example", "copia@empresa.example", "Solicitud Devuelta Calidad Negociador", mensaje, "");
 
                     soli.sa_mensajeDevuelto = txtMensajeDevolver.Text;
                     soli.sa_mensajeRechazado = "";
@@ -572,6 +573,7 @@ namespace SitioPortalProveedoresAdmin
 
                     if (respuesta.Equals("OK"))
                     {
+                        correo.EnviarCorreo(msg, "inventarios@empresa.example,comite@empresa.example", "copia@empresa.example", "Solicitud Devuelta Calidad Negociador", mensaje, "");
                         string mensajeString = "La Solicitud #" + soli.sa_idsolicitud + " ha sido Devuelta con éxito y se ha enviado el correo.";
 
                         ScriptManager.RegisterStartupScript(this, GetType(), "alerta", "alerta('" + mensajeString + "', 'ControladosProductosPendientes.aspx');", true);
@@ -830,7 +832,7 @@ namespace SitioPortalProveedoresAdmin
         }
 
         /// <summary>
-        /// Option "1" (razón social) and option "3" (nombre comercial) accept only ASCII letters.
+        /// Option "1" (razón social) and option "3" (nombre comercial) accept any text without digits.
         /// Option "2" (ID) accepts only digits. An empty text matches both patterns. Rejected text
         /// is cleared and an alert is shown.
         /// </summary>
@@ -838,9 +840,8 @@ namespace SitioPortalProveedoresAdmin
         {
 
             Regex validarNumero = new Regex(@"^[0-9]*$");
-            // Spaces and accented letters do not match this pattern, so names that contain them
-            // are cleared.
-            Regex validarLetra = new Regex(@"^[a-zA-Z]*$");
+            // Any text without digits matches, so names with spaces, accents or punctuation pass.
+            Regex validarLetra = new Regex(@"^[^0-9]*$");
             string opcionSeleccionada = "";
 
             if (rbOpcionesBusqueda.SelectedItem != null)
