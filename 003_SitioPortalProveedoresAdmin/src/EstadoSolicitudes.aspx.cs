@@ -32,6 +32,11 @@ namespace SitioPortalProveedoresAdmin
             var itemsProvWTo = wcfProvUser.LoguinProveedor(pruebaUsu,contraseña);
 
             Proveedor prov = JsonConvert.DeserializeObject<Proveedor>(itemsProvWTo);
+            if (prov == null)
+            {
+                Response.Redirect("Login.aspx");
+                return;
+            }
 
             Session["Proveedor"] = itemsProvWTo;
             Session["nombresUsuario"] = pruebaUsu;
@@ -43,7 +48,7 @@ namespace SitioPortalProveedoresAdmin
             var items = JsonConvert.DeserializeObject<List<tbl_UsuarioProveedorComprador>>(itemUsuProv);
             Session["nombresUsuario"] = items.FirstOrDefault();
 
-            if (Session["Proveedor"] == null)
+            if (Session["Proveedor"] == null || Session["nombresUsuario"] == null)
             {
                 var mensaje = "Sesión caducada";
                 ScriptManager.RegisterStartupScript(this, this.GetType(), "error", "error('" + mensaje + "')", true);
@@ -237,7 +242,13 @@ namespace SitioPortalProveedoresAdmin
                 }
             }
 
-            if (DateTime.Compare(DateTime.Parse((txtFechaDesde.Text.ToString() == "") ? "01/01/2000" : txtFechaDesde.Text.ToString()), DateTime.Parse((txtFechaHasta.Text.ToString() == "") ? "01/01/2000" : txtFechaHasta.Text.ToString())) > 0)
+            DateTime fechaValida;
+            if ((txtFechaDesde.Text.ToString() != "" && !DateTime.TryParse(txtFechaDesde.Text.ToString(), out fechaValida)) || (txtFechaHasta.Text.ToString() != "" && !DateTime.TryParse(txtFechaHasta.Text.ToString(), out fechaValida)))
+            {
+                mensajeFechaDesde.Text = "Fecha Incorrecta o Futura.";
+                mensajeFechaDesde.ForeColor = System.Drawing.Color.Red;
+            }
+            else if (DateTime.Compare(DateTime.Parse((txtFechaDesde.Text.ToString() == "") ? "01/01/2000" : txtFechaDesde.Text.ToString()), DateTime.Parse((txtFechaHasta.Text.ToString() == "") ? "01/01/2000" : txtFechaHasta.Text.ToString())) > 0)
             {
                 mensajeFechaDesde.Text = "No puede ser mayor que fecha Hasta.";
                 mensajeFechaDesde.ForeColor = System.Drawing.Color.Red;
