@@ -52,9 +52,9 @@ namespace SitioPortalProveedoresAdmin
                         soli.sa_empaque = Convert.ToInt32(ddlEmpaque.SelectedValue);
                     else
                         soli.sa_empaque = 0;
-                    // Convert.ToInt32 throws on empty or non-numeric text, which aborts the whole
-                    // return step.
-                    soli.sa_cantidad_empaque = Convert.ToInt32(txtCantidad.Text);
+                    // Empty or non-numeric text is stored as 0, like the unselected fields.
+                    int cantidadEmpaque;
+                    soli.sa_cantidad_empaque = int.TryParse(txtCantidad.Text, out cantidadEmpaque) ? cantidadEmpaque : 0;
 
                     if (!ddlTipo.SelectedValue.Equals("-1"))
                         soli.sa_id_tipo = Convert.ToInt32(ddlTipo.SelectedValue);
@@ -673,9 +673,8 @@ namespace SitioPortalProveedoresAdmin
                 txtCB13.Visible = false;
                 btnAgregarCodigoEan13.Visible = false;
                 btnEliminarCodigoEan13.Visible = true;
-                // The untrimmed text is added, while SelectedValue uses the trimmed code. The two
-                // match only when the input had no surrounding spaces.
-                ltsCodigoEan13.Items.Add(txtCB13.Text);
+                // The trimmed code is added, and SelectedValue uses the same trimmed code.
+                ltsCodigoEan13.Items.Add(codigo_barra);
                 ltsCodigoEan13.SelectedValue = codigo_barra;
                 txtCB13.Text = string.Empty;
                 txtCB13.Focus();
