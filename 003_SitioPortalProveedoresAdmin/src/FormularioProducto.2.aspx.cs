@@ -406,7 +406,7 @@ namespace SitioPortalProveedoresAdmin
                 }
                 try
                 {
-                    ddlPaisFabricante.SelectedValue = soli.sa_clasificacion1.ToString();
+                    ddlPaisFabricante.SelectedValue = soli.id_pais.ToString();
 
                 }
                 catch
@@ -559,12 +559,12 @@ namespace SitioPortalProveedoresAdmin
                 try
                 {
                     ddlConcentracion.SelectedValue = soli.sa_concentracion.ToString();
-                    if (ddlFFarmaceutica.SelectedValue.Equals("-2")) //OTRO
+                    if (ddlConcentracion.SelectedValue.Equals("-2")) //OTRO
                     {
                         txtOtraConcentracion.Text = soli.sa_concentracion_otra;
-                        txtOtraConcentracion.Visible = false;
-                        rftxtOtraConcentracion.Enabled = false;
-                        txtOtraConcentracion.Enabled = false;
+                        txtOtraConcentracion.Visible = true;
+                        rftxtOtraConcentracion.Enabled = true;
+                        txtOtraConcentracion.Enabled = ddlConcentracion.Enabled;
                     }
                 }
                 catch
