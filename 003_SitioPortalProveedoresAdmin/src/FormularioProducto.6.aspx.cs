@@ -124,9 +124,9 @@ namespace SitioPortalProveedoresAdmin
                 }
                 else
                 {
-                    // With no strength rows the family is always prefixed, even "--Seleccione--",
-                    // and the form is joined to the model with no space.
-                    txtNombre.Text = ddlFamilia.SelectedItem.ToString() + " " + txtMarca.Text + " " + formaFarmaceutica + "" + txtModelo.Text + " " + txtPresentacion.Text;
+                    // With no strength rows the family is prefixed only when a real family is
+                    // selected instead of "--Seleccione--".
+                    txtNombre.Text = (ddlFamilia.SelectedItem.ToString().Equals("--Seleccione--") ? "" : ddlFamilia.SelectedItem.ToString() + " ") + txtMarca.Text + " " + formaFarmaceutica + " " + txtModelo.Text + " " + txtPresentacion.Text;
                     lblarticulo.Text = txtNombre.Text;
                 }
 
@@ -255,11 +255,10 @@ namespace SitioPortalProveedoresAdmin
                         int cantResB1 = 0;
                         int cantResB2 = 0;
                         // Empty quantity and bonus count as 0, so both empty passes the
-                        // comparison; non-numeric text makes Convert.ToInt32 throw outside the
-                        // try.
+                        // comparison; non-numeric text also counts as 0.
                         if (!string.IsNullOrEmpty(txtBDCantidad.Text))
                         {
-                            cantResB2 = Convert.ToInt32(txtBDCantidad.Text);
+                            int.TryParse(txtBDCantidad.Text, out cantResB2);
 
                         }
                         else
@@ -274,7 +273,7 @@ namespace SitioPortalProveedoresAdmin
                         }
                         else
                         {
-                            cantResB1 = Convert.ToInt32(txtBDBonificacion.Text);
+                            int.TryParse(txtBDBonificacion.Text, out cantResB1);
                         }
                         try
                         {
