@@ -25,8 +25,7 @@ namespace SitioPortalProveedoresAdmin
             {
                 // Loads the stored request so that fields not present on the form keep their saved
                 // values. If several rows come back, the last one wins. If the lookup fails, the
-                // catch leaves a new, empty request, and the update below then runs against a
-                // blank object.
+                // catch shows an error and the save stops.
                 if (Session["Solicitud"] != null)
                 {
 
@@ -64,6 +63,8 @@ namespace SitioPortalProveedoresAdmin
             }
             catch
             {
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "error", "error('No se pudo cargar la solicitud.');", true);
+                return;
             }
 
             var dataSession = Session["Proveedor"].ToString();
@@ -144,13 +145,16 @@ namespace SitioPortalProveedoresAdmin
                     solicitud.sa_clasificacion4 = ddlCat4.SelectedValue.ToString(); else solicitud.sa_clasificacion4 = "";
                 if (!ddlCat5.SelectedValue.ToString().Equals("-1"))
                     solicitud.sa_clasificacion5 = ddlCat5.SelectedValue.ToString(); else solicitud.sa_clasificacion5 = "";
-                // Cold chain requires numeric min and max values. An empty or invalid entry throws
-                // a FormatException that is not caught in this block.
+                // Cold chain uses numeric min and max values. An empty or invalid entry keeps its
+                // stored value.
                 if (rbCadenaFrio.SelectedValue.ToString().Equals("1"))
                 {
                     solicitud.sa_cadenaFrio = true;
-                    solicitud.sa_minCadenaFrio = Convert.ToInt32(txtmin.Text);
-                    solicitud.sa_maxCadenaFrio = Convert.ToInt32(txtmax.Text);
+                    int minFrio, maxFrio;
+                    if (Int32.TryParse(txtmin.Text, out minFrio))
+                        solicitud.sa_minCadenaFrio = minFrio;
+                    if (Int32.TryParse(txtmax.Text, out maxFrio))
+                        solicitud.sa_maxCadenaFrio = maxFrio;
                 }
                 else
                 {
@@ -580,12 +584,15 @@ namespace SitioPortalProveedoresAdmin
                 solicitud.sa_concentracion_otra = txtOtraConcentracion.Text;
                 solicitud.sa_forma_farmaceutica_otra = txtOtraFormaFarmaceutica.Text;
                 solicitud.sa_marca_descripcion = txtMarca.Text;
-                // These conversions are not guarded. An empty family, packaging or quantity throws
-                // out of the method.
-                solicitud.sa_id_familia = Convert.ToInt32(ddlFamilia.SelectedValue);
+                // A family, packaging or quantity that does not parse keeps its stored value.
+                int idFamilia, idEmpaque, cantEmpaque;
+                if (Int32.TryParse(ddlFamilia.SelectedValue, out idFamilia))
+                    solicitud.sa_id_familia = idFamilia;
                 solicitud.sa_modelo = txtModelo.Text;
-                solicitud.sa_empaque = Convert.ToInt32(ddlEmpaque.SelectedValue);
-                solicitud.sa_cantidad_empaque = Convert.ToInt32(txtCantidad.Text);
+                if (Int32.TryParse(ddlEmpaque.SelectedValue, out idEmpaque))
+                    solicitud.sa_empaque = idEmpaque;
+                if (Int32.TryParse(txtCantidad.Text, out cantEmpaque))
+                    solicitud.sa_cantidad_empaque = cantEmpaque;
                 if (rbTemperaturaA.SelectedValue.ToString().Equals("1"))
                 {
                     solicitud.sa_maxTemperatura = Convert.ToInt32(txtmaxT.Text);
@@ -684,7 +691,7 @@ namespace SitioPortalProveedoresAdmin
                 {
                     // For controlled medicines, the distribution expiry is parsed strictly with
                     // DateTime.Parse. An empty or invalid date throws, and the outer catch then
-                    // drops the whole save without any message.
+                    // stops the whole save and shows an error.
                     if (Session["modulo"].ToString().Equals("MEDICAMENTOS CONTROLADOS"))
                     {
                         solicitud.sa_autorizacion_distribucion = txtAutorizacion.Text;
@@ -823,7 +830,9 @@ namespace SitioPortalProveedoresAdmin
                                 solicitud.sa_id_familia = Convert.ToInt32(ddlFamilia.SelectedValue);
                                 solicitud.sa_modelo = txtModelo.Text;
                                 solicitud.sa_empaque = Convert.ToInt32(ddlEmpaque.SelectedValue);
-                                solicitud.sa_cantidad_empaque = Convert.ToInt32(txtCantidad.Text);
+                                int cantEmpaque;
+                                if (Int32.TryParse(txtCantidad.Text, out cantEmpaque))
+                                    solicitud.sa_cantidad_empaque = cantEmpaque;
                                 solicitud.sa_id_tipo = Convert.ToInt32(ddlTipo.SelectedValue);
                                 solicitud.sa_id_consumidor = Convert.ToInt32(ddlConsumidor.SelectedValue);
                                 solicitud.sa_deducible = ddlDeducible.SelectedValue;
@@ -903,9 +912,9 @@ namespace SitioPortalProveedoresAdmin
                     {
                         tbl_SolicitudArticulosRestricciones restric = new tbl_SolicitudArticulosRestricciones();
                         // Each restriction value is expected as "compania-sucursal". A value
-                        // without a "-" throws here. That exception is swallowed by the outer
-                        // catch, so the request update and the status log below are silently
-                        // skipped.
+                        // without a "-" throws here. That exception is caught by the outer
+                        // catch, which shows an error, and the request update and the status log
+                        // below are skipped.
                         string[] laValor = item.Value.Split('-');
                         restric.sar_idsolicitud = solicitud.sa_idsolicitud;
                         restric.sar_compania = laValor[0];
@@ -946,6 +955,7 @@ namespace SitioPortalProveedoresAdmin
             }
             catch
             {
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "error", "error('No se pudo guardar la solicitud.');", true);
             }
         }
         protected void rbCadenaFrio_SelectedIndexChanged(object sender, EventArgs e)
