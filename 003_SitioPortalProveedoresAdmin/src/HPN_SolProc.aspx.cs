@@ -413,13 +413,13 @@ namespace SitioPortalProveedoresAdmin
                 try
                 {
                     ddlConcentracion.SelectedValue = soli.sa_concentracion.ToString();
-                    if (ddlFFarmaceutica.SelectedValue.Equals("-2"))
+                    if (ddlConcentracion.SelectedValue.Equals("-2"))
                     {
                         txtOtraConcentracion.Text = soli.sa_concentracion_otra;
 
-                        txtOtraConcentracion.Visible = false;
-                        rftxtOtraConcentracion.Enabled = false;
-                        txtOtraConcentracion.Enabled= false;
+                        txtOtraConcentracion.Visible = true;
+                        rftxtOtraConcentracion.Enabled = true;
+                        txtOtraConcentracion.Enabled= true;
                     }
                 }
                 catch { }
