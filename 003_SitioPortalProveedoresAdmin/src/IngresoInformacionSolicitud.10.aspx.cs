@@ -60,14 +60,7 @@ namespace SitioPortalProveedoresAdmin
             msn = msn.Replace("@nombreProd", HttpUtility.HtmlEncode(solicitudInsert.sa_descripcion));
             msn = msn.Replace("@firma", oUsuario.Nombre + " " + oUsuario.Apellido);
 
-            // The email is sent before the status is changed or anything is saved. A failure in
-            // the try block below still leaves the supplier and buyer notified.
-            email.EnviarCorreo(usuario.usrpc_correo_contacto,
-                                                        responsablejson.Email,
-                                                        "adquisiciones@portal.example",
-                                       "Solicitud devuelta adquisiciones",
-                                                        msn, "");
-
+            // The email is sent only after the product update below returns "OK".
             solicitudInsert.sa_estado = "DEVUELTO";
             solicitudInsert.sa_estado_administrador = "DEVUELTO ADQUISICION";
             try
@@ -146,13 +139,23 @@ namespace SitioPortalProveedoresAdmin
                 guardarLogEstados(solicitudInsert, solicitudInsert.sa_mensajeDevuelto);
 
                 var actualizarproducto = cl.getUpdatePoducto(solicitudInsert, getCodigoBarras(ltsCodigoEan13.Items, solicitudInsert.sa_idsolicitud));
-                // Only the exact result "OK" shows the success alert and redirect. Any other
-                // result shows no message at all.
+                // Only the exact result "OK" sends the email and shows the success alert and
+                // redirect. Any other result reports a save error.
                 if (actualizarproducto.Equals("OK"))
                 {                              
 
+                    email.EnviarCorreo(usuario.usrpc_correo_contacto,
+                                                        responsablejson.Email,
+                                                        "adquisiciones@portal.example",
+                                       "Solicitud devuelta adquisiciones",
+                                                        msn, "");
                     msj = "Solicitud devuelta.";
                     ScriptManager.RegisterStartupScript(this, this.GetType(), "alerta", "alerta('" + msj + "', 'AdquisicionesProductosPendientes.aspx');", true);                    
+                }
+                else
+                {
+                    msj = "Error al guardar.";
+                    ScriptManager.RegisterStartupScript(this, this.GetType(), "error", "error1('" + msj + "');", true);
                 }
             }
             catch (Exception ex)
@@ -203,14 +206,7 @@ namespace SitioPortalProveedoresAdmin
             msn = msn.Replace("@firma", oUsuario.Nombre + " " + oUsuario.Apellido);
             string Cc = usuario.usrpc_correo_contacto;
             string Responsable = responsablejson.Email;
-            // As in the return flow, the email goes out before the state change and save, so it is
-            // sent even when the save fails.
-            email.EnviarCorreo(usuario.usrpc_correo_contacto,
-                                                        responsablejson.Email, 
-                                                        "adquisiciones@portal.example",
-                                                        "Solicitud rechazada adquisiciones" , 
-                                                        msn, "");
-
+            // As in the return flow, the email goes out only after the save returns "OK".
             solicitudInsert.sa_estado = "RECHAZADO";
             solicitudInsert.sa_estado_administrador = "RECHAZADO ADQUISICION";
             try
@@ -272,11 +268,21 @@ namespace SitioPortalProveedoresAdmin
                 guardarLogEstados(solicitudInsert, solicitudInsert.sa_mensajeRechazado);
 
                 var actualizarproducto = cl.getUpdatePoducto(solicitudInsert, getCodigoBarras(ltsCodigoEan13.Items, solicitudInsert.sa_idsolicitud));
-                // As in the return flow, anything other than "OK" ends silently.
+                // As in the return flow, anything other than "OK" reports a save error.
                 if (actualizarproducto.Equals("OK"))
                 {
+                    email.EnviarCorreo(usuario.usrpc_correo_contacto,
+                                                        responsablejson.Email, 
+                                                        "adquisiciones@portal.example",
+                                                        "Solicitud rechazada adquisiciones" , 
+                                                        msn, "");
                     msj = "Solicitud rechazada.";
                     ScriptManager.RegisterStartupScript(this, this.GetType(), "alerta", "alerta('" + msj + "', 'AdquisicionesProductosPendientes.aspx');", true);                    
+                }
+                else
+                {
+                    msj = "Error al guardar.";
+                    ScriptManager.RegisterStartupScript(this, this.GetType(), "error", "error1('" + msj + "');", true);
                 }
             }
             catch (Exception ex)
@@ -539,13 +545,17 @@ namespace SitioPortalProveedoresAdmin
                 {
                     solicitudInsert.sa_cantidad_fac_distribucion = 0;
                 }
-                // The update result is ignored, and any exception is caught without a message, so
-                // the view moves on whether or not the data was saved.
+                // A result other than "OK", or any exception, reports a save error.
                 var actualizarproducto = cl.getUpdatePoducto(solicitudInsert, getCodigoBarras(ltsCodigoEan13.Items, solicitudInsert.sa_idsolicitud));
+                if (!actualizarproducto.Equals("OK"))
+                {
+                    msj = "Error al guardar.";
+                    ScriptManager.RegisterStartupScript(this, this.GetType(), "error", "error1('" + msj + "');", true);
+                }
             }
             catch (Exception ex)
             {
-
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "error", "error1('Error al guardar.');", true);
             }
         }
 
@@ -570,26 +580,26 @@ namespace SitioPortalProveedoresAdmin
                 solicitudInsert.sa_cum_rs = txtCumRS.Text;
                 //Seco 3
                 solicitudInsert.sa_autorizacion_distribucion = txtAutorizacion.Text;
-                // Unlike the forward step, these values are parsed directly. An empty date, an
-                // unselected tree node or an empty quantity throws, and the catch skips the save
-                // without notice.
-                solicitudInsert.sa_caducidad_distribucion = DateTime.Parse(txtFechaDistribucion.Text);
+                // As in the forward step, an empty date is stored as null, and an unselected tree
+                // node or an empty factor quantity as 0.
+                DateTime fec;
+                solicitudInsert.sa_caducidad_distribucion = DateTime.TryParse(txtFechaDistribucion.Text, out fec) ? (DateTime?)fec : null;
 
                 solicitudInsert.sa_vadecum = rbVadecum.SelectedValue.Equals("1") ? true : false;
-                solicitudInsert.sa_id_nivel = Convert.ToInt32(tvNiveles.SelectedValue);
+                solicitudInsert.sa_id_nivel = string.IsNullOrEmpty(tvNiveles.SelectedValue) ? 0 : Convert.ToInt32(tvNiveles.SelectedValue);
                 solicitudInsert.sa_es_virtual = rbVirtual.SelectedValue.Equals("1") ? true : false;
                 solicitudInsert.sa_es_servicio = rbServicio.SelectedValue.Equals("1") ? true : false;
 
                 // Se guardan los 4 campos de los factores de venta POS y distribución.
                 solicitudInsert.sa_fac_venta_pos = Convert.ToInt32(ddlVentaPos.SelectedValue);
-                solicitudInsert.sa_cantidad_fac_venta_pos = Convert.ToInt32(txtcantidadVentaPos.Text);
+                solicitudInsert.sa_cantidad_fac_venta_pos = string.IsNullOrEmpty(txtcantidadVentaPos.Text) ? 0 : Convert.ToInt32(txtcantidadVentaPos.Text);
                 solicitudInsert.sa_fac_distribucion = Convert.ToInt32(ddlfactorDistribucion.SelectedValue);
-                solicitudInsert.sa_cantidad_fac_distribucion = Convert.ToInt32(txtcantidadFactorDistribucion.Text);
+                solicitudInsert.sa_cantidad_fac_distribucion = string.IsNullOrEmpty(txtcantidadFactorDistribucion.Text) ? 0 : Convert.ToInt32(txtcantidadFactorDistribucion.Text);
 
                 var actualizarproducto = cl.getUpdatePoducto(solicitudInsert, getCodigoBarras(ltsCodigoEan13.Items, solicitudInsert.sa_idsolicitud));
             }
             catch (Exception ex) {
-
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "error", "error1('Error al guardar.');", true);
             }
         }
 
@@ -641,9 +651,9 @@ namespace SitioPortalProveedoresAdmin
 
                     //Seccion 3
                     solicitudInsert.sa_autorizacion_distribucion = txtAutorizacion.Text;
-                    // DateTime.Parse throws on an empty or unreadable date. This handler has no
-                    // try block around it, so the date must be filled in before saving.
-                    solicitudInsert.sa_caducidad_distribucion = DateTime.Parse(txtFechaDistribucion.Text);
+                    // An empty or unreadable date is stored as null, as in the forward step.
+                    DateTime fec;
+                    solicitudInsert.sa_caducidad_distribucion = DateTime.TryParse(txtFechaDistribucion.Text, out fec) ? (DateTime?)fec : null;
                     
                     if (string.IsNullOrEmpty(rbVadecum.SelectedValue))
                         solicitudInsert.sa_vadecum = null;
