@@ -67,7 +67,7 @@ namespace SitioPortalProveedoresAdmin
                 }
                 else
                 {
-                    txtNombre.Text = ddlFamilia.SelectedItem.ToString() + " " + txtMarca.Text + " " + OtraFormaFarmaceutica + " " + nombreCompuestoArticulo + " " + txtModelo.Text + " " + txtPresentacion.Text;
+                    txtNombre.Text = (ddlFamilia.SelectedItem.ToString().Equals("--Seleccione--") ? "" : ddlFamilia.SelectedItem.ToString() + " ") + txtMarca.Text + " " + OtraFormaFarmaceutica + " " + nombreCompuestoArticulo + " " + txtModelo.Text + " " + txtPresentacion.Text;
                     lblarticulo.Text = txtNombre.Text;
                 }
 
@@ -130,7 +130,7 @@ namespace SitioPortalProveedoresAdmin
                 }
                 else
                 {
-                    txtNombre.Text = ddlFamilia.SelectedItem.ToString() + " " + txtMarca.Text + " " + OtraFormaFarmaceutica + " " + nombreCompuestoArticulo + " " + txtModelo.Text + " " + txtPresentacion.Text;
+                    txtNombre.Text = (ddlFamilia.SelectedItem.ToString().Equals("--Seleccione--") ? "" : ddlFamilia.SelectedItem.ToString() + " ") + txtMarca.Text + " " + OtraFormaFarmaceutica + " " + nombreCompuestoArticulo + " " + txtModelo.Text + " " + txtPresentacion.Text;
                     lblarticulo.Text = txtNombre.Text;
                 }
             }
@@ -190,7 +190,7 @@ namespace SitioPortalProveedoresAdmin
                 }
                 else
                 {
-                    txtNombre.Text = ddlFamilia.SelectedItem.ToString() + " " + txtMarca.Text + " " + OtraFormaFarmaceutica + " " + nombreCompuestoArticulo + " " + txtModelo.Text + " " + txtPresentacion.Text;
+                    txtNombre.Text = (ddlFamilia.SelectedItem.ToString().Equals("--Seleccione--") ? "" : ddlFamilia.SelectedItem.ToString() + " ") + txtMarca.Text + " " + OtraFormaFarmaceutica + " " + nombreCompuestoArticulo + " " + txtModelo.Text + " " + txtPresentacion.Text;
                     lblarticulo.Text = txtNombre.Text;
                 }
             }
@@ -249,7 +249,7 @@ namespace SitioPortalProveedoresAdmin
                 }
                 else
                 {
-                    txtNombre.Text = ddlFamilia.SelectedItem.ToString() + " " + txtMarca.Text + " " + OtraFormaFarmaceutica + " " + nombreCompuestoArticulo + " " + txtModelo.Text + " " + txtPresentacion.Text;
+                    txtNombre.Text = (ddlFamilia.SelectedItem.ToString().Equals("--Seleccione--") ? "" : ddlFamilia.SelectedItem.ToString() + " ") + txtMarca.Text + " " + OtraFormaFarmaceutica + " " + nombreCompuestoArticulo + " " + txtModelo.Text + " " + txtPresentacion.Text;
                     lblarticulo.Text = txtNombre.Text;
                 }
             }
@@ -336,7 +336,7 @@ namespace SitioPortalProveedoresAdmin
                     sa_soli.sa_empaque = Convert.ToInt32(ddlEmpaque.SelectedValue);
                 else
                     sa_soli.sa_empaque = 0;
-                sa_soli.sa_cantidad_empaque = Convert.ToInt32(txtCantidad.Text);
+                sa_soli.sa_cantidad_empaque = string.IsNullOrEmpty(txtCantidad.Text) ? 0 : Convert.ToInt32(txtCantidad.Text);
 
                 if (!ddlTipo.SelectedValue.Equals("-1"))
                     sa_soli.sa_id_tipo = Convert.ToInt32(ddlTipo.SelectedValue);
@@ -457,9 +457,6 @@ namespace SitioPortalProveedoresAdmin
                 mensaje = mensaje.Replace("@nombreProd", sa_soli.sa_descripcion);
                 mensaje = mensaje.Replace("@firma", _usuario.Nombre + " " + _usuario.Apellido);
 
-                correo.EnviarCorreo(empleado.usrpc_correo_contacto, _usuarioP.Email + ",inventarios@proveedores.example,comite@proveedores.example,codificacion@proveedores.example"
-                         , "soporte@proveedores.example", "Solicitud devuelta codificación", mensaje, "");
-
                 //fin logica de correos
 
                 guardarLogEstados(sa_soli, sa_soli.sa_mensajeDevuelto);
@@ -467,6 +464,8 @@ namespace SitioPortalProveedoresAdmin
 
                 if (msg.Equals("OK"))
                 {
+                    correo.EnviarCorreo(empleado.usrpc_correo_contacto, _usuarioP.Email + ",inventarios@proveedores.example,comite@proveedores.example,codificacion@proveedores.example"
+                             , "soporte@proveedores.example", "Solicitud devuelta codificación", mensaje, "");
                     sm = "La Solicitud #" + sa_soli.sa_idsolicitud + " ha sido devuelta.";
 
                     ScriptManager.RegisterStartupScript(this, this.GetType(), "alerta", "alerta('" + sm + "', 'CodificacionProductosPendientes.aspx');", true);
