@@ -175,7 +175,7 @@ namespace SitioPortalProveedoresAdmin
                 txtCB13.Visible = false;
                 btnAgregarCodigoEan13.Visible = false;
                 btnEliminarCodigoEan13.Visible = true;
-                ltsCodigoEan13.Items.Add(txtCB13.Text);
+                ltsCodigoEan13.Items.Add(codigo);
                 ltsCodigoEan13.SelectedValue = codigo;
                 txtCB13.Text = string.Empty;
                 txtCB13.Focus();
@@ -303,6 +303,8 @@ namespace SitioPortalProveedoresAdmin
                 ltsCodigoEan13.Items.Remove(emin);
                 // Hiding delete after a removal leaves it hidden even if codes remain in the list.
                 btnEliminarCodigoEan13.Visible = false;
+                txtCB13.Visible = true;
+                btnAgregarCodigoEan13.Visible = true;
             }
         }
         private Entidades.BaseProveedores.tbl_SolicitudCodigoBarras[] getCodigoBarras(ListItemCollection controlEan13, String id_solicitud)
