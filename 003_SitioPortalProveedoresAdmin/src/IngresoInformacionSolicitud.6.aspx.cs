@@ -247,8 +247,7 @@ namespace SitioPortalProveedoresAdmin
 
             string jsonProv;
             string jsonEmp;
-            // If a lookup fails, the exception is swallowed, and the save then goes ahead with a
-            // fresh object as a new request.
+            // If a lookup fails, the save is not attempted.
             try
             {
                 // A request kept in the session takes precedence over the number shown on the
@@ -292,7 +291,7 @@ namespace SitioPortalProveedoresAdmin
                 }
 
             }
-            catch { }
+            catch { return; }
 
             //Obtenemos el proveedor logueado
             jsonProv = Session["Proveedor"].ToString();
@@ -346,8 +345,12 @@ namespace SitioPortalProveedoresAdmin
             if (rbCadenaFrio.SelectedValue.ToString().Equals("1"))
             {
                 newSolicitud.sa_cadenaFrio = true;
-                newSolicitud.sa_minCadenaFrio = Convert.ToInt32(txtmin.Text);
-                newSolicitud.sa_maxCadenaFrio = Convert.ToInt32(txtmax.Text);
+                int minCadenaFrio;
+                int maxCadenaFrio;
+                int.TryParse(txtmin.Text, out minCadenaFrio);
+                int.TryParse(txtmax.Text, out maxCadenaFrio);
+                newSolicitud.sa_minCadenaFrio = minCadenaFrio;
+                newSolicitud.sa_maxCadenaFrio = maxCadenaFrio;
             }
             else
             {
