@@ -124,8 +124,8 @@ namespace SitioPortalProveedoresAdmin
                 // Primer Step
                 solicitud.sa_descripcion = txtNombre.Text.ToUpper();
                 solicitud.sa_presentacion = txtPresentacion.Text.ToUpper();
-                // SelectedItem is null when the EAN list is empty, so ToString would throw here.
-                solicitud.sa_codigoBarra = ltsCodigoEan13.SelectedItem.ToString();
+                if (ltsCodigoEan13.SelectedItem != null)
+                    solicitud.sa_codigoBarra = ltsCodigoEan13.SelectedItem.ToString();
                 solicitud.sa_codigoBarraCaja = txtCB14.Text.ToUpper();
                 if (!ddlMasterP.SelectedValue.ToString().Equals("-1"))
                 {
@@ -174,8 +174,8 @@ namespace SitioPortalProveedoresAdmin
                 // Concentración
                 if (!ddlConcentracion.SelectedValue.ToString().Equals("-1"))
                 {
-                    // Any chosen concentration is stored as 0. The selected value is not used.
-                    solicitud.sa_concentracion = Convert.ToInt32("0");
+                    // The chosen concentration is stored as its selected value.
+                    solicitud.sa_concentracion = Convert.ToInt32(ddlConcentracion.SelectedValue.ToString());
                 }
 
                 // Indicaciones
@@ -489,10 +489,13 @@ namespace SitioPortalProveedoresAdmin
                     // The division value is expected as "company-line-class", for example
                     // "01-20-A". With fewer parts, the fields set before the failing index keep
                     // their new values and the rest keep their old ones.
-                    string[] separado = ddlDivision.SelectedValue.Split(new Char[] { '-' });
-                    solicitud.li_compania = separado[0];
-                    solicitud.li_linea = separado[1];
-                    solicitud.li_clase = separado[2];
+                    if (!ddlDivision.SelectedValue.Equals("-1"))
+                    {
+                        string[] separado = ddlDivision.SelectedValue.Split(new Char[] { '-' });
+                        solicitud.li_compania = separado[0];
+                        solicitud.li_linea = separado[1];
+                        solicitud.li_clase = separado[2];
+                    }
                 }
                 catch (Exception ex) { }
                 // Clearing the returned and rejected messages marks the request as resubmitted.
@@ -731,9 +734,9 @@ namespace SitioPortalProveedoresAdmin
             string tipoProducto = ddlProducto.SelectedValue.ToString();
             string esInflamable = rbInflamable.SelectedValue.ToString();
             string EnvioMuestra = rbEnvioMuestra.SelectedValue.ToString();
-            // SelectedValue returns only the first selected medicine type, so the cytotoxic check
-            // below sees "2" only when it is the first selection.
-            string tipoMedicamento = lbTipoMedicina.SelectedValue.ToString();
+            // When any selected medicine type is "2", the cytotoxic check below sees "2";
+            // otherwise the first selected value is used.
+            string tipoMedicamento = lbTipoMedicina.Items.Cast<ListItem>().Any(i => i.Selected && i.Value == "2") ? "2" : lbTipoMedicina.SelectedValue.ToString();
             int valida = 1;
             if (string.IsNullOrEmpty(EnvioMuestra))
             {
