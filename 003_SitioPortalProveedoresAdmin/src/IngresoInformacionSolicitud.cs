@@ -82,7 +82,8 @@ namespace SitioPortalProveedoresAdmin
                     pSolicitud.id_pais = int.Parse(ddlPaisFabricante.SelectedValue.ToString());
                 pSolicitud.sa_descripcion = txtNombre.Text.ToUpper();
                 pSolicitud.sa_presentacion = txtPresentacion.Text.ToUpper();
-                pSolicitud.sa_codigoBarra = ltsCodigoEan13.SelectedItem.ToString();
+                if (ltsCodigoEan13.SelectedItem != null)
+                    pSolicitud.sa_codigoBarra = ltsCodigoEan13.SelectedItem.ToString();
                 pSolicitud.sa_codigoBarraCaja = txtCB14.Text.ToUpper();
 
                 if (!ddlMasterP.SelectedValue.ToString().Equals("-1"))
@@ -122,7 +123,7 @@ namespace SitioPortalProveedoresAdmin
                     pSolicitud.sa_formaFarmaceutica = int.Parse(ddlFFarmaceutica.SelectedValue.ToString());
 
                 if (!ddlConcentracion.SelectedValue.ToString().Equals("-1"))
-                    pSolicitud.sa_concentracion = int.Parse("0");
+                    pSolicitud.sa_concentracion = int.Parse(ddlConcentracion.SelectedValue.ToString());
                 pSolicitud.sa_indicaciones = txtIndicaciones.Text.ToUpper();
                 pSolicitud.sa_posologia = txtPosologia.Text.ToUpper();
                 pSolicitud.sa_contraindicaciones = txtContraInd.Text.ToUpper();
@@ -163,8 +164,12 @@ namespace SitioPortalProveedoresAdmin
                 if (rbCadenaFrio.SelectedValue.ToString().Equals("1"))
                 {
                     pSolicitud.sa_cadenaFrio = true;
-                    pSolicitud.sa_minCadenaFrio = Convert.ToInt32(txtmin.Text);
-                    pSolicitud.sa_maxCadenaFrio = Convert.ToInt32(txtmax.Text);
+                    int minCadenaFrio;
+                    int maxCadenaFrio;
+                    int.TryParse(txtmin.Text, out minCadenaFrio);
+                    int.TryParse(txtmax.Text, out maxCadenaFrio);
+                    pSolicitud.sa_minCadenaFrio = minCadenaFrio;
+                    pSolicitud.sa_maxCadenaFrio = maxCadenaFrio;
                 }
                 else
                 {
@@ -543,10 +548,13 @@ namespace SitioPortalProveedoresAdmin
 
                 try
                 {
-                    string[] valuesDivision = ddlDivision.SelectedValue.Split('-');
-                    pSolicitud.li_compania = valuesDivision[0];
-                    pSolicitud.li_linea = valuesDivision[1];
-                    pSolicitud.li_clase = valuesDivision[2];               
+                    if (!ddlDivision.SelectedValue.Equals("-1"))
+                    {
+                        string[] valuesDivision = ddlDivision.SelectedValue.Split('-');
+                        pSolicitud.li_compania = valuesDivision[0];
+                        pSolicitud.li_linea = valuesDivision[1];
+                        pSolicitud.li_clase = valuesDivision[2];               
+                    }
                 }
                 catch (Exception e1) { }
 
@@ -572,7 +580,7 @@ namespace SitioPortalProveedoresAdmin
                     }
                 }
 
-                pSolicitud.sa_estado_administrador = "PENDENTE";
+                pSolicitud.sa_estado_administrador = "PENDIENTE";
                 pSolicitud.sa_estado = "EN REVISION";
                 pSolicitud.sa_idsolicitud = pSolicitud.sa_idsolicitud.ToString();
                 pSolicitud.sa_usuario_modificacion = nombresEmails.usrpc_usuario;
@@ -840,10 +848,11 @@ namespace SitioPortalProveedoresAdmin
                     {
                         System.IO.Directory.CreateDirectory(folderPath);
                     }
+                    string nombreTemporal = "temporal" + Guid.NewGuid().ToString("N") + extencion;
                     try
                     {
-                        archivoUpload.SaveAs(folderPath + "temporal" + extencion);
-                        visualizadorImagenDoc.ImageUrl = "~/Files/temporal" + extencion;
+                        archivoUpload.SaveAs(folderPath + nombreTemporal);
+                        visualizadorImagenDoc.ImageUrl = "~/Files/" + nombreTemporal;
                     }
                     catch (Exception ex)
                     {
@@ -853,7 +862,7 @@ namespace SitioPortalProveedoresAdmin
                         ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "mensaje", " Modal.open();", true);
                         return;
                     }
-                    visualizadorImagenDoc.ImageUrl = "~/Files/temporal" + extencion;
+                    visualizadorImagenDoc.ImageUrl = "~/Files/" + nombreTemporal;
                     ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "mensaje", " Modal.open();", true);
                 }
                 else
@@ -920,10 +929,11 @@ namespace SitioPortalProveedoresAdmin
                     {
                         System.IO.Directory.CreateDirectory(folderPath);
                     }
+                    string nombreTemporal = "temporalI" + Guid.NewGuid().ToString("N") + extencion;
                     try
                     {
-                        archivoUploadImage.SaveAs(folderPath + "temporalI" + extencion);
-                        visualizadorImagen.ImageUrl = "~/Files/temporalI" + extencion;
+                        archivoUploadImage.SaveAs(folderPath + nombreTemporal);
+                        visualizadorImagen.ImageUrl = "~/Files/" + nombreTemporal;
                     }
                     catch (Exception ex)
                     {
