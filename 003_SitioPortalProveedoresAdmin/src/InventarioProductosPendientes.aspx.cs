@@ -568,10 +568,10 @@ namespace SitioPortalProveedoresAdmin
         /// </summary>
         public void validarFiltros()
         {
-            // Both patterns use *, so an empty box matches and is accepted. regex2 allows only
-            // ASCII letters, so spaces, accents and digits all clear the box.
+            // Both patterns use *, so an empty box matches and is accepted. regex2 rejects only
+            // digits, so spaces, accents and punctuation are kept.
             Regex regex = new Regex("^[0-9]*$");
-            Regex regex2 = new Regex(@"^[a-zA-Z]*$");
+            Regex regex2 = new Regex(@"^[^0-9]*$");
             string atributo = "";
             // With no option chosen, the attribute stays empty and no check is made.
             if (rbOpcionesBusqueda.SelectedItem != null) atributo = rbOpcionesBusqueda.SelectedItem.Value;
