@@ -471,9 +471,9 @@ namespace SitioPortalProveedoresAdmin
         {
             // Both patterns use *, so an empty string passes every check.
             System.Text.RegularExpressions.Regex rgx = new System.Text.RegularExpressions.Regex("^[0-9]*$");
-            // The pattern allows only ASCII letters, so spaces and accented characters are
-            // rejected as well.
-            System.Text.RegularExpressions.Regex rgx2 = new System.Text.RegularExpressions.Regex("^[a-zA-Z]*$");
+            // The pattern rejects only digits, so spaces and accented characters are
+            // allowed.
+            System.Text.RegularExpressions.Regex rgx2 = new System.Text.RegularExpressions.Regex("^[^0-9]*$");
             string prueba = "";
             // No selection leaves prueba empty, and then no check is made.
             if (rbOpcionesBusqueda.SelectedItem != null)
