@@ -255,13 +255,13 @@ namespace SitioPortalProveedoresAdmin
 
             List<tbl_articulos> respuesta = JsonConvert.DeserializeObject<List<tbl_articulos>>(cl.getTbl_articulosByCodigoOrNombre(codigoBarras, ""));
 
-            List<tbl_UsuarioProveedorComprador> _Usuarios = JsonConvert.DeserializeObject<List<tbl_UsuarioProveedorComprador>>(cl.getUsuariosProveedorCompradorPorIdProveedorALL(respuesta.First().numero_idproveedor, null));
+            List<tbl_UsuarioProveedorComprador> _Usuarios = respuesta.Count > 0 ? JsonConvert.DeserializeObject<List<tbl_UsuarioProveedorComprador>>(cl.getUsuariosProveedorCompradorPorIdProveedorALL(respuesta.First().numero_idproveedor, null)) : new List<tbl_UsuarioProveedorComprador>();
 
             // Recipients are joined into one comma-separated string. Duplicate addresses are not
             // removed here.
             string _correos_usuarios = string.Join(",", _Usuarios.Select(x => x.usrpc_correo_contacto).ToList());
 
-            if (respuesta.First() != null)
+            if (respuesta.FirstOrDefault() != null)
             {
                 proveedor= JsonConvert.DeserializeObject<Proveedor>(cl.getProveedorById(respuesta.First().numero_idproveedor)).nombre_razon;
 
@@ -316,11 +316,11 @@ namespace SitioPortalProveedoresAdmin
 
             List<tbl_articulos> respuesta = JsonConvert.DeserializeObject<List<tbl_articulos>>(cl.getTbl_articulosByCodigoOrNombre(codigoBarras, ""));
 
-            List<tbl_UsuarioProveedorComprador> _Usuarios = JsonConvert.DeserializeObject<List<tbl_UsuarioProveedorComprador>>(cl.getUsuariosProveedorCompradorPorIdProveedorALL(respuesta.First().numero_idproveedor, null));
+            List<tbl_UsuarioProveedorComprador> _Usuarios = respuesta.Count > 0 ? JsonConvert.DeserializeObject<List<tbl_UsuarioProveedorComprador>>(cl.getUsuariosProveedorCompradorPorIdProveedorALL(respuesta.First().numero_idproveedor, null)) : new List<tbl_UsuarioProveedorComprador>();
 
             string _correos_usuarios = string.Join(",", _Usuarios.Select(x => x.usrpc_correo_contacto).ToList());
 
-            if (respuesta.First() != null)
+            if (respuesta.FirstOrDefault() != null)
             {
                 proveedor = JsonConvert.DeserializeObject<Proveedor>(cl.getProveedorById(respuesta.First().numero_idproveedor)).nombre_razon;
 
@@ -737,9 +737,9 @@ namespace SitioPortalProveedoresAdmin
         public void validarFiltros()
         {
             Regex regexVal = new Regex("^[0-9]*$");
-            // Only A–Z letters pass, so spaces, accented letters and digits are all rejected. An
+            // Any text without digits passes, so spaces and accented letters are allowed. An
             // empty text passes both patterns.
-            Regex noregex = new Regex("^[a-zA-Z]*$");
+            Regex noregex = new Regex("^[^0-9]*$");
             string opcion = "";
 
             if (rbOpcionesBusqueda.SelectedItem != null)
