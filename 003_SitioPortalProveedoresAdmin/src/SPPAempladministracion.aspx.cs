@@ -47,6 +47,10 @@ namespace SitioPortalProveedoresAdmin
                 string atribuciones = cl.GetAtribuciones(usuario.NombreCorto, usuario.Perfil_Referencia, "PPRA");
                 List<Atribuciones> lista = JsonConvert.DeserializeObject<List<Atribuciones>>(atribuciones);
                 bool accesoAConsultar = lista.Find(x => x.Modulo.Equals("ParametrizadoAtributos")) != null;
+                if (!accesoAConsultar)
+                {
+                    Response.Redirect("Login.aspx");
+                }
 
                 if (!IsPostBack)
                 {
@@ -122,7 +126,7 @@ namespace SitioPortalProveedoresAdmin
         {
             #region validaciones
             Regex numeros = new Regex("^[0-9]*$");
-            Regex letras = new Regex("^[a-zA-Z]*$");
+            Regex letras = new Regex("^[^0-9]*$");
             string opcion = "";
             if (rbOpcionesBusqueda.SelectedItem != null)
                 opcion = rbOpcionesBusqueda.SelectedItem.Value;
@@ -647,13 +651,20 @@ namespace SitioPortalProveedoresAdmin
             mtvContenedor.ActiveViewIndex = 0;
         }
 
+        private void cargarDatosComprador(string texto)
+        {
+            int finId = texto.LastIndexOf('-');
+            int inicioId = texto.LastIndexOf('-', finId - 1);
+            txtNombreComprador.Text = texto.Substring(0, inicioId);
+            txtRucComprador.Text = texto.Substring(inicioId + 1, finId - inicioId - 1);
+            lblTipoIDComprador.Text = texto.Substring(finId + 1);
+        }
+
         protected void ddlComprador_SelectedIndexChanged(object sender, EventArgs e)
         {
             if (!ddlComprador.SelectedValue.Equals("-1"))
             {
-                txtNombreComprador.Text = ddlComprador.SelectedItem.Text.Split('-')[0];
-                txtRucComprador.Text = ddlComprador.SelectedItem.Text.Split('-')[1];
-                lblTipoIDComprador.Text = ddlComprador.SelectedItem.Text.Split('-')[2];
+                cargarDatosComprador(ddlComprador.SelectedItem.Text);
             }
             var lista = cl.getProveedoresByComprador(ddlComprador.SelectedValue);
             List<Proveedor> proveedors = JsonConvert.DeserializeObject<List<Proveedor>>(lista);
@@ -683,9 +694,7 @@ namespace SitioPortalProveedoresAdmin
             ScriptManager.RegisterStartupScript(this.Page, typeof(Page), "error", "error('" + mensaje + "');", true);
             if (!ddlComprador.SelectedValue.Equals("-1"))
             {
-                txtNombreComprador.Text = ddlComprador.SelectedItem.Text.Split('-')[0];
-                txtRucComprador.Text = ddlComprador.SelectedItem.Text.Split('-')[1];
-                lblTipoIDComprador.Text = ddlComprador.SelectedItem.Text.Split('-')[2];
+                cargarDatosComprador(ddlComprador.SelectedItem.Text);
             }
             var lista = cl.getProveedoresByComprador(ddlComprador.SelectedValue);
             List<Proveedor> proveedors = JsonConvert.DeserializeObject<List<Proveedor>>(lista);
