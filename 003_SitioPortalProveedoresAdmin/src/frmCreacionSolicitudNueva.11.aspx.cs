@@ -58,9 +58,7 @@ namespace SitioPortalProveedoresAdmin
 
                 CorreoOffice365 correo = new CorreoOffice365();
 
-                // The mail is sent before the request is saved, so a failure in the try block
-                // below still leaves the supplier and buyer notified of a return that was never
-                // stored.
+                // The mail is sent only after the save below returns "OK".
                 string strBody = correo.getMsn("DevolucionSolicitudAquisiciones.html");
                 // Every user-entered or database text placed into the HTML template is
                 // HTML-encoded; the request number is inserted as is.
@@ -69,10 +67,6 @@ namespace SitioPortalProveedoresAdmin
                 strBody = strBody.Replace("@motivo", HttpUtility.HtmlEncode(txtMensajeDevolver.Text));
                 strBody = strBody.Replace("@nombreProd", HttpUtility.HtmlEncode(solicitud.sa_descripcion));
                 strBody = strBody.Replace("@firma", HttpUtility.HtmlEncode(usuario.Nombre + " " + usuario.Apellido));
-
-                // The first address is the supplier contact and the second the buyer picked in
-                // ddlComprador; the sender address and subject are fixed for every return.
-                correo.EnviarCorreo(responsable.usrpc_correo_contacto, comprador.Email, "notificaciones@proveedores.example", "Solicitud devuelta adquisiciones", strBody, "");
 
                 // Both state fields are set before the try block, so they change on the session
                 // object even when the save below fails.
@@ -150,13 +144,21 @@ namespace SitioPortalProveedoresAdmin
                     // leaves a log entry.
                     guardarLogEstados(solicitud, solicitud.sa_mensajeDevuelto);
                     string msn = cl.getUpdatePoducto(solicitud, getCodigoBarras(ltsCodigoEan13.Items, solicitud.sa_idsolicitud));
-                    // Only the exact reply "OK" is treated as success; any other reply shows no
-                    // message at all.
+                    // Only the exact reply "OK" sends the mail and is treated as success; any
+                    // other reply reports a save error.
                     if (msn.Equals("OK"))
                     {
+                        // The first address is the supplier contact and the second the buyer
+                        // picked in ddlComprador; the sender address and subject are fixed.
+                        correo.EnviarCorreo(responsable.usrpc_correo_contacto, comprador.Email, "notificaciones@proveedores.example", "Solicitud devuelta adquisiciones", strBody, "");
                         msgInfo = "Solicitud devuelta.";
                         // alerta shows the message and then goes to the pending acquisitions list.
                         ScriptManager.RegisterStartupScript(this, this.GetType(), "alerta", "alerta('" + msgInfo + "', 'AdquisicionesProductosPendientes.aspx');", true);
+                    }
+                    else
+                    {
+                        msgInfo = "Error al guardar.";
+                        ScriptManager.RegisterStartupScript(this, this.GetType(), "error", "error1('" + msgInfo + "');", true);
                     }
                 }
                 catch (Exception ex)
@@ -215,10 +217,7 @@ namespace SitioPortalProveedoresAdmin
                 var correoCC = responsable.usrpc_correo_contacto;
                 var correoPara = comprador.Email;
 
-                // Sent before the save, as with the return, so the notice goes out even if the
-                // save fails.
-                correo.EnviarCorreo(responsable.usrpc_correo_contacto, comprador.Email, "notificaciones@proveedores.example", "Solicitud rechazada adquisiciones", strBody, "");
-
+                // Sent only after the save returns "OK", as with the return.
                 solicitud.sa_estado = "RECHAZADO";
                 solicitud.sa_estado_administrador = "RECHAZADO ADQUISICION";
                 try
@@ -280,8 +279,14 @@ namespace SitioPortalProveedoresAdmin
                     string msn = cl.getUpdatePoducto(solicitud, getCodigoBarras(ltsCodigoEan13.Items, solicitud.sa_idsolicitud));
                     if (msn.Equals("OK"))
                     {
+                        correo.EnviarCorreo(responsable.usrpc_correo_contacto, comprador.Email, "notificaciones@proveedores.example", "Solicitud rechazada adquisiciones", strBody, "");
                         msgInfo = "Solicitud rechazada.";
                         ScriptManager.RegisterStartupScript(this, this.GetType(), "alerta", "alerta('" + msgInfo + "', 'AdquisicionesProductosPendientes.aspx');", true);
+                    }
+                    else
+                    {
+                        msgInfo = "Error al guardar.";
+                        ScriptManager.RegisterStartupScript(this, this.GetType(), "error", "error1('" + msgInfo + "');", true);
                     }
                 }
                 catch (Exception ex)
@@ -462,8 +467,8 @@ namespace SitioPortalProveedoresAdmin
             {
                 tbl_SolicitudArticulos solicitud = (tbl_SolicitudArticulos)Session["Solicitud"];
                 string msn = "";
-                // Any unparsable number here throws, is caught and silently ignored, so nothing is
-                // saved and no message is shown.
+                // Any unparsable number here throws and is caught; nothing is saved and a save
+                // error is shown.
                 solicitud.sa_id_familia = Convert.ToInt32(ddlFamilia.SelectedValue);
                 solicitud.sa_modelo = txtModelo.Text;
                 solicitud.sa_empaque = Convert.ToInt32(ddlEmpaque.SelectedValue);
@@ -542,18 +547,24 @@ namespace SitioPortalProveedoresAdmin
                 }
 
 
+                // A reply other than "OK", or any exception, reports a save error.
                 string msnc = cl.getUpdatePoducto(solicitud, getCodigoBarras(ltsCodigoEan13.Items, solicitud.sa_idsolicitud));
+                if (!msnc.Equals("OK"))
+                {
+                    msn = "Error al guardar.";
+                    ScriptManager.RegisterStartupScript(this, this.GetType(), "error", "error1('" + msn + "');", true);
+                }
              
             }
             catch (Exception ex)
             {
-
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "error", "error1('Error al guardar.');", true);
             }
         }
 
         /// <summary>
-        /// Unlike the next-view handler every field here is parsed strictly; an empty date, number
-        /// or unselected radio throws and the whole save is skipped without a message.
+        /// As in the next-view handler, empty factor quantities are stored as 0; any other
+        /// unparsable number throws, the save is skipped and a save error is shown.
         /// </summary>
         protected void btnAnteriorView_Click(object sender, EventArgs e)
         {
@@ -573,23 +584,24 @@ namespace SitioPortalProveedoresAdmin
                 solicitud.sa_descripcion_cum_msp = txtdescripcionMSP.Text;
                 solicitud.sa_cum_rs = txtCumRS.Text;
                 solicitud.sa_autorizacion_distribucion = txtAutorizacion.Text;
-                solicitud.sa_caducidad_distribucion = DateTime.Parse(txtFechaDistribucion.Text);
+                DateTime fechaDistribucion;
+                solicitud.sa_caducidad_distribucion = DateTime.TryParse(txtFechaDistribucion.Text, out fechaDistribucion) ? fechaDistribucion : (DateTime?)null;
                 solicitud.sa_vadecum = rbVadecum.SelectedValue.Equals("1");
-                solicitud.sa_id_nivel = Convert.ToInt32(tvNiveles.SelectedValue);
+                solicitud.sa_id_nivel = String.IsNullOrEmpty(tvNiveles.SelectedValue) ? 0 : Convert.ToInt32(tvNiveles.SelectedValue);
                 solicitud.sa_es_virtual = rbVirtual.SelectedValue.Equals("1");
                 solicitud.sa_es_servicio = rbServicio.SelectedValue.Equals("1");
 
                 solicitud.sa_fac_venta_pos = Convert.ToInt32(ddlVentaPos.SelectedValue);
-                solicitud.sa_cantidad_fac_venta_pos = Convert.ToInt32(txtcantidadVentaPos.Text);
+                solicitud.sa_cantidad_fac_venta_pos = String.IsNullOrEmpty(txtcantidadVentaPos.Text) ? 0 : Convert.ToInt32(txtcantidadVentaPos.Text);
                 solicitud.sa_fac_distribucion = Convert.ToInt32(ddlfactorDistribucion.SelectedValue);
-                solicitud.sa_cantidad_fac_distribucion = Convert.ToInt32(txtcantidadFactorDistribucion.Text);
+                solicitud.sa_cantidad_fac_distribucion = String.IsNullOrEmpty(txtcantidadFactorDistribucion.Text) ? 0 : Convert.ToInt32(txtcantidadFactorDistribucion.Text);
 
                 string msnc = cl.getUpdatePoducto(solicitud, getCodigoBarras(ltsCodigoEan13.Items, solicitud.sa_idsolicitud));
 
             }
             catch (Exception ex)
             {
-
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "error", "error1('Error al guardar.');", true);
             }
         }
 
@@ -633,9 +645,9 @@ namespace SitioPortalProveedoresAdmin
                     solicitud.sa_descripcion_cum_msp = txtdescripcionMSP.Text;
                     solicitud.sa_cum_rs = txtCumRS.Text;
                     solicitud.sa_autorizacion_distribucion = txtAutorizacion.Text;
-                    // The date is parsed strictly here; an empty or invalid value throws and is
-                    // not caught in this handler.
-                    solicitud.sa_caducidad_distribucion = DateTime.Parse(txtFechaDistribucion.Text);
+                    // An empty or unparsable date is stored as null.
+                    DateTime fechaDistribucion;
+                    solicitud.sa_caducidad_distribucion = DateTime.TryParse(txtFechaDistribucion.Text, out fechaDistribucion) ? fechaDistribucion : (DateTime?)null;
                     if (String.IsNullOrEmpty(rbVadecum.SelectedValue)) solicitud.sa_vadecum = null; else solicitud.sa_vadecum = rbVadecum.SelectedValue.Equals("1");
                     if (String.IsNullOrEmpty(rbVirtual.SelectedValue)) solicitud.sa_es_virtual = null; else solicitud.sa_es_virtual = rbVirtual.SelectedValue.Equals("1");
                     if (String.IsNullOrEmpty(rbServicio.SelectedValue)) solicitud.sa_es_servicio = null; else solicitud.sa_es_servicio = rbServicio.SelectedValue.Equals("1");
