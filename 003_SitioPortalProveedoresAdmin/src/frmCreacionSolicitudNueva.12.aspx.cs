@@ -68,7 +68,7 @@ namespace SitioPortalProveedoresAdmin
                 }
                 else
                 {
-                    txtNombre.Text = ddlFamilia.SelectedItem.ToString() + " " + txtMarca.Text + " " + OtraFarmaceutica + " " + formFarmaceutica + " " + txtModelo.Text + " " + txtPresentacion.Text;
+                    txtNombre.Text = (ddlFamilia.SelectedItem.ToString().Equals("--Seleccione--") ? "" : ddlFamilia.SelectedItem.ToString() + " ") + txtMarca.Text + " " + OtraFarmaceutica + " " + formFarmaceutica + " " + txtModelo.Text + " " + txtPresentacion.Text;
                     lblarticulo.Text = txtNombre.Text;
                 }
                 
@@ -126,7 +126,7 @@ namespace SitioPortalProveedoresAdmin
                 }
                 else
                 {
-                    txtNombre.Text = ddlFamilia.SelectedItem.ToString() + " " + txtMarca.Text + " " + OtraFarmaceutica + " " + formFarmaceutica + " " + txtModelo.Text + " " + txtPresentacion.Text;
+                    txtNombre.Text = (ddlFamilia.SelectedItem.ToString().Equals("--Seleccione--") ? "" : ddlFamilia.SelectedItem.ToString() + " ") + txtMarca.Text + " " + OtraFarmaceutica + " " + formFarmaceutica + " " + txtModelo.Text + " " + txtPresentacion.Text;
                     lblarticulo.Text = txtNombre.Text;
                 }
                 
@@ -183,7 +183,7 @@ namespace SitioPortalProveedoresAdmin
                 }
                 else
                 {
-                    txtNombre.Text = ddlFamilia.SelectedItem.ToString() + " " + txtMarca.Text + " " + OtraFarmaceutica + " " + formFarmaceutica + " " + txtModelo.Text + " " + txtPresentacion.Text;
+                    txtNombre.Text = (ddlFamilia.SelectedItem.ToString().Equals("--Seleccione--") ? "" : ddlFamilia.SelectedItem.ToString() + " ") + txtMarca.Text + " " + OtraFarmaceutica + " " + formFarmaceutica + " " + txtModelo.Text + " " + txtPresentacion.Text;
                     lblarticulo.Text = txtNombre.Text;
                 }
                 
@@ -240,7 +240,7 @@ namespace SitioPortalProveedoresAdmin
                 }
                 else
                 {
-                    txtNombre.Text = ddlFamilia.SelectedItem.ToString() + " " + txtMarca.Text + " " + OtraFarmaceutica + " " + formFarmaceutica + " " + txtModelo.Text + " " + txtPresentacion.Text;
+                    txtNombre.Text = (ddlFamilia.SelectedItem.ToString().Equals("--Seleccione--") ? "" : ddlFamilia.SelectedItem.ToString() + " ") + txtMarca.Text + " " + OtraFarmaceutica + " " + formFarmaceutica + " " + txtModelo.Text + " " + txtPresentacion.Text;
                     lblarticulo.Text = txtNombre.Text;
                 }
                 
@@ -342,7 +342,8 @@ namespace SitioPortalProveedoresAdmin
             soli.sa_modelo = txtModelo.Text;
             if (ddlEmpaque.SelectedValue.Equals("-1") == false)
                 soli.sa_empaque = Convert.ToInt32(ddlEmpaque.SelectedValue); else soli.sa_empaque = 0;
-            soli.sa_cantidad_empaque = Convert.ToInt32(txtCantidad.Text);
+            int cantidadEmpaque;
+            soli.sa_cantidad_empaque = int.TryParse(txtCantidad.Text, out cantidadEmpaque) ? cantidadEmpaque : 0;
             if (ddlTipo.SelectedValue.Equals("-1") == false)
                 soli.sa_id_tipo = Convert.ToInt32(ddlTipo.SelectedValue); else soli.sa_id_tipo = 0;
             if (ddlConsumidor.SelectedValue.Equals("-1") == false)
@@ -426,18 +427,18 @@ namespace SitioPortalProveedoresAdmin
             msn = msn.Replace("@motivo", txtMensajeDevolverCodificacion.Text);
             msn = msn.Replace("@nombreProd", soli.sa_descripcion);
             msn = msn.Replace("@firma", user2.Nombre + " " + user2.Apellido);
-            cor.EnviarCorreo(
-                usupc.usrpc_correo_contacto,
-                user.Email + ",inventariosportal@portal.example,comiteportal@portal.example,codificacion@portal.example",
-                "supervisor@portal.example",
-                "Solicitud devuelta codificación",
-                msn,
-                "");
             guardarLogEstados(soli, soli.sa_mensajeDevuelto);
 
             var result = cl.getUpdatePoducto(soli, getCodigoBarras(ltsCodigoEan13.Items, soli.sa_idsolicitud));
             if (result.Equals("OK"))
             {
+                cor.EnviarCorreo(
+                    usupc.usrpc_correo_contacto,
+                    user.Email + ",inventariosportal@portal.example,comiteportal@portal.example,codificacion@portal.example",
+                    "supervisor@portal.example",
+                    "Solicitud devuelta codificación",
+                    msn,
+                    "");
                 mensaje2 = "La Solicitud #" + soli.sa_idsolicitud + " ha sido devuelta.";
                 ScriptManager.RegisterStartupScript((Page)this, this.GetType(), "alerta",
                         "alerta('" + mensaje2 + "', 'CodificacionProductosPendientes.aspx');", true);
