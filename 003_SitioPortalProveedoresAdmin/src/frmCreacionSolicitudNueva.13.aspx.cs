@@ -177,7 +177,7 @@ namespace SitioPortalProveedoresAdmin
                     txtCB13.Visible = false;
                     btnAgregarCodigoEan13.Visible = false;
                     btnEliminarCodigoEan13.Visible = true;
-                    ltsCodigoEan13.Items.Add(txtCB13.Text);
+                    ltsCodigoEan13.Items.Add(codigo);
                     ltsCodigoEan13.SelectedValue = codigo;                    
                     txtCB13.Text = String.Empty;
                     txtCB13.Focus();
@@ -324,6 +324,8 @@ namespace SitioPortalProveedoresAdmin
             {
                 ltsCodigoEan13.Items.Remove(menuItem);
                 btnEliminarCodigoEan13.Visible = false;
+                txtCB13.Visible = true;
+                btnAgregarCodigoEan13.Visible = true;
             }
         }
 
