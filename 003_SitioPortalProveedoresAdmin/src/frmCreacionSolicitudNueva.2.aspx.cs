@@ -107,7 +107,7 @@ namespace SitioPortalProveedoresAdmin
                 cargarTipoProducto();
                 getCompradorAsignado(JsonConvert.DeserializeObject<Entidades.Proveedor>(Session["Proveedor"].ToString()).numero_idproveedor);
 
-                if (!bndNueva)
+                if (!bndNueva && Session["Solicitud"] != null)
                 {
                     cargarDatos();
                     TabPanel6.Visible = false;
