@@ -517,15 +517,14 @@ namespace SitioPortalProveedoresAdmin
                 try
                 {
                     ddlConcentracion.SelectedValue = soli.sa_concentracion.ToString();
-                    // This tests the pharmaceutical form, not the concentration, for "-2". When it
-                    // matches, the other concentration text is loaded but kept hidden and
-                    // disabled.
-                    if (ddlFFarmaceutica.SelectedValue.Equals("-2"))
+                    // When the concentration is "-2", the other concentration text is loaded and
+                    // shown with its required validator enabled.
+                    if (ddlConcentracion.SelectedValue.Equals("-2"))
                     {
                         txtOtraConcentracion.Text = soli.sa_concentracion_otra;
-                        txtOtraConcentracion.Visible = false;
-                        rftxtOtraConcentracion.Enabled = false;
-                        txtOtraConcentracion.Enabled = false;
+                        txtOtraConcentracion.Visible = true;
+                        rftxtOtraConcentracion.Enabled = true;
+                        txtOtraConcentracion.Enabled = true;
                     }
 
 
