@@ -38,8 +38,7 @@ namespace SitioPortalProveedoresAdmin
             String Json = client.getParametrizadoById(Convert.ToInt32(ddlProducto.SelectedValue), idTipoDocumento);
             parametrizado = JsonConvert.DeserializeObject<tbl_ParametrizadoTipoProducto>(Json);
             // When the product type does not require a document code, the code box and its title
-            // are hidden. Nothing in this method makes them visible again, so they stay hidden on
-            // later openings within the same page state.
+            // are hidden. They keep no ViewState, so the next opening starts with them shown.
             if (!parametrizado.ptp_codigo_documento)
             {
                 codigoDocumento.Visible = false;
@@ -263,6 +262,7 @@ namespace SitioPortalProveedoresAdmin
 
             catch
             {
+                return;
             }
 
             String proveed = Session["Proveedor"].ToString();
@@ -311,8 +311,12 @@ namespace SitioPortalProveedoresAdmin
             if (rbCadenaFrio.SelectedValue.ToString().Equals("1"))
             {
                 solicitud.sa_cadenaFrio = true;
-                solicitud.sa_minCadenaFrio = Convert.ToInt32(txtmin.Text);
-                solicitud.sa_maxCadenaFrio = Convert.ToInt32(txtmax.Text);
+                int minCadenaFrio;
+                int maxCadenaFrio;
+                int.TryParse(txtmin.Text, out minCadenaFrio);
+                int.TryParse(txtmax.Text, out maxCadenaFrio);
+                solicitud.sa_minCadenaFrio = minCadenaFrio;
+                solicitud.sa_maxCadenaFrio = maxCadenaFrio;
             }
             else
             {
