@@ -109,7 +109,8 @@ namespace SitioPortalProveedoresAdmin
 
                 solicitud.sa_descripcion = txtNombre.Text.ToUpper();
                 solicitud.sa_presentacion = txtPresentacion.Text.ToUpper();
-                solicitud.sa_codigoBarra = ltsCodigoEan13.SelectedItem.ToString();  // debe ser un combo de EAN 13 CODIGOS
+                if (ltsCodigoEan13.SelectedItem != null)
+                    solicitud.sa_codigoBarra = ltsCodigoEan13.SelectedItem.ToString();  // debe ser un combo de EAN 13 CODIGOS
                 solicitud.sa_codigoBarraCaja = txtCB14.Text.ToUpper();
                
                     
@@ -153,7 +154,7 @@ namespace SitioPortalProveedoresAdmin
                     solicitud.sa_formaFarmaceutica = Convert.ToInt32(ddlFFarmaceutica.SelectedValue.ToString());
 
                 if (!ddlConcentracion.SelectedValue.ToString().Equals("-1"))
-                    solicitud.sa_concentracion = Convert.ToInt32("0");
+                    solicitud.sa_concentracion = Convert.ToInt32(ddlConcentracion.SelectedValue.ToString());
 
                 solicitud.sa_indicaciones = txtIndicaciones.Text.ToUpper(); //posible previene
                 solicitud.sa_posologia = txtPosologia.Text.ToUpper();
@@ -502,10 +503,13 @@ namespace SitioPortalProveedoresAdmin
 
                 try
                 {
-                    string[] partsLinea = ddlDivision.SelectedValue.Split('-');
-                    solicitud.li_compania = partsLinea[0];
-                    solicitud.li_linea = partsLinea[1];
-                    solicitud.li_clase = partsLinea[2];
+                    if (!ddlDivision.SelectedValue.Equals("-1"))
+                    {
+                        string[] partsLinea = ddlDivision.SelectedValue.Split('-');
+                        solicitud.li_compania = partsLinea[0];
+                        solicitud.li_linea = partsLinea[1];
+                        solicitud.li_clase = partsLinea[2];
+                    }
 
                 }
                 catch (Exception)
@@ -771,7 +775,7 @@ namespace SitioPortalProveedoresAdmin
             string inflamable = rbInflamable.SelectedValue.ToString();
             string envioMuestra = rbEnvioMuestra.SelectedValue.ToString();
 
-            string lbTipoMedicinaValor = lbTipoMedicina.SelectedValue.ToString();
+            string lbTipoMedicinaValor = lbTipoMedicina.Items.Cast<ListItem>().Any(li => li.Selected && li.Value == "2") ? "2" : lbTipoMedicina.SelectedValue.ToString();
 
             int swInflamable = 1;
             if (string.IsNullOrEmpty(envioMuestra))
