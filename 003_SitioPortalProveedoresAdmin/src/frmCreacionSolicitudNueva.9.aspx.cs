@@ -96,8 +96,9 @@ namespace SitioPortalProveedoresAdmin
                     producto.id_pais = int.Parse(ddlPaisFabricante.SelectedValue.ToString());
                 producto.sa_descripcion = txtNombre.Text.ToUpper();
                 producto.sa_presentacion = txtPresentacion.Text.ToUpper();
-                // Takes the selected EAN-13 entry. This throws when nothing is selected.
-                producto.sa_codigoBarra = ltsCodigoEan13.SelectedItem.ToString();
+                // Takes the selected EAN-13 entry, when one is selected.
+                if (ltsCodigoEan13.SelectedItem != null)
+                    producto.sa_codigoBarra = ltsCodigoEan13.SelectedItem.ToString();
                 producto.sa_codigoBarraCaja = txtCB14.Text.ToUpper();
                 if (!ddlMasterP.SelectedValue.ToString().Equals("-1"))
                     producto.sa_masterPack = int.Parse(ddlMasterP.SelectedValue.ToString());
@@ -130,9 +131,9 @@ namespace SitioPortalProveedoresAdmin
                 producto.sa_principioActivo = principioActivoTable.ToUpper();
                 if (!ddlFFarmaceutica.SelectedValue.ToString().Equals("-1"))
                     producto.sa_formaFarmaceutica = int.Parse(ddlFFarmaceutica.SelectedValue.ToString());
-                // Any real choice stores 0; the chosen value itself is not used.
+                // Any real choice stores the chosen value.
                 if (!ddlConcentracion.SelectedValue.ToString().Equals("-1"))
-                    producto.sa_concentracion = int.Parse("0");
+                    producto.sa_concentracion = int.Parse(ddlConcentracion.SelectedValue.ToString());
 
                 producto.sa_indicaciones = txtIndicaciones.Text.ToUpper();
                 producto.sa_posologia = txtPosologia.Text.ToUpper();
@@ -161,8 +162,9 @@ namespace SitioPortalProveedoresAdmin
                 else
                     producto.sa_clasificacion5 = "";
                 // Ambient temperature and cold chain are kept mutually exclusive by the radio
-                // handlers below. Whichever is off has its limits stored as 0. The numbers are
-                // parsed without a guard, so empty or non-numeric text throws here.
+                // handlers below. Whichever is off has its limits stored as 0. The ambient maximum
+                // is parsed without a guard, so empty or non-numeric text throws here; empty or
+                // non-numeric cold chain limits are stored as 0.
                 if (rbTemperaturaA.SelectedValue.ToString().Equals("1"))
                 {
                     producto.sa_maxTemperatura = Convert.ToInt32(txtmaxT.Text);
@@ -173,8 +175,12 @@ namespace SitioPortalProveedoresAdmin
                 if (rbCadenaFrio.SelectedValue.ToString().Equals("1"))
                 {
                     producto.sa_cadenaFrio = true;
-                    producto.sa_minCadenaFrio = Convert.ToInt32(txtmin.Text);
-                    producto.sa_maxCadenaFrio = Convert.ToInt32(txtmax.Text);
+                    int minCadenaFrio;
+                    int maxCadenaFrio;
+                    int.TryParse(txtmin.Text, out minCadenaFrio);
+                    int.TryParse(txtmax.Text, out maxCadenaFrio);
+                    producto.sa_minCadenaFrio = minCadenaFrio;
+                    producto.sa_maxCadenaFrio = maxCadenaFrio;
                 }
                 else {
                     producto.sa_cadenaFrio = false;
@@ -464,10 +470,13 @@ namespace SitioPortalProveedoresAdmin
                 // fields set before the failure stay set.
                 try
                 {
-                    string[] splitDivision = ddlDivision.SelectedValue.Split('-');
-                    producto.li_compania = splitDivision[0];
-                    producto.li_linea = splitDivision[1];
-                    producto.li_clase = splitDivision[2];
+                    if (!ddlDivision.SelectedValue.Equals("-1"))
+                    {
+                        string[] splitDivision = ddlDivision.SelectedValue.Split('-');
+                        producto.li_compania = splitDivision[0];
+                        producto.li_linea = splitDivision[1];
+                        producto.li_clase = splitDivision[2];
+                    }
                 }
                 catch (Exception)
                 {
@@ -793,13 +802,14 @@ namespace SitioPortalProveedoresAdmin
                         Directory.CreateDirectory(carpetaRaiz);
                     }
 
+                    string nombreTemporal = "temporal" + Guid.NewGuid().ToString("N") + extensionArchivo;
                     try
                     {
                         //Guarda la Ruta en la carpeta raiz
-                        archivoUpload.SaveAs(carpetaRaiz + "temporal" + extensionArchivo);
+                        archivoUpload.SaveAs(carpetaRaiz + nombreTemporal);
 
                         //Completa la ruta y configura el ImageUrl para visualizar la imagen en el control
-                        visualizadorImagenDoc.ImageUrl = "~/Files/temporal" + extensionArchivo;
+                        visualizadorImagenDoc.ImageUrl = "~/Files/" + nombreTemporal;
                     }
                     catch (Exception)
                     {
@@ -812,7 +822,7 @@ namespace SitioPortalProveedoresAdmin
                         return;
                     }
                     //Completa la ruta y configura el ImageUrl para visualizar la imagen en el control
-                    visualizadorImagenDoc.ImageUrl = "~/Files/temporal" + extensionArchivo;
+                    visualizadorImagenDoc.ImageUrl = "~/Files/" + nombreTemporal;
                     ScriptManager.RegisterStartupScript(this.Page, GetType(), "mensaje", " Modal.open();", true);
                 }
                 else if (extensionArchivo.Equals(".pdf"))
@@ -887,13 +897,14 @@ namespace SitioPortalProveedoresAdmin
                         Directory.CreateDirectory(carpetaRaiz);
                     }
 
+                    string nombreTemporal = "temporalI" + Guid.NewGuid().ToString("N") + extensionArchivo;
                     try
                     {
                         //Guarda la Ruta en la carpeta raiz
-                        archivoUploadImage.SaveAs(carpetaRaiz + "temporalI" + extensionArchivo);
+                        archivoUploadImage.SaveAs(carpetaRaiz + nombreTemporal);
 
                         //Completa la ruta y configura el ImageUrl para visualizar la imagen en el control
-                        visualizadorImagen.ImageUrl = "~/Files/temporalI" + extensionArchivo;
+                        visualizadorImagen.ImageUrl = "~/Files/" + nombreTemporal;
                     }
                     catch (Exception)
                     {
