@@ -10,6 +10,8 @@ namespace SitioPortalProveedoresAdmin
 {
     public partial class IngresoInformacionSolicitud : System.Web.UI.Page
     {
+        private static readonly object bloqueoNroSolicitud = new object();
+
         protected void Page_Load(object sender, EventArgs e)
         {
             CargarDocumentosSolicitudes();
@@ -96,7 +98,7 @@ namespace SitioPortalProveedoresAdmin
                 cargarTipoProducto();
                 getCompradorAsignado(JsonConvert.DeserializeObject<Proveedor>(Session["Proveedor"].ToString()).numero_idproveedor);
 
-                if (!vieneDeConsulta)
+                if (!vieneDeConsulta && Session["Solicitud"] != null)
                 {
                     cargarDatos();
                     TabPanel6.Visible = false;
@@ -116,9 +118,12 @@ namespace SitioPortalProveedoresAdmin
             {
                 if (lblNrosolicitud.Text == "")
                 {
-                    ultimaSolicitudBorrador();
-                    solicitud = lblNrosolicitud.Text;
-                    GuardarIdSolicitud(solicitud);
+                    lock (bloqueoNroSolicitud)
+                    {
+                        ultimaSolicitudBorrador();
+                        solicitud = lblNrosolicitud.Text;
+                        GuardarIdSolicitud(solicitud);
+                    }
                 }
             }
             catch (Exception)
