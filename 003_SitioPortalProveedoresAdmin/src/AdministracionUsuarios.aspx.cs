@@ -333,7 +333,7 @@ namespace SitioPortalProveedoresAdmin
         public void validarFiltros()
         {
             Regex rgx = new Regex(@"^[0-9]*$");
-            Regex rgx1 = new Regex(@"^[a-zA-Z]*$");
+            Regex rgx1 = new Regex(@"^[^0-9]*$");
             string selectedItem = "";
 
             if (rbOpcionesBusqueda.SelectedItem != null)
