@@ -55,10 +55,11 @@ namespace AccesoZALNETRA_API
 
             foreach (Propiedades _p in doc.propiedades)
             {
-                // Matches when the uppercased template name contains the caller's name. The
-                // caller's name must therefore be in upper case to match. Find returns the first
-                // hit, and no hit ends in a NullReferenceException.
-                d156.propiedades.Find(new Predicate<Propiedades>(x => x.prd_nombre.ToUpper().Contains(_p.prd_nombre))).datos = _p.datos;
+                // Matches when the uppercased template name equals, else contains, the caller's
+                // name. The caller's name must therefore be in upper case to match. An exact hit
+                // wins over the first partial one, and no hit ends in a NullReferenceException.
+                (d156.propiedades.Find(new Predicate<Propiedades>(x => x.prd_nombre.ToUpper() == _p.prd_nombre))
+                    ?? d156.propiedades.Find(new Predicate<Propiedades>(x => x.prd_nombre.ToUpper().Contains(_p.prd_nombre)))).datos = _p.datos;
             }
 
             RestClient client1 = new RestClient(api.urlBase + "/api/Documento/" + plantilla.ToString());
