@@ -73,7 +73,8 @@ namespace AccesoZALNETRA_API
                 {
                     // The upper-cased template name must contain the caller's name; a property
                     // with no match throws NullReferenceException.
-                    _resultado1.propiedades.Find(x => x.prd_nombre.ToUpper().Contains(_p.prd_nombre)).datos = _p.datos;
+                    (_resultado1.propiedades.Find(x => x.prd_nombre.ToUpper() == _p.prd_nombre)
+                        ?? _resultado1.propiedades.Find(x => x.prd_nombre.ToUpper().Contains(_p.prd_nombre))).datos = _p.datos;
                 }
 
 
