@@ -52,9 +52,10 @@ namespace AccesoZALNETRA_API
 
             foreach (Propiedades _p in doc.propiedades)
             {
-                // Matches by substring of the uppercased template name, with the first match
-                // winning. A caller property with no match throws a NullReferenceException.
-                r_582.propiedades.Find(new Predicate<Propiedades>(x => x.prd_nombre.ToUpper().Contains(_p.prd_nombre))).datos = _p.datos;
+                // Matches the uppercased template name exactly, else by substring with the first
+                // match winning. A caller property with no match throws a NullReferenceException.
+                (r_582.propiedades.Find(new Predicate<Propiedades>(x => x.prd_nombre.ToUpper() == _p.prd_nombre))
+                    ?? r_582.propiedades.Find(new Predicate<Propiedades>(x => x.prd_nombre.ToUpper().Contains(_p.prd_nombre)))).datos = _p.datos;
             }
 
             RestClient client1 = new RestClient(ConfigurationManager.AppSettings["urlBase"] + "/api/Documento/" +plantilla.ToString());
@@ -161,8 +162,8 @@ namespace AccesoZALNETRA_API
         }
 
         /// <summary>
-        /// A PDF entry is decoded into pdf, but the document bytes below always replace it on
-        /// success. It survives only if an exception happens afterwards.
+        /// A PDF entry has its pages appended to the document in the order of the list, alongside
+        /// the JPG pages.
         /// </summary>
         public byte[] getImagenes(List<Imagen> imagenes)
         {
@@ -186,7 +187,17 @@ namespace AccesoZALNETRA_API
                         }
                         else if (img.tipo.ToUpper().Equals("PDF"))
                         {
-                            pdf = System.Convert.FromBase64String(img.base64);
+                            PdfReader reader = new PdfReader(System.Convert.FromBase64String(img.base64));
+                            for (int i = 1; i <= reader.NumberOfPages; i++)
+                            {
+                                document.SetPageSize(reader.GetPageSize(i));
+                                document.NewPage();
+                                PdfImportedPage page = writer.GetImportedPage(reader, i);
+                                writer.DirectContent.AddTemplate(page, 0, 0);
+                            }
+                            writer.FreeReader(reader);
+                            reader.Close();
+                            document.SetPageSize(iTextSharp.text.PageSize.A4);
                         }
                     }
                     document.Close();
