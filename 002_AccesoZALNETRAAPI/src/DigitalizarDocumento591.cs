@@ -80,11 +80,12 @@ namespace AccesoZALNETRA_API
 
                 foreach (Propiedades _p in doc.propiedades)
                 {
-                    // Matching is by substring of the upper-cased template name, so each caller
-                    // name must already be upper case. The first template property containing it
-                    // wins. If no property contains it, Find returns null and the assignment
-                    // throws NullReferenceException.
-                    _resultado.propiedades.Find(x => x.prd_nombre.ToUpper().Contains(_p.prd_nombre)).datos = _p.datos;
+                    // Matching is on the upper-cased template name, so each caller name must
+                    // already be upper case. An exact name wins, else the first template property
+                    // containing it. If no property contains it, Find returns null and the
+                    // assignment throws NullReferenceException.
+                    (_resultado.propiedades.Find(x => x.prd_nombre.ToUpper() == _p.prd_nombre)
+                        ?? _resultado.propiedades.Find(x => x.prd_nombre.ToUpper().Contains(_p.prd_nombre))).datos = _p.datos;
                 }
 
 
@@ -278,9 +279,17 @@ namespace AccesoZALNETRA_API
                         }
                         else if (img.tipo.ToUpper().Equals("PDF"))
                         {
-                            // A PDF entry's bytes are overwritten by the merged result once the
-                            // document closes, so on success they never reach the caller.
-                            bytesRetorno = Convert.FromBase64String(img.base64);
+                            PdfReader reader = new PdfReader(Convert.FromBase64String(img.base64));
+                            for (int i = 1; i <= reader.NumberOfPages; i++)
+                            {
+                                document.SetPageSize(reader.GetPageSize(i));
+                                document.NewPage();
+                                PdfImportedPage page = writer.GetImportedPage(reader, i);
+                                writer.DirectContent.AddTemplate(page, 0, 0);
+                            }
+                            writer.FreeReader(reader);
+                            reader.Close();
+                            document.SetPageSize(PageSize.A4);
                         }
                     }
                    
