@@ -288,9 +288,6 @@ namespace SitioPortalProveedoresAdmin
                     mensa = mensa.Replace("@motivo", HttpUtility.HtmlEncode(txtMensajeDevolver.Text));
                     mensa = mensa.Replace("@nombreProd", HttpUtility.HtmlEncode(solicitud.sa_descripcion));
                     mensa = mensa.Replace("@firma", HttpUtility.HtmlEncode(user.Nombre + " " + user.Apellido));
-                    // The e-mail goes out before the status update, so recipients are notified
-                    // even when getUpdatePoducto does not return "OK".
-                    cor.EnviarCorreo(lstUsuariosCarpetas.usrpc_correo_contacto, _lstUser1.Email + ",inventariosportal@empresa.example,comiteportal@empresa.example", "copia.sistemas@empresa.example", "Solicitud devuelta comité", mensa, "");
 
                     solicitud.sa_mensajeDevuelto = txtMensajeDevolver.Text;
                     solicitud.sa_mensajeRechazado = "";
@@ -301,6 +298,9 @@ namespace SitioPortalProveedoresAdmin
                     Entidades.BaseProveedores.tbl_SolicitudCodigoBarras[] strCba = proxy.loadCodigoBarra(solicitud.sa_idsolicitud);
 
                     StrAux = cl.getUpdatePoducto(solicitud, strCba);
+                    // The e-mail goes out only when getUpdatePoducto returns "OK".
+                    if (StrAux.Equals("OK"))
+                        cor.EnviarCorreo(lstUsuariosCarpetas.usrpc_correo_contacto, _lstUser1.Email + ",inventariosportal@empresa.example,comiteportal@empresa.example", "copia.sistemas@empresa.example", "Solicitud devuelta comité", mensa, "");
                     // In this branch the log is written after the update. The other branch writes
                     // it before the update, so the log entry exists whether or not the update
                     // succeeds.
@@ -316,7 +316,6 @@ namespace SitioPortalProveedoresAdmin
                     mensa = mensa.Replace("@motivo", HttpUtility.HtmlEncode(txtMensajeDevolver.Text));
                     mensa = mensa.Replace("@nombreProd", HttpUtility.HtmlEncode(solicitud.sa_descripcion));
                     mensa = mensa.Replace("@firma", HttpUtility.HtmlEncode(user.Nombre + " " + user.Apellido));
-                    cor.EnviarCorreo(lstUsuariosCarpetas.usrpc_correo_contacto, _lstUser1.Email + ",inventariosportal@empresa.example,comiteportal@empresa.example", "copia.sistemas@empresa.example", "Solicitud devuelta comité", mensa, "");
 
                     solicitud.sa_mensajeDevuelto = txtMensajeDevolver.Text;
                     solicitud.sa_mensajeRechazado = "";
@@ -329,6 +328,8 @@ namespace SitioPortalProveedoresAdmin
                     guardarLogEstados(solicitud, solicitud.sa_mensajeDevuelto);
 
                     StrAux = cl.getUpdatePoducto(solicitud, strCbas);
+                    if (StrAux.Equals("OK"))
+                        cor.EnviarCorreo(lstUsuariosCarpetas.usrpc_correo_contacto, _lstUser1.Email + ",inventariosportal@empresa.example,comiteportal@empresa.example", "copia.sistemas@empresa.example", "Solicitud devuelta comité", mensa, "");
                 }
 
                 // The service signals success only with the exact string "OK". Any other value is
@@ -391,7 +392,6 @@ namespace SitioPortalProveedoresAdmin
                 mensa = mensa.Replace("@motivo", HttpUtility.HtmlEncode(txtMensajeRechazar.Text));
                 mensa = mensa.Replace("@nombreProd", HttpUtility.HtmlEncode(solicitud.sa_descripcion));
                 mensa = mensa.Replace("@firma", HttpUtility.HtmlEncode(user.Nombre + " " + user.Apellido));
-                cor.EnviarCorreo(lstUsuariosCarpetas.usrpc_correo_contacto, _lstUser1.Email + ",inventariosportal@empresa.example,comiteportal@empresa.example", "copia.sistemas@empresa.example", "Solicitud rechazada comité", mensa, "");
 
                 solicitud.sa_mensajeDevuelto = "";
                 solicitud.sa_mensajeRechazado = txtMensajeRechazar.Text;
@@ -407,6 +407,7 @@ namespace SitioPortalProveedoresAdmin
 
                 if (strAux.Equals("OK"))
                 {
+                    cor.EnviarCorreo(lstUsuariosCarpetas.usrpc_correo_contacto, _lstUser1.Email + ",inventariosportal@empresa.example,comiteportal@empresa.example", "copia.sistemas@empresa.example", "Solicitud rechazada comité", mensa, "");
                     string script = "La Solicitud #" + solicitud.sa_idsolicitud + " ha sido rechazada con éxito y se ha enviado el correo.";
                     ScriptManager.RegisterStartupScript(this, GetType(), "alerta", "alerta('" + script + "', 'ComiteProductosPendientes.aspx');", true);
                     cargarDatos();
