@@ -1657,7 +1657,7 @@ namespace SitioPortalProveedoresAdmin
                         }
                         else
                         {
-                            _descuentoBuy = Convert.ToInt32(txtBDCantidad.Text);
+                            int.TryParse(txtBDCantidad.Text, out _descuentoBuy);
                         }
 
                         if (string.IsNullOrEmpty(txtBDBonificacion.Text))
@@ -1666,7 +1666,7 @@ namespace SitioPortalProveedoresAdmin
                         }
                         else
                         {
-                            _bonificacionBuy = Convert.ToInt32(txtBDBonificacion.Text);
+                            int.TryParse(txtBDBonificacion.Text, out _bonificacionBuy);
                         }
                         Validate("descripciones");
 
@@ -1767,7 +1767,7 @@ namespace SitioPortalProveedoresAdmin
                         }
                         else
                         {
-                            _descuentoBuy = Convert.ToInt32(txtBDCantidad.Text);
+                            int.TryParse(txtBDCantidad.Text, out _descuentoBuy);
                         }
 
                         if (string.IsNullOrEmpty(txtBDBonificacion.Text))
@@ -1776,7 +1776,7 @@ namespace SitioPortalProveedoresAdmin
                         }
                         else
                         {
-                            _bonificacionBuy = Convert.ToInt32(txtBDBonificacion.Text);
+                            int.TryParse(txtBDBonificacion.Text, out _bonificacionBuy);
                         }
                         Validate("descripciones");
 
@@ -2333,10 +2333,11 @@ namespace SitioPortalProveedoresAdmin
                     {
                         Directory.CreateDirectory(Folder);
                     }
+                    string nombreTemporal = "temporal" + Guid.NewGuid().ToString("N") + extension;
                     try
                     {
-                        archivoUpload.SaveAs(Folder + "temporal" + extension);
-                        visualizadorImagenDoc.ImageUrl = "~/Files/temporal" + extension;
+                        archivoUpload.SaveAs(Folder + nombreTemporal);
+                        visualizadorImagenDoc.ImageUrl = "~/Files/" + nombreTemporal;
                     }
                     catch (Exception ex)
                     {
@@ -2347,7 +2348,7 @@ namespace SitioPortalProveedoresAdmin
                                 "mensaje", " Modal.open();", true);
                         return;
                     }
-                    visualizadorImagenDoc.ImageUrl = "~/Files/temporal" + extension;
+                    visualizadorImagenDoc.ImageUrl = "~/Files/" + nombreTemporal;
                     ScriptManager.RegisterStartupScript(this.Page, GetType(),
                             "mensaje", " Modal.open();", true);
 
@@ -2414,10 +2415,11 @@ namespace SitioPortalProveedoresAdmin
                     {
                         Directory.CreateDirectory(Folder);
                     }
+                    string nombreTemporal = "temporalI" + Guid.NewGuid().ToString("N") + extension;
                     try
                     {
-                        archivoUploadImage.SaveAs(Folder + "temporalI" + extension);
-                        visualizadorImagen.ImageUrl = "~/Files/temporalI" + extension;
+                        archivoUploadImage.SaveAs(Folder + nombreTemporal);
+                        visualizadorImagen.ImageUrl = "~/Files/" + nombreTemporal;
                     }
                     catch (Exception ex)
                     {
