@@ -131,6 +131,8 @@ namespace SitioPortalProveedoresAdmin
             {
                 ltsCodigoEan13.Items.Remove(itemSelected);
                 btnEliminarCodigoEan13.Visible = false;
+                txtCB13.Visible = true;
+                btnAgregarCodigoEan13.Visible = true;
             }
 
         }
