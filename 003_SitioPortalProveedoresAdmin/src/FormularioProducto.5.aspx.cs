@@ -72,7 +72,7 @@ namespace SitioPortalProveedoresAdmin
             }
             catch
             {
-                
+                return;
             }
                
             // Proveedor and Empleado are read from session with no null check, so an expired
@@ -127,8 +127,12 @@ namespace SitioPortalProveedoresAdmin
             if (rbCadenaFrio.SelectedValue.ToString().Equals("1"))
             {
                 s.sa_cadenaFrio = true;
-                s.sa_minCadenaFrio = Convert.ToInt32(txtmin.Text);
-                s.sa_maxCadenaFrio = Convert.ToInt32(txtmax.Text);
+                int minCadenaFrio;
+                int maxCadenaFrio;
+                int.TryParse(txtmin.Text, out minCadenaFrio);
+                int.TryParse(txtmax.Text, out maxCadenaFrio);
+                s.sa_minCadenaFrio = minCadenaFrio;
+                s.sa_maxCadenaFrio = maxCadenaFrio;
             }
             else
             {
@@ -294,7 +298,8 @@ namespace SitioPortalProveedoresAdmin
             s.sa_id_familia = Convert.ToInt32(ddlFamilia.SelectedValue);
             s.sa_modelo = txtModelo.Text;
             s.sa_empaque = Convert.ToInt32(ddlEmpaque.SelectedValue);
-            s.sa_cantidad_empaque = Convert.ToInt32(txtCantidad.Text);
+            int cantidadEmpaque;
+            s.sa_cantidad_empaque = int.TryParse(txtCantidad.Text, out cantidadEmpaque) ? cantidadEmpaque : 0;
             s.sa_id_tipo = Convert.ToInt32(ddlTipo.SelectedValue);
             s.sa_id_consumidor = Convert.ToInt32(ddlConsumidor.SelectedValue);
             s.sa_deducible = ddlDeducible.SelectedValue;
