@@ -31,10 +31,11 @@ namespace SitioPortalProveedoresAdmin
                     {
                         System.IO.Directory.CreateDirectory(root);
                     }
+                    string nombreTemporal = "temporal" + Guid.NewGuid().ToString("N") + extension;
                     try
                     {
-                        archivoUpload.SaveAs(root + "temporal" + extension);
-                        visualizadorImagenDoc.ImageUrl = "~/Files/temporal" + extension;
+                        archivoUpload.SaveAs(root + nombreTemporal);
+                        visualizadorImagenDoc.ImageUrl = "~/Files/" + nombreTemporal;
                     }
                     catch (Exception)
                     {
@@ -44,7 +45,7 @@ namespace SitioPortalProveedoresAdmin
                         ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "mensaje", " Modal.open();", true);
                         return;
                     }
-                    visualizadorImagenDoc.ImageUrl = "~/Files/temporal" + extension;
+                    visualizadorImagenDoc.ImageUrl = "~/Files/" + nombreTemporal;
                     ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "mensaje", " Modal.open();", true);
                 }
                 else
@@ -109,10 +110,11 @@ namespace SitioPortalProveedoresAdmin
                     {
                         System.IO.Directory.CreateDirectory(root);
                     }
+                    string nombreTemporal = "temporalI" + Guid.NewGuid().ToString("N") + extension;
                     try
                     {
-                        archivoUploadImage.SaveAs(root + "temporalI" + extension);
-                        visualizadorImagen.ImageUrl = "~/Files/temporalI" + extension;
+                        archivoUploadImage.SaveAs(root + nombreTemporal);
+                        visualizadorImagen.ImageUrl = "~/Files/" + nombreTemporal;
                     }
                     catch (Exception)
                     {
@@ -665,7 +667,6 @@ namespace SitioPortalProveedoresAdmin
             msn = msn.Replace("@motivo", HttpUtility.HtmlEncode(txtMotivo.Text));
             msn = msn.Replace("@nombreProd", HttpUtility.HtmlEncode(solicitudInsert.sa_descripcion));
             msn = msn.Replace("@firma", oUsuario.Nombre + " " + oUsuario.Apellido);
-            email.EnviarCorreo(usuario.usrpc_correo_contacto, responsablejson.Email, "adquisiciones@portal.example", asunto, msn, "");
 
             solicitudInsert.sa_estado = estado;
             solicitudInsert.sa_estado_administrador = estado + " ADQUISICION";
@@ -704,7 +705,12 @@ namespace SitioPortalProveedoresAdmin
                 // The list's placeholders ("0", "manual") are no barcodes.
                 var codigos = getCodigoBarras(ltsCodigoEan13.Items, solicitudInsert.sa_idsolicitud).Where(c => c.sca_ean13 != "0" && c.sca_ean13 != "manual" && c.sca_ean13 != "").ToArray();
                 if (cl.getUpdatePoducto(solicitudInsert, codigos).Equals("OK"))
+                {
+                    email.EnviarCorreo(usuario.usrpc_correo_contacto, responsablejson.Email, "adquisiciones@portal.example", asunto, msn, "");
                     ScriptManager.RegisterStartupScript(this, this.GetType(), "alerta", "alerta('" + msj + "', 'AdquisicionesProductosPendientes.aspx');", true);
+                }
+                else
+                    ScriptManager.RegisterStartupScript(this, this.GetType(), "error", "error1('Error al guardar.');", true);
             }
             catch (Exception)
             {
