@@ -50,7 +50,8 @@ namespace SitioPortalProveedoresAdmin
                     solicitud.sa_id_familia = Convert.ToInt32(ddlFamilia.SelectedValue);
                     solicitud.sa_modelo = txtModelo.Text;
                     solicitud.sa_empaque = Convert.ToInt32(ddlEmpaque.SelectedValue);
-                    solicitud.sa_cantidad_empaque = Convert.ToInt32(txtCantidad.Text);
+                    int cantidadEmpaque;
+                    solicitud.sa_cantidad_empaque = int.TryParse(txtCantidad.Text, out cantidadEmpaque) ? cantidadEmpaque : 0;
                     solicitud.sa_id_tipo = Convert.ToInt32(ddlTipo.SelectedValue);
                     solicitud.sa_id_consumidor = Convert.ToInt32(ddlConsumidor.SelectedValue);
                     solicitud.sa_deducible = ddlDeducible.SelectedValue;
@@ -108,7 +109,7 @@ namespace SitioPortalProveedoresAdmin
                         solicitud.sa_fac_venta_pos = 0;
                     }
                     // An empty quantity is stored as 0. Non-numeric text throws a FormatException,
-                    // and the catch below absorbs it, so nothing is saved.
+                    // and the catch below reports a save error, so nothing is saved.
                     if (!string.IsNullOrEmpty(txtcantidadVentaPos.Text))
                     {
                         solicitud.sa_cantidad_fac_venta_pos = Convert.ToInt32(txtcantidadVentaPos.Text);
@@ -149,19 +150,22 @@ namespace SitioPortalProveedoresAdmin
                             cb.Items.RemoveAt(i);
                         }
                     }
-                    // This navigation step saves silently and does not inspect the service result.
+                    // A result other than "OK", or any exception, reports a save error.
                     msg = cl.getUpdatePoducto(solicitud, getCodigoBarras(ltsCodigoEan13.Items, solicitud.sa_idsolicitud));
+                    if (!msg.Equals("OK"))
+                        ScriptManager.RegisterStartupScript(this, this.GetType(), "error", "error1('Error al guardar.');", true);
                 }
             }
             catch (Exception ex)
             {
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "error", "error1('Error al guardar.');", true);
             }
 
         }
 
         /// <summary>
-        /// Unlike the other handlers, this one converts every field directly. An empty numeric box
-        /// throws, and the catch absorbs the exception, so the request is not updated.
+        /// Unlike the other handlers, this one converts most fields directly. An empty quantity is
+        /// stored as 0; any other conversion error, or a result other than "OK", reports a save error.
         /// </summary>
         protected void btnAnteriorView_Click(object sender, EventArgs e)
         {
@@ -181,7 +185,8 @@ namespace SitioPortalProveedoresAdmin
                     solicitud.sa_id_familia = Convert.ToInt32(ddlFamilia.SelectedValue);
                     solicitud.sa_modelo = txtModelo.Text;
                     solicitud.sa_empaque = Convert.ToInt32(ddlEmpaque.SelectedValue);
-                    solicitud.sa_cantidad_empaque = Convert.ToInt32(txtCantidad.Text);
+                    int cantidadEmpaque;
+                    solicitud.sa_cantidad_empaque = int.TryParse(txtCantidad.Text, out cantidadEmpaque) ? cantidadEmpaque : 0;
                     solicitud.sa_id_tipo = Convert.ToInt32(ddlTipo.SelectedValue);
                     solicitud.sa_id_consumidor = Convert.ToInt32(ddlConsumidor.SelectedValue);
                     solicitud.sa_deducible = ddlDeducible.SelectedValue;
@@ -197,9 +202,9 @@ namespace SitioPortalProveedoresAdmin
                     solicitud.sa_es_virtual = rbVirtual.SelectedValue.Equals("1") ? true : false;
                     solicitud.sa_es_servicio = rbServicio.SelectedValue.Equals("1") ? true : false;
                     solicitud.sa_fac_venta_pos = Convert.ToInt32(ddlVentaPos.SelectedValue);
-                    solicitud.sa_cantidad_fac_venta_pos = Convert.ToInt32(txtcantidadVentaPos.Text);
+                    solicitud.sa_cantidad_fac_venta_pos = string.IsNullOrEmpty(txtcantidadVentaPos.Text) ? 0 : Convert.ToInt32(txtcantidadVentaPos.Text);
                     solicitud.sa_fac_distribucion = Convert.ToInt32(ddlfactorDistribucion.SelectedValue);
-                    solicitud.sa_cantidad_fac_distribucion = Convert.ToInt32(txtcantidadFactorDistribucion.Text);
+                    solicitud.sa_cantidad_fac_distribucion = string.IsNullOrEmpty(txtcantidadFactorDistribucion.Text) ? 0 : Convert.ToInt32(txtcantidadFactorDistribucion.Text);
 
                     var cb = ltsCodigoEan13;
                     string[] operandos = { "0", "manual", "" };
@@ -213,10 +218,13 @@ namespace SitioPortalProveedoresAdmin
                         }
                     }
                     msg = cl.getUpdatePoducto(solicitud, getCodigoBarras(ltsCodigoEan13.Items, solicitud.sa_idsolicitud));
+                    if (!msg.Equals("OK"))
+                        ScriptManager.RegisterStartupScript(this, this.GetType(), "error", "error1('Error al guardar.');", true);
                 }
             }
             catch (Exception ex)
             {
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "error", "error1('Error al guardar.');", true);
             }
         }
 
@@ -244,7 +252,8 @@ namespace SitioPortalProveedoresAdmin
                     solicitud.sa_id_familia = Convert.ToInt32(ddlFamilia.SelectedValue);
                     solicitud.sa_modelo = txtModelo.Text;
                     solicitud.sa_empaque = Convert.ToInt32(ddlEmpaque.SelectedValue);
-                    solicitud.sa_cantidad_empaque = Convert.ToInt32(txtCantidad.Text);
+                    int cantidadEmpaque;
+                    solicitud.sa_cantidad_empaque = int.TryParse(txtCantidad.Text, out cantidadEmpaque) ? cantidadEmpaque : 0;
                     solicitud.sa_id_tipo = Convert.ToInt32(ddlTipo.SelectedValue);
                     solicitud.sa_id_consumidor = Convert.ToInt32(ddlConsumidor.SelectedValue);
                     solicitud.sa_deducible = ddlDeducible.SelectedValue;
