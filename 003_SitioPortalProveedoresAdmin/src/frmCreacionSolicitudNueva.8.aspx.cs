@@ -461,18 +461,17 @@ namespace SitioPortalProveedoresAdmin
                         }
                         break;
                     case "TabPanel4":
-                        // Empty quantity or bonus counts as 0. Non-empty text must parse as an
-                        // integer, because Convert.ToInt32 throws otherwise.
+                        // Empty quantity or bonus counts as 0; non-numeric text also counts as 0.
                         int valorcantidad = 0, valorbonificacion = 0;
                         if (!string.IsNullOrEmpty(txtBDCantidad.Text))
-                            valorcantidad = Convert.ToInt32(txtBDCantidad.Text);
+                            int.TryParse(txtBDCantidad.Text, out valorcantidad);
                         else
                             valorcantidad = 0;
 
                         if (string.IsNullOrEmpty(txtBDBonificacion.Text))
                             valorbonificacion = 0;
                         else
-                            valorbonificacion = Convert.ToInt32(txtBDBonificacion.Text);
+                            int.TryParse(txtBDBonificacion.Text, out valorbonificacion);
                         this.Validate("descripciones");
 
                         // The bonus may not exceed the quantity, and the module bypass does not
@@ -523,7 +522,7 @@ namespace SitioPortalProveedoresAdmin
                             tbl_DocumentosSolicitudArticulos ddd0 = JsonConvert.DeserializeObject<Entidades.tbl_DocumentosSolicitudArticulos>(DOC);
                             tbl_DocumentosSolicitudArticulos doc5 = JsonConvert.DeserializeObject<Entidades.tbl_DocumentosSolicitudArticulos>(DOC4);
                             String flujoTemrocontrolado = rbInflamable.SelectedValue.ToString();
-                            String familia = lbTipoMedicina.SelectedValue.ToString();
+                            String familia = lbTipoMedicina.Items.Cast<ListItem>().Any(li => li.Selected && li.Value == "2") ? "2" : lbTipoMedicina.SelectedValue.ToString();
                             String muestras = rbEnvioMuestra.SelectedValue.ToString();
                             // Family "2" in the medicine tab is treated as cytotoxic and triggers
                             // the safety-sheet message. This applies only while the medicine tab
