@@ -387,12 +387,12 @@ namespace SitioPortalProveedoresAdmin
                         break;
 
                     case "TabPanel4":
-                        // An empty field counts as 0. Text that is not an integer makes
-                        // Convert.ToInt32 throw, because nothing above catches it.
+                        // An empty field counts as 0. Text that is not an integer also counts
+                        // as 0 here and is left to the validators to report.
                         int bonificaciomes = 0, cantidad=0;
                         if (!String.IsNullOrEmpty(txtBDCantidad.Text))
                         {
-                            cantidad = Convert.ToInt32(txtBDCantidad.Text);
+                            int.TryParse(txtBDCantidad.Text, out cantidad);
                         }
                         else {
                             cantidad = 0;                        
@@ -400,7 +400,7 @@ namespace SitioPortalProveedoresAdmin
 
                         if (!String.IsNullOrEmpty(txtBDBonificacion.Text))
                         {
-                            bonificaciomes = Convert.ToInt32(txtBDBonificacion.Text);
+                            int.TryParse(txtBDBonificacion.Text, out bonificaciomes);
                         }
                         else
                         {
@@ -463,7 +463,7 @@ namespace SitioPortalProveedoresAdmin
                             tbl_DocumentosSolicitudArticulos res = JsonConvert.DeserializeObject<tbl_DocumentosSolicitudArticulos>(resultsList);
 
                             string flamable = rbInflamable.SelectedValue.ToString();
-                            string citotoxicos = lbTipoMedicina.SelectedValue.ToString();
+                            string citotoxicos = lbTipoMedicina.Items.Cast<ListItem>().Any(i => i.Selected && i.Value == "2") ? "2" : lbTipoMedicina.SelectedValue.ToString();
                             string mue = rbEnvioMuestra.SelectedValue.ToString();
 
                             //PRODUCTOS QUE TIENEN CITOTOXICOS Y TIENE QUE TENER EL ARCHIVO
