@@ -55,9 +55,12 @@ namespace Sitio.Tests
         }
 
         [Fact]
-        public void SinSesionLlevaAlIngreso()
+        public void SinSesionOSinElModuloParametrizadoAtributosLlevaAlIngreso()
         {
             Navegador navegador = new Navegador();
+            navegador.Abrir("AdministracionParametrizacionAtributos.aspx");
+            Assert.EndsWith("Login.aspx", navegador.Url);
+            navegador = Navegador.ConSesion("usuario.prueba", "Prueba.2024");
             navegador.Abrir("AdministracionParametrizacionAtributos.aspx");
             Assert.EndsWith("Login.aspx", navegador.Url);
         }

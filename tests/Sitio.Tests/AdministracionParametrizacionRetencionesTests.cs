@@ -52,6 +52,21 @@ namespace Sitio.Tests
             }
         }
 
+        // The habitual exporter has no income-tax code: a save that changes nothing writes nothing.
+        [Fact]
+        public void GuardarSinCambiosNoActualizaNada()
+        {
+            using (NpgsqlConnection conexion = Navegador.Conexion())
+            {
+                int bitacora = conexion.ExecuteScalar<int>("SELECT count(*) FROM ppr.tbl_log_ParametrizadoCodRetencion");
+                Navegador navegador = Navegador.ConSesion();
+                navegador.Abrir("AdministracionParametrizacionRetenciones.aspx");
+                navegador.Enviar("btnGuardar", evento: true);
+                Assert.Contains("No existen datos que actualizar.", navegador.Html);
+                Assert.Equal(bitacora, conexion.ExecuteScalar<int>("SELECT count(*) FROM ppr.tbl_log_ParametrizadoCodRetencion"));
+            }
+        }
+
         [Fact]
         public void SinSesionOSinElModuloParametrizadoRetencionLlevaAlIngreso()
         {

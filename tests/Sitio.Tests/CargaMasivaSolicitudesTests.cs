@@ -57,6 +57,14 @@ namespace Sitio.Tests
 
         /// <summary>Two good products in rows 3 and 4, with the first value of each of the template's lists; with
         /// conFilaMala a third whose presentation is blank and whose EAN13 is not a number.</summary>
+        [Fact]
+        public void SinSesionLlevaAlIngreso()
+        {
+            Navegador navegador = new Navegador();
+            navegador.Abrir("CargaMasivaSolicitudes.aspx");
+            Assert.EndsWith("Login.aspx", navegador.Url);
+        }
+
         private static byte[] Llenar(byte[] plantilla, string sufijo, bool conFilaMala)
         {
             using (XLWorkbook libro = new XLWorkbook(new MemoryStream(plantilla)))

@@ -31,12 +31,23 @@ namespace Sitio.Tests
                 navegador.Enviar("btnBuscar", filtro);
                 Assert.NotNull(Grilla.Fila(navegador.Html, devuelta));
                 Assert.Contains("success('Filtro Aplicado')", navegador.Html);
+                filtro["txtFechaDesde"] = "2024-13-45";
+                navegador.Enviar("btnBuscar", filtro);
+                Assert.Matches("id=\"[^\"]*mensajeFechaDesde\"[^>]*>Fecha Incorrecta o Futura.<", navegador.Html);
             }
             finally
             {
                 SolicitudPrueba.Borrar(devuelta);
                 SolicitudPrueba.Borrar(ajena);
             }
+        }
+
+        [Fact]
+        public void UnUsuarioInactivoLlevaAlIngreso()
+        {
+            Navegador navegador = new Navegador();
+            navegador.Abrir("EstadoSolicitudes.aspx?user=beta.inactivo");
+            Assert.EndsWith("Login.aspx", navegador.Url);
         }
 
         [Fact]

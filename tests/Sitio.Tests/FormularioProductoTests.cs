@@ -142,6 +142,27 @@ namespace Sitio.Tests
             }
         }
 
+        // The form shows the stored country and other concentration, so the approval stores them unchanged.
+        [Fact]
+        public void AdquisicionesApruebaConElPaisYLaOtraConcentracionGuardados()
+        {
+            string id = SolicitudPrueba.Copiar("1002", "EN REVISION", "PENDIENTE");
+            try
+            {
+                using (NpgsqlConnection conexion = Navegador.Conexion())
+                    conexion.Execute("UPDATE ppr.tbl_SolicitudArticulos SET sa_concentracion = -2, sa_concentracion_otra = '250 MG/5 ML' WHERE sa_idsolicitud = @id", new { id });
+                Navegador navegador = Abrir("AdquisicionesProductosPendientes.aspx", id);
+                Assert.Equal("250 MG/5 ML", Entrada(navegador, "txtOtraConcentracion"));
+                navegador.Enviar("btnConfirmarAprobar", new Dictionary<string, string> { { "ddlAdquisicion", "COMPRA" } }, evento: true);
+                Assert.Equal("EN REVISION|APROBADO ADQUISICION", SolicitudPrueba.Estado(id));
+                Assert.Equal("1|-2|250 MG/5 ML", Dato<string>("SELECT concat_ws('|', id_pais, sa_concentracion, sa_concentracion_otra) FROM ppr.tbl_SolicitudArticulos WHERE sa_idsolicitud = @id", id));
+            }
+            finally
+            {
+                SolicitudPrueba.Borrar(id);
+            }
+        }
+
         [Fact]
         public void CodificacionGuardaLaInformacionSinAprobar()
         {

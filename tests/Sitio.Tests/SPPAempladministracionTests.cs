@@ -101,9 +101,12 @@ namespace Sitio.Tests
         }
 
         [Fact]
-        public void SinSesionLlevaAlIngreso()
+        public void SinSesionOSinElModuloParametrizadoAtributosLlevaAlIngreso()
         {
             Navegador navegador = new Navegador();
+            navegador.Abrir("SPPAempladministracion.aspx");
+            Assert.EndsWith("Login.aspx", navegador.Url);
+            navegador = Navegador.ConSesion("usuario.prueba", "Prueba.2024");
             navegador.Abrir("SPPAempladministracion.aspx");
             Assert.EndsWith("Login.aspx", navegador.Url);
         }
