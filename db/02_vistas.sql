@@ -56,7 +56,7 @@ SELECT v.sa_idsolicitud, v.sa_laboratorio, v.sa_numero_idproveedor, v.sa_fecha_s
 FROM ppr.vta_CreacionProductos v;
 
 -- Barcodes of exhausted or discontinued articles (status other than G, V, D, I, R): the request form
--- lets a new request reuse them (FormularioProducto.10).
+-- lets a new request reuse them (FormularioProducto.Aprobacion).
 CREATE VIEW ppr.vta_codigoBarras_Agotados AS
 SELECT cb.codigo_barra, a.codigo, a.descripcion, a.status
 FROM dbo.tbl_articulos a
@@ -229,7 +229,7 @@ $$;
 
 -- pa_VerificarExistenciaCodigoBarra(codigo_barra): the barcode, once, when an existing article
 -- (status G, V, D, I or R) carries it; no row otherwise. Same test as the site's inline SQL
--- (frmCreacionSolicitudNueva.2, IngresoInformacionSolicitud.4).
+-- (frmCreacionSolicitudNueva.Carga, IngresoInformacionSolicitud.Controles).
 CREATE FUNCTION ppr.pa_VerificarExistenciaCodigoBarra(codigo_barra varchar)
 RETURNS TABLE (codigoBarra varchar)
 LANGUAGE sql STABLE AS $$

@@ -199,7 +199,7 @@ SELECT '1790000001001', 'logo_alfa.png', datos FROM archivo WHERE tipo = '.png';
 -- Catalogues of the request form
 ------------------------------------------------------------------------------------------------------
 
--- Ids 1-11 are the ones the pages map the names to (IngresoInformacionSolicitud.4, frmCreacionSolicitudNueva.2).
+-- Ids 1-11 are the ones the pages map the names to (IngresoInformacionSolicitud.Controles, frmCreacionSolicitudNueva.Carga).
 INSERT INTO ppr.tbl_TipoProducto (tp_id, tp_descripcion, tp_estado, tp_usuario_creacion) VALUES
 (1,  'MEDICAMENTOS',                    'ACTIVO',   'usuario.demo'),
 (2,  'COSMÉTICOS',                      'ACTIVO',   'usuario.demo'),
