@@ -84,7 +84,7 @@ namespace SitioPortalProveedoresAdmin
                 if (!errorMessageAceptacion.Equals(""))
                 {
 
-                    ScriptManager.RegisterStartupScript((Page)this, this.GetType(), "error", "error('" + errorMessageAceptacion + "')", true);
+                    ScriptManager.RegisterStartupScript(this, this.GetType(), "error", "error('" + errorMessageAceptacion + "')", true);
                     return;
                 }
 
@@ -114,7 +114,7 @@ namespace SitioPortalProveedoresAdmin
                     {
                         // A success message is also shown through the page's error() script
                         // function, the same call used for validation failures.
-                        ScriptManager.RegisterStartupScript((Page)this, this.GetType(), "error", "error('El Medicina se ingresó correctamente.')", true);
+                        ScriptManager.RegisterStartupScript(this, this.GetType(), "error", "error('El Medicina se ingresó correctamente.')", true);
                         cargarGridMedicinas();
 
                         LimpiarCampos();
@@ -124,7 +124,7 @@ namespace SitioPortalProveedoresAdmin
                     cargarGridMedicinas();
                     // The service reply is escaped before it goes inside the script string, so
                     // quotes or line breaks in the message cannot break the alert.
-                    ScriptManager.RegisterStartupScript((Page)this, this.GetType(), "error", "alertify.error('" + HttpUtility.JavaScriptStringEncode(iGuardoMedicina) + ".');", true);
+                    ScriptManager.RegisterStartupScript(this, this.GetType(), "error", "alertify.error('" + HttpUtility.JavaScriptStringEncode(iGuardoMedicina) + ".');", true);
                     }
 
                 
@@ -222,7 +222,7 @@ namespace SitioPortalProveedoresAdmin
            String iMedi = ws.UpdateMedicinas(medi);
             if (iMedi.Equals("OK"))
             {
-                ScriptManager.RegisterStartupScript((Page)this, this.GetType(), "error", "error('La Medicina se actualizó correctamente.')", true);
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "error", "error('La Medicina se actualizó correctamente.')", true);
 
                 // EditIndex is reset before the rebind, so the grid redraws in read mode. When the
                 // update fails it is left as it was, so the row stays open for another try.
@@ -234,7 +234,7 @@ namespace SitioPortalProveedoresAdmin
             else
             {
                 cargarGridMedicinas();
-                ScriptManager.RegisterStartupScript((Page)this, this.GetType(), "error", "alertify.error('" + HttpUtility.JavaScriptStringEncode(iMedi) + ".');", true);
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "error", "alertify.error('" + HttpUtility.JavaScriptStringEncode(iMedi) + ".');", true);
             }
         }
         protected void gvMedicina_RowCancelingEdit(object sender, GridViewCancelEditEventArgs e)

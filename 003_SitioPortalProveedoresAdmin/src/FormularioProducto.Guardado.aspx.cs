@@ -586,7 +586,7 @@ namespace SitioPortalProveedoresAdmin
                         else
                         {
                             string msn = "Ha ocurrido un error.";
-                            ScriptManager.RegisterStartupScript((Page)this, this.GetType(), "error", "error('" + msn + "');", true);
+                            ScriptManager.RegisterStartupScript(this, this.GetType(), "error", "error('" + msn + "');", true);
                             return;
                         }
 
@@ -614,7 +614,7 @@ namespace SitioPortalProveedoresAdmin
                     catch (Exception)
                     {                       
                             string error = "Error al enviar el Correo.";
-                            ScriptManager.RegisterStartupScript((Page)this, this.GetType(), "error", "error('" + error + "');", true);
+                            ScriptManager.RegisterStartupScript(this, this.GetType(), "error", "error('" + error + "');", true);
                             return;                      
                     }
 
@@ -627,13 +627,13 @@ namespace SitioPortalProveedoresAdmin
                 {
 
                     string error = "Para realizar el envío, necesita cargar todos los documentos solicitados.";
-                    ScriptManager.RegisterStartupScript((Page)this, this.GetType(), "error", "error1('" + error + "');", true);
+                    ScriptManager.RegisterStartupScript(this, this.GetType(), "error", "error1('" + error + "');", true);
                 }
             }
             else
             {
                 string error = "Sesión caducada";
-                ScriptManager.RegisterStartupScript((Page)this, this.GetType(), "error", "error('" + error + "');", true);
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "error", "error('" + error + "');", true);
                 // Response.Redirect ends the response, so the script registered just above never
                 // reaches the browser.
                 Response.Redirect("Login.aspx");

@@ -260,7 +260,7 @@ namespace SitioPortalProveedoresAdmin
             Parciales();
             mensaje = "Información guardada";
             ScriptManager.RegisterStartupScript(
-                                                (Page)this,
+                                                this,
                                                 this.GetType(),
                                                 "error",
                                                 "error('" + mensaje + "');",
@@ -292,7 +292,7 @@ namespace SitioPortalProveedoresAdmin
                 Parciales();
                 mensaje = "Datos guardados.";
                 ScriptManager.RegisterStartupScript(
-                                                    (Page)this,
+                                                    this,
                                                     this.GetType(),
                                                     "alerta",
                                                     "alerta('" + mensaje + "', 'CodificacionProductosPendientes.aspx');",
@@ -302,7 +302,7 @@ namespace SitioPortalProveedoresAdmin
             {
                 String mensaje = "Estimado Usuario, complete los campos requeridos.";
                 ScriptManager.RegisterStartupScript(
-                                                   (Page)this,
+                                                   this,
                                                    this.GetType(),
                                                    "error",
                                                    "error1('" + mensaje + "');",
@@ -327,7 +327,7 @@ namespace SitioPortalProveedoresAdmin
             {
                 String mensaje = "Debe ingresar un motivo por el cual se devuelve la solicitud.";
                 ScriptManager.RegisterStartupScript(
-                                                   (Page)this,
+                                                   this,
                                                    this.GetType(),
                                                    "error",
                                                    "error1('" + mensaje + "');",
@@ -440,14 +440,14 @@ namespace SitioPortalProveedoresAdmin
                     msn,
                     "");
                 mensaje2 = "La Solicitud #" + soli.sa_idsolicitud + " ha sido devuelta.";
-                ScriptManager.RegisterStartupScript((Page)this, this.GetType(), "alerta",
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "alerta",
                         "alerta('" + mensaje2 + "', 'CodificacionProductosPendientes.aspx');", true);
 
             }
             else
             {
                 mensaje2 = "Error al guardar.";
-                ScriptManager.RegisterStartupScript((Page)this, this.GetType(), "error", "error1('" + mensaje2 + "');", true);
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "error", "error1('" + mensaje2 + "');", true);
             }
         }    // Ejecuta la acción de devolución
 
@@ -464,7 +464,7 @@ namespace SitioPortalProveedoresAdmin
             {
                 String mensaje = "Estimado Usuario, complete los campos requeridos.";
                 ScriptManager.RegisterStartupScript(
-                                                   (Page)this,
+                                                   this,
                                                    this.GetType(),
                                                    "error",
                                                    "error1('" + mensaje + "');",
@@ -518,14 +518,14 @@ namespace SitioPortalProveedoresAdmin
                     var result = cl.getUpdatePoducto(soli, ltsCodigoBarra);
 
                     mensaje = "La Solicitud #" + soli.sa_idsolicitud + " ha sido aprobada con éxito";
-                    ScriptManager.RegisterStartupScript((Page)this, this.GetType(), "alerta",
+                    ScriptManager.RegisterStartupScript(this, this.GetType(), "alerta",
                             "alerta('" + mensaje + "', 'CodificacionProductosPendientes.aspx');", true);
                 }
                 else
                 {
                     mensaje = "Error al guardar.";
                     ScriptManager.RegisterStartupScript(
-                                                        (Page)this,
+                                                        this,
                                                         this.GetType(),
                                                         "error",
                                                         "error1('" + mensaje + "');",
@@ -536,7 +536,7 @@ namespace SitioPortalProveedoresAdmin
             {
                 String mensaje = "Estimado Usuario, complete los campos requeridos.";
                 ScriptManager.RegisterStartupScript(
-                                                   (Page)this,
+                                                   this,
                                                    this.GetType(),
                                                    "error",
                                                    "error1('" + mensaje + "');",
@@ -585,7 +585,7 @@ namespace SitioPortalProveedoresAdmin
             {
                 String mensaje;
                 mensaje = "La Solicitud #" + soli.sa_idsolicitud + " ha sido aprobada con éxito y se ha enviado el correo.";
-                ScriptManager.RegisterStartupScript((Page)this, this.GetType(), "alerta",
+                ScriptManager.RegisterStartupScript(this, this.GetType(), "alerta",
                         "alerta('" + mensaje + "', 'CodificacionProductosPendientes.aspx');", true);
                 cargarDatos();
             }
@@ -595,7 +595,7 @@ namespace SitioPortalProveedoresAdmin
                 mensaje = "No se ha podido actualizar.";
 
                 ScriptManager.RegisterStartupScript(
-                                                  (Page)this,
+                                                  this,
                                                   this.GetType(), "error",
                                                   "error1('" + mensaje + "');",
                                                   true);
