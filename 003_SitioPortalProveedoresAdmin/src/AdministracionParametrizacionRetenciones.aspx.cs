@@ -366,7 +366,6 @@ namespace SitioPortalProveedoresAdmin
                 if (!paR.pcr_motivo_retencion_fuente.Equals(pa.pcr_motivo_retencion_fuente) ||
                     !paR.pcr_motivo_retencion_iva.Equals(pa.pcr_motivo_retencion_iva))
                 {
-                    pa.pcr_motivo_retencion_fuente = "";
                     cl.actualizarParamaetrizacionRetencion(pa, "expor_habitual");
                     pa.pcr_atributo_proveedor = "Exportador Habitual";
                     pa.pcr_codigo_atributo_proveedor = "expor_habitual";
