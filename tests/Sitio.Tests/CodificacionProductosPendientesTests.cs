@@ -40,26 +40,7 @@ namespace Sitio.Tests
         [Fact]
         public void ElProveedorElegidoPorOtroUsuarioNoFiltraLaCola()
         {
-            string id = SolicitudPrueba.Copiar("1004", "EN REVISION", "APROBADO COMITE");
-            try
-            {
-                Dictionary<string, string> fechas = new Dictionary<string, string> { { "txtFechaDesde", DateTime.Today.ToString("yyyy-MM-dd") }, { "txtFechaHasta", DateTime.Today.ToString("yyyy-MM-dd") } };
-                Navegador navegador = Navegador.ConSesion(), otro = Navegador.ConSesion();
-                navegador.Abrir("CodificacionProductosPendientes.aspx");
-                otro.Abrir("CodificacionProductosPendientes.aspx");
-                otro.Enviar("btnBuscarProv", new Dictionary<string, string> { { "rbOpcionesBusqueda", "1" }, { "txtProveedorBus", "LABORATORIOS ALFA S.A." } });
-                Assert.DoesNotContain("no puede contener números", otro.Html);
-                otro.Enviar(Grilla.Campo(Grilla.Fila(otro.Html, "gvProveedores", "1790000001001"), "$linkId"));
-                otro.Enviar("btnBuscar", fechas);
-                Assert.Null(Grilla.Fila(otro.Html, id));
-
-                navegador.Enviar("btnBuscar", fechas);
-                Assert.NotNull(Grilla.Fila(navegador.Html, id));
-            }
-            finally
-            {
-                SolicitudPrueba.Borrar(id);
-            }
+            SolicitudPrueba.ProveedorElegidoPorOtroUsuario("CodificacionProductosPendientes.aspx", "1004", "LABORATORIOS ALFA S.A.", "1790000001001");
         }
 
         [Fact]

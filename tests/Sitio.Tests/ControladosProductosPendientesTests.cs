@@ -42,26 +42,7 @@ namespace Sitio.Tests
         [Fact]
         public void ElProveedorElegidoPorOtroUsuarioNoFiltraLaCola()
         {
-            string id = SolicitudPrueba.Copiar("1015", "EN REVISION", "APROBADO COMITE");
-            try
-            {
-                Dictionary<string, string> fechas = new Dictionary<string, string> { { "txtFechaDesde", DateTime.Today.ToString("yyyy-MM-dd") }, { "txtFechaHasta", DateTime.Today.ToString("yyyy-MM-dd") } };
-                Navegador navegador = Navegador.ConSesion(), otro = Navegador.ConSesion();
-                navegador.Abrir("ControladosProductosPendientes.aspx");
-                otro.Abrir("ControladosProductosPendientes.aspx");
-                otro.Enviar("btnBuscarProv", new Dictionary<string, string> { { "rbOpcionesBusqueda", "1" }, { "txtProveedorBus", "DISTRIBUIDORA BETA CIA. LTDA." } });
-                Assert.DoesNotContain("no puede contener números", otro.Html);
-                otro.Enviar(Grilla.Campo(Grilla.Fila(otro.Html, "gvProveedores", "1790000002001"), "$linkId"));
-                otro.Enviar("btnBuscar", fechas);
-                Assert.Null(Grilla.Fila(otro.Html, id));
-
-                navegador.Enviar("btnBuscar", fechas);
-                Assert.NotNull(Grilla.Fila(navegador.Html, id));
-            }
-            finally
-            {
-                SolicitudPrueba.Borrar(id);
-            }
+            SolicitudPrueba.ProveedorElegidoPorOtroUsuario("ControladosProductosPendientes.aspx", "1015", "DISTRIBUIDORA BETA CIA. LTDA.", "1790000002001");
         }
 
         [Fact]

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Text;
 using Dapper;
 using Npgsql;
+using Xunit;
 
 namespace Sitio.Tests
 {
@@ -41,6 +42,33 @@ namespace Sitio.Tests
                     DELETE FROM ppr.tbl_DocumentosSolicitudArticulos WHERE dsa_idsolicitud = @id;
                     DELETE FROM ppr.tbl_log_Estado_SolicitudArticulo WHERE esa_idsolicitud = @id;
                     DELETE FROM ppr.tbl_SolicitudArticulos WHERE sa_idsolicitud = @id;", new { id });
+        }
+
+        /// <summary>A review queue in two sessions: the other one searches the supplier dialog by business name, punctuation
+        /// and all, and picks that supplier; a copy of origen (another supplier's) then leaves the other's queue, filtered by
+        /// today, and stays in this one's.</summary>
+        public static void ProveedorElegidoPorOtroUsuario(string pagina, string origen, string razonSocial, string ruc)
+        {
+            string id = Copiar(origen, "EN REVISION", "APROBADO COMITE");
+            try
+            {
+                Dictionary<string, string> fechas = new Dictionary<string, string> { { "txtFechaDesde", DateTime.Today.ToString("yyyy-MM-dd") }, { "txtFechaHasta", DateTime.Today.ToString("yyyy-MM-dd") } };
+                Navegador navegador = Navegador.ConSesion(), otro = Navegador.ConSesion();
+                navegador.Abrir(pagina);
+                otro.Abrir(pagina);
+                otro.Enviar("btnBuscarProv", new Dictionary<string, string> { { "rbOpcionesBusqueda", "1" }, { "txtProveedorBus", razonSocial } });
+                Assert.DoesNotContain("no puede contener números", otro.Html);
+                otro.Enviar(Grilla.Campo(Grilla.Fila(otro.Html, "gvProveedores", ruc), "$linkId"));
+                otro.Enviar("btnBuscar", fechas);
+                Assert.Null(Grilla.Fila(otro.Html, id));
+
+                navegador.Enviar("btnBuscar", fechas);
+                Assert.NotNull(Grilla.Fila(navegador.Html, id));
+            }
+            finally
+            {
+                Borrar(id);
+            }
         }
 
         public static string Estado(string id)
