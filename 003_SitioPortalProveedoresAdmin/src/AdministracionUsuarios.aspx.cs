@@ -47,6 +47,8 @@ namespace SitioPortalProveedoresAdmin
 
                     if (itemAtribuciones == null)
                     {
+                        Response.Redirect("Login.aspx");
+                        return;
                     }
                     #endregion
 
@@ -204,7 +206,7 @@ namespace SitioPortalProveedoresAdmin
                 string Prov = Session["Proveedor"].ToString();
                 Proveedor prov = JsonConvert.DeserializeObject<Proveedor>(Prov);
                 usu = new tbl_UsuarioProveedorComprador();
-                usu.usrpc_numero_idproveedor = txtRucProveedor.Text;
+                usu.usrpc_numero_idproveedor = prov.numero_idproveedor;
                 usu.usrpc_tipo_idproveedor = prov.tipo_idproveedor;
 
                 var opcion = dlLaboratorio.SelectedValue.Split('|');
@@ -239,7 +241,7 @@ namespace SitioPortalProveedoresAdmin
                 Usuario usr_ = JsonConvert.DeserializeObject<Usuario>(usr1);
                 string[] apel = txtApellidos.Text.Split(' ');
 
-                usu.usrpc_clave = txtRucProveedor.Text;
+                usu.usrpc_clave = Guid.NewGuid().ToString("N").Substring(0, 12);
                 usu.usrpc_clase = valor;
                 usu.usrpc_usuario_ingreso = usr_.NombreCorto.ToLower();
 
@@ -275,7 +277,7 @@ namespace SitioPortalProveedoresAdmin
                         mensaje1 = correo.getMsn("creacionUsuario.txt");
 
                         mensaje1 = mensaje1.Replace("@usuario", usuarioVista.usrpc_usuario);
-                        mensaje1 = mensaje1.Replace("@pass", usuarioVista.usrpc_numero_idproveedor);
+                        mensaje1 = mensaje1.Replace("@pass", usu.usrpc_clave);
                         mensaje1 = mensaje1.Replace("@proveedor", usuarioVista.usrpc_tipo_idproveedor);
                         mensaje1 = mensaje1.Replace("@laboratorio", usuarioVista.laboratorio);
 
@@ -446,10 +448,10 @@ namespace SitioPortalProveedoresAdmin
                 GridViewRow row = gvProveedores.Rows[indexSelected];
                 ScriptManager.RegisterStartupScript(this.Page, this.GetType(), "mensaje", " Modal.close();", true);
                 Proveedor prov = new Proveedor();
-                prov.tipo_idproveedor = ((Button)row.Cells[indexSelected].FindControl("linkTipo")).Text;
-                prov.numero_idproveedor = ((Button)row.Cells[indexSelected].FindControl("linkId")).Text;
-                prov.nombre_razon = ((Button)row.Cells[indexSelected].FindControl("linkRazon")).Text;
-                prov.nombre_comercial = ((Button)row.Cells[indexSelected].FindControl("linkComercial")).Text;
+                prov.tipo_idproveedor = ((Button)row.Cells[0].FindControl("linkTipo")).Text;
+                prov.numero_idproveedor = ((Button)row.Cells[0].FindControl("linkId")).Text;
+                prov.nombre_razon = ((Button)row.Cells[0].FindControl("linkRazon")).Text;
+                prov.nombre_comercial = ((Button)row.Cells[0].FindControl("linkComercial")).Text;
 
                 string proveedor = JsonConvert.SerializeObject(prov);
                 Session["Proveedor"] = proveedor;
@@ -553,7 +555,7 @@ namespace SitioPortalProveedoresAdmin
                     if (estado.Equals("Activo"))
                     {
                         usuario.usrpc_cambio_clave = "S";
-                        usuario.usrpc_clave = usuario.usrpc_numero_idproveedor;
+                        usuario.usrpc_clave = Guid.NewGuid().ToString("N").Substring(0, 12);
                     }
 
                     string updateUsuarioProv = cl.updateUsuarioProveedorComprador(usuario);
@@ -575,7 +577,7 @@ namespace SitioPortalProveedoresAdmin
                         mensaje = correoObj.getMsn("creacionUsuario.txt");
 
                         mensaje = mensaje.Replace("@usuario", usu.usrpc_usuario);
-                        mensaje = mensaje.Replace("@pass", usu.usrpc_numero_idproveedor);
+                        mensaje = mensaje.Replace("@pass", usuario.usrpc_clave);
                         mensaje = mensaje.Replace("@proveedor", usu.usrpc_tipo_idproveedor);
                         mensaje = mensaje.Replace("@laboratorio", usu.laboratorio);
 

@@ -19,7 +19,7 @@ namespace Sitio.Tests
         [Fact]
         public void UnUsuarioSeCreaParaElProveedorElegidoConSusAccesosYSeLeEnvianSusCredenciales()
         {
-            string apellido = "Prueba" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            string apellido = "Prueba" + Guid.NewGuid().ToString("N").Substring(0, 6), otro = "Otra" + Guid.NewGuid().ToString("N").Substring(0, 6);
             string correo = apellido.ToLower() + "@proveedores.example";
             string[] anteriores = Directory.GetFiles(Correos, "*.eml");
             Navegador navegador = ElegirGamma();
@@ -30,20 +30,28 @@ namespace Sitio.Tests
             {
                 navegador.Enviar("btnGuardarUsuario");
                 Assert.Contains("El usuario se ingresó correctamente.", navegador.Html);
+                navegador.Enviar("btnGenerarUsuario", Datos(otro, otro.ToLower() + "@proveedores.example", "301")); // a second user on the cleared form
+                navegador.Enviar("btnGuardarUsuario");
+                Assert.Contains("El usuario se ingresó correctamente.", navegador.Html);
+                string clave;
                 using (NpgsqlConnection conexion = Navegador.Conexion())
                 {
-                    Assert.Equal(Gamma + "|301|GAMMA COSMÉTICA|" + Gamma + "|Activo|usuario.demo", conexion.QuerySingle<string>(
-                        "SELECT concat_ws('|', usrpc_numero_idproveedor, usrpc_clase, usrpc_laboratorio, usrpc_clave, usrpc_estado, usrpc_usuario_ingreso) FROM ppr.tbl_UsuarioProveedorComprador WHERE usrpc_usuario = @usuario", new { usuario }));
+                    Assert.Equal(Gamma + "|301|GAMMA COSMÉTICA|Activo|usuario.demo", conexion.QuerySingle<string>(
+                        "SELECT concat_ws('|', usrpc_numero_idproveedor, usrpc_clase, usrpc_laboratorio, usrpc_estado, usrpc_usuario_ingreso) FROM ppr.tbl_UsuarioProveedorComprador WHERE usrpc_usuario = @usuario", new { usuario }));
+                    clave = conexion.QuerySingle<string>("SELECT usrpc_clave FROM ppr.tbl_UsuarioProveedorComprador WHERE usrpc_usuario = @usuario", new { usuario });
+                    Assert.Equal(Gamma, conexion.QuerySingle<string>("SELECT usrpc_numero_idproveedor FROM ppr.tbl_UsuarioProveedorComprador WHERE usrpc_apellidos_contacto = @otro", new { otro }));
                     Assert.Equal(9, conexion.ExecuteScalar<int>("SELECT count(*) FROM ppr.tbl_AsignacionAccesosPortalProveedores WHERE aapp_usuario = @usuario", new { usuario }));
                 }
                 string mensaje = Correo(anteriores, correo);
                 Assert.Contains("Usuario: " + usuario, mensaje);
-                Assert.Contains("Contraseña: " + Gamma, mensaje);
+                Assert.NotEqual(Gamma, clave); // not the supplier's public RUC
+                Assert.Contains("Contraseña: " + clave + "<", mensaje);
                 Assert.Contains("Cc: usuario.demo@", mensaje);
             }
             finally
             {
                 Borrar(usuario);
+                Borrar("s" + otro.ToLower() + "gammacosmética");
             }
         }
 
@@ -84,9 +92,13 @@ namespace Sitio.Tests
                     fila = Grilla.Fila(navegador.Html, "Cancelar");
                     navegador.Enviar(Grilla.Enlace(fila, "Guardar"), new Dictionary<string, string>
                         { { cajas[0].Groups[1].Value, correo }, { cajas[1].Groups[1].Value, "0991234567" }, { Grilla.Campo(fila, "$ddlEstado"), "Activo" } }, evento: true);
-                    Assert.Equal(correo + "|0991234567|Activo|" + Gamma + "|S", conexion.QuerySingle<string>(
-                        "SELECT concat_ws('|', usrpc_correo_contacto, usrpc_telefono_contacto, usrpc_estado, usrpc_clave, usrpc_cambio_clave) FROM ppr.tbl_UsuarioProveedorComprador WHERE usrpc_usuario = @usuario", new { usuario }));
-                    Assert.Contains("Usuario: " + usuario, Correo(anteriores, correo));
+                    Assert.Equal(correo + "|0991234567|Activo|S", conexion.QuerySingle<string>(
+                        "SELECT concat_ws('|', usrpc_correo_contacto, usrpc_telefono_contacto, usrpc_estado, usrpc_cambio_clave) FROM ppr.tbl_UsuarioProveedorComprador WHERE usrpc_usuario = @usuario", new { usuario }));
+                    string clave = conexion.QuerySingle<string>("SELECT usrpc_clave FROM ppr.tbl_UsuarioProveedorComprador WHERE usrpc_usuario = @usuario", new { usuario });
+                    Assert.DoesNotContain(clave, new[] { Gamma, "Vieja.2024" });
+                    string mensaje = Correo(anteriores, correo);
+                    Assert.Contains("Usuario: " + usuario, mensaje);
+                    Assert.Contains("Contraseña: " + clave + "<", mensaje);
                 }
                 finally
                 {
@@ -107,9 +119,12 @@ namespace Sitio.Tests
         }
 
         [Fact]
-        public void SinSesionLlevaAlIngreso()
+        public void SinSesionOSinElModuloCrearUsuarioLlevaAlIngreso()
         {
             Navegador navegador = new Navegador();
+            navegador.Abrir("AdministracionUsuarios.aspx");
+            Assert.EndsWith("Login.aspx", navegador.Url);
+            navegador = Navegador.ConSesion("usuario.prueba", "Prueba.2024");
             navegador.Abrir("AdministracionUsuarios.aspx");
             Assert.EndsWith("Login.aspx", navegador.Url);
         }

@@ -82,7 +82,7 @@ namespace Servicio
                 "usrpc_fecha_modificacion = localtimestamp WHERE usrpc_usuario = @usrpc_usuario", upc, "No existe el usuario " + upc.usrpc_usuario + ".");
         }
 
-        // The password goes back to the supplier's RUC, to be changed at the next sign-in (as the site does on reactivation).
+        // The password goes back to the supplier's RUC, to be changed at the next sign-in.
         public bool reestablecerContrasena(tbl_UsuarioProveedorComprador upc)
         {
             return Conexion.Ejecutar("UPDATE ppr.tbl_UsuarioProveedorComprador SET usrpc_clave = usrpc_numero_idproveedor, usrpc_cambio_clave = 'S', usrpc_fecha_modificacion = localtimestamp " +
