@@ -27,6 +27,14 @@ namespace SitioPortalProveedoresAdmin
 
             var pruebaUsu = Request.QueryString["user"];
             var contraseña = "<PASSWORD>";
+            // Only the supplier signed in on this session (loguin1) opens its own list; the service
+            // key below just reloads its data.
+            Proveedor sesion = Session["Proveedor"] == null ? null : JsonConvert.DeserializeObject<Proveedor>(Session["Proveedor"].ToString());
+            if (sesion == null || sesion.usuario != pruebaUsu)
+            {
+                Response.Redirect("Login.aspx");
+                return;
+            }
 
             SitioPortalProveedoresAdmin.wcfProveedor.IwcfProveedorClient wcfProvUser = new SitioPortalProveedoresAdmin.wcfProveedor.IwcfProveedorClient();
             var itemsProvWTo = wcfProvUser.LoguinProveedor(pruebaUsu,contraseña);

@@ -30,6 +30,13 @@ namespace SitioPortalProveedoresAdmin
             {
                 if (!string.IsNullOrEmpty(numemp))
                 {
+                    // Only the supplier signed in on this session opens its requests.
+                    Proveedor sesion = Session["Proveedor"] == null ? null : JsonConvert.DeserializeObject<Proveedor>(Session["Proveedor"].ToString());
+                    if (sesion == null || sesion.usuario != numemp)
+                    {
+                        Response.Redirect("Login.aspx");
+                        return;
+                    }
                     Session.Clear();
                     wcfProveedor.IwcfProveedorClient wcfProveedorJsonCliente = new wcfProveedor.IwcfProveedorClient();
                     String Proveedor = wcfProveedorJsonCliente.LoguinProveedor(numemp, "CLAVE_SERVICIO_PLACEHOLDER");

@@ -36,6 +36,13 @@ namespace SitioPortalProveedoresAdmin
             {
                 if (!string.IsNullOrEmpty(vUsuario))
                 {
+                    // Only the supplier signed in on this session opens its requests.
+                    Entidades.Proveedor sesion = Session["Proveedor"] == null ? null : JsonConvert.DeserializeObject<Entidades.Proveedor>(Session["Proveedor"].ToString());
+                    if (sesion == null || sesion.usuario != vUsuario)
+                    {
+                        Response.Redirect("Login.aspx");
+                        return;
+                    }
                     Session.Clear();
                     wcfProveedor.IwcfProveedorClient client = new wcfProveedor.IwcfProveedorClient();
                     String result = client.LoguinProveedor(vUsuario, "<PROVEEDOR_LOGIN_SECRET>");

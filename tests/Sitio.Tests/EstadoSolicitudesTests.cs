@@ -18,7 +18,7 @@ namespace Sitio.Tests
             string ajena = SolicitudPrueba.Copiar("1002", "DEVUELTO", "DEVUELTO ADQUISICION");
             try
             {
-                Navegador navegador = new Navegador();
+                Navegador navegador = Navegador.ConSesion("beta.lab", "Beta.2024", "loguin1.aspx");
                 navegador.Abrir(Pagina);
                 Assert.NotNull(Grilla.Fila(navegador.Html, devuelta));
                 Assert.Null(Grilla.Fila(navegador.Html, ajena));
@@ -50,6 +50,21 @@ namespace Sitio.Tests
             Assert.EndsWith("Login.aspx", navegador.Url);
         }
 
+        // The supplier pages open by user name only for the supplier signed in on the session.
+        [Fact]
+        public void SinSesionOConOtroProveedorLlevaAlIngreso()
+        {
+            Navegador navegador = new Navegador();
+            foreach (string pagina in new[] { Pagina, "IngresoInformacionSolicitud.aspx?user=beta.lab&id=1006", "frmCreacionSolicitudNueva.aspx?user=beta.lab&id=1006" })
+            {
+                navegador.Abrir(pagina);
+                Assert.EndsWith("Login.aspx", navegador.Url);
+            }
+            navegador = Navegador.ConSesion("alfa.lab", "Alfa.2024", "loguin1.aspx");
+            navegador.Abrir(Pagina);
+            Assert.EndsWith("Login.aspx", navegador.Url);
+        }
+
         [Fact]
         public void MuestraElMensajeDeLaDevolucion()
         {
@@ -58,7 +73,7 @@ namespace Sitio.Tests
             {
                 using (NpgsqlConnection conexion = Navegador.Conexion())
                     conexion.Execute("UPDATE ppr.tbl_SolicitudArticulos SET sa_mensajeDevuelto = @mensaje WHERE sa_idsolicitud = @id", new { id, mensaje = "Falta la ficha " + id });
-                Navegador navegador = new Navegador();
+                Navegador navegador = Navegador.ConSesion("beta.lab", "Beta.2024", "loguin1.aspx");
                 navegador.Abrir(Pagina);
                 navegador.Enviar(Grilla.Imagen(Grilla.Fila(navegador.Html, id), "Mensaje"));
                 Assert.Contains("Falta la ficha " + id, navegador.Html);
@@ -76,7 +91,7 @@ namespace Sitio.Tests
             string id = SolicitudPrueba.Copiar("1006", "DEVUELTO", "DEVUELTO ADQUISICION");
             try
             {
-                Navegador navegador = new Navegador();
+                Navegador navegador = Navegador.ConSesion("beta.lab", "Beta.2024", "loguin1.aspx");
                 navegador.Abrir(Pagina);
                 navegador.Enviar(Grilla.Imagen(Grilla.Fila(navegador.Html, id), "Editar"));
                 Assert.EndsWith("IngresoInformacionSolicitud.aspx?user=beta.lab&id=" + id, navegador.Url);
@@ -91,7 +106,7 @@ namespace Sitio.Tests
         [Fact]
         public void NuevaSolicitudAbreElFormularioConUnNumeroReservado()
         {
-            Navegador navegador = new Navegador();
+            Navegador navegador = Navegador.ConSesion("beta.lab", "Beta.2024", "loguin1.aspx");
             navegador.Abrir(Pagina);
             navegador.Enviar("btnNuevaSolicitud");
             string id = FormularioSolicitud.Numero(navegador);

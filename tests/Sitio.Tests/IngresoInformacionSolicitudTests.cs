@@ -17,7 +17,7 @@ namespace Sitio.Tests
         public void ElProveedorCreaLaSolicitudConSusArchivosYLaEnviaAlComprador()
         {
             string[] correos = SolicitudPrueba.CorreosActuales();
-            Navegador navegador = new Navegador();
+            Navegador navegador = Navegador.ConSesion("alfa.lab", "Alfa.2024", "loguin1.aspx");
             string id = FormularioSolicitud.Nueva(navegador, Pagina);
             try
             {
@@ -49,7 +49,7 @@ namespace Sitio.Tests
         [Theory, InlineData("IngresoInformacionSolicitud"), InlineData("frmCreacionSolicitudNueva")]
         public void UnCampoObligatorioVacioDevuelveALaDescripcionDelArticulo(string pagina)
         {
-            Navegador navegador = new Navegador();
+            Navegador navegador = Navegador.ConSesion("alfa.lab", "Alfa.2024", "loguin1.aspx");
             string id = FormularioSolicitud.Nueva(navegador, pagina);
             try
             {
@@ -69,7 +69,7 @@ namespace Sitio.Tests
         [Theory, InlineData("IngresoInformacionSolicitud"), InlineData("frmCreacionSolicitudNueva")]
         public void ElDialogoDeUnDocumentoConCodigoMuestraSuCajaTrasUnoSinCodigo(string pagina)
         {
-            Navegador navegador = new Navegador();
+            Navegador navegador = Navegador.ConSesion("alfa.lab", "Alfa.2024", "loguin1.aspx");
             string id = FormularioSolicitud.Nueva(navegador, pagina, "10");
             try
             {
@@ -87,7 +87,7 @@ namespace Sitio.Tests
         [Theory, InlineData("IngresoInformacionSolicitud"), InlineData("frmCreacionSolicitudNueva")]
         public void ElBorradorSeGuardaCreadoYSeEnviaDespues(string pagina)
         {
-            Navegador navegador = new Navegador();
+            Navegador navegador = Navegador.ConSesion("alfa.lab", "Alfa.2024", "loguin1.aspx");
             string id = FormularioSolicitud.Nueva(navegador, pagina);
             try
             {
@@ -117,7 +117,7 @@ namespace Sitio.Tests
             string[] correos = SolicitudPrueba.CorreosActuales();
             try
             {
-                Navegador navegador = new Navegador();
+                Navegador navegador = Navegador.ConSesion("alfa.lab", "Alfa.2024", "loguin1.aspx");
                 navegador.Abrir(pagina + ".aspx?user=alfa.lab&id=" + id);
                 Assert.Equal(id, FormularioSolicitud.Numero(navegador));
                 Assert.Contains("value=\"ALFA\"", navegador.Html);

@@ -25,10 +25,11 @@ namespace Sitio.Tests
         /// <summary>The last response's bytes (a file the page sent).</summary>
         public byte[] Contenido { get; private set; }
 
-        public static Navegador ConSesion(string usuario = "usuario.demo", string clave = "Demo.2024")
+        /// <summary>A signed-in session: an employee at Login.aspx, or a supplier user at loguin1.aspx.</summary>
+        public static Navegador ConSesion(string usuario = "usuario.demo", string clave = "Demo.2024", string pagina = "Login.aspx")
         {
             Navegador navegador = new Navegador();
-            navegador.Abrir("Login.aspx");
+            navegador.Abrir(pagina);
             navegador.Enviar("btnIngresar", new Dictionary<string, string> { { "txtUsuario", usuario }, { "txtClave", clave } });
             return navegador;
         }

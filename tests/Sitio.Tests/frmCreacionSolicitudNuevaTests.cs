@@ -14,7 +14,7 @@ namespace Sitio.Tests
         public void ElProveedorCreaLaSolicitudConSusArchivosYLaEnvia()
         {
             string[] correos = SolicitudPrueba.CorreosActuales();
-            Navegador navegador = new Navegador();
+            Navegador navegador = Navegador.ConSesion("alfa.lab", "Alfa.2024", "loguin1.aspx");
             string id = FormularioSolicitud.Nueva(navegador, Pagina);
             try
             {
