@@ -42,20 +42,18 @@ namespace SitioPortalProveedoresAdmin
                     }
                     else if (TabPanel5.Enabled)
                     {
-                        // From TabPanel1, TabPanel2 and TabPanel3 an enabled TabPanel5 leads to
-                        // index 6, while from TabPanel4 it leads to index 5, so the tab indexes
-                        // here do not follow the panel numbers one to one.
-                        TabContainer1.ActiveTabIndex = 6;
+                        // TabPanel5 stands at index 5 in the markup, whichever tab it is reached from.
+                        TabContainer1.ActiveTabIndex = 5;
                         TabContainer1_ActiveTabChanged(sender, e);
                     }
                     else if (TabPanel7.Enabled)
                     {
-                        TabContainer1.ActiveTabIndex = 7;
+                        TabContainer1.ActiveTabIndex = 6;
                         TabContainer1_ActiveTabChanged(sender, e);
                     }
                     else if (TabPanel8.Enabled)
                     {
-                        TabContainer1.ActiveTabIndex = 8;
+                        TabContainer1.ActiveTabIndex = 7;
                         TabContainer1_ActiveTabChanged(sender, e);
                     }
 
@@ -73,17 +71,17 @@ namespace SitioPortalProveedoresAdmin
                     }
                     else if (TabPanel5.Enabled)
                     {
-                        TabContainer1.ActiveTabIndex = 6;
+                        TabContainer1.ActiveTabIndex = 5;
                         TabContainer1_ActiveTabChanged(sender, e);
                     }
                     else if (TabPanel7.Enabled)
                     {
-                        TabContainer1.ActiveTabIndex = 7;
+                        TabContainer1.ActiveTabIndex = 6;
                         TabContainer1_ActiveTabChanged(sender, e);
                     }
                     else if (TabPanel8.Enabled)
                     {
-                        TabContainer1.ActiveTabIndex = 8;
+                        TabContainer1.ActiveTabIndex = 7;
                         TabContainer1_ActiveTabChanged(sender, e);
 
                     }
@@ -96,17 +94,17 @@ namespace SitioPortalProveedoresAdmin
                     }
                     else if (TabPanel5.Enabled)
                     {
-                        TabContainer1.ActiveTabIndex = 6;
+                        TabContainer1.ActiveTabIndex = 5;
                         TabContainer1_ActiveTabChanged(sender, e);
                     }
                     else if (TabPanel7.Enabled)
                     {
-                        TabContainer1.ActiveTabIndex = 7;
+                        TabContainer1.ActiveTabIndex = 6;
                         TabContainer1_ActiveTabChanged(sender, e);
                     }
                     else if (TabPanel8.Enabled)
                     {
-                        TabContainer1.ActiveTabIndex = 8;
+                        TabContainer1.ActiveTabIndex = 7;
                         TabContainer1_ActiveTabChanged(sender, e);
                     }
                     break;
@@ -118,12 +116,12 @@ namespace SitioPortalProveedoresAdmin
                     }
                     else if (TabPanel7.Enabled)
                     {
-                        TabContainer1.ActiveTabIndex = 7;
+                        TabContainer1.ActiveTabIndex = 6;
                         TabContainer1_ActiveTabChanged(sender, e);
                     }
                     else if (TabPanel8.Enabled)
                     {
-                        TabContainer1.ActiveTabIndex = 8;
+                        TabContainer1.ActiveTabIndex = 7;
                         TabContainer1_ActiveTabChanged(sender, e);
                     }
                     break;
@@ -138,7 +136,7 @@ namespace SitioPortalProveedoresAdmin
                     }
                     else if (TabPanel8.Enabled)
                     {
-                        TabContainer1.ActiveTabIndex = 8;
+                        TabContainer1.ActiveTabIndex = 7;
                         TabContainer1_ActiveTabChanged(sender, e);
                     }
                     break;

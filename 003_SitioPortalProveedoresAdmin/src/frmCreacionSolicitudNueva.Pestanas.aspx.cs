@@ -50,24 +50,22 @@ namespace SitioPortalProveedoresAdmin
                             {
                                 if (TabPanel5.Enabled)
                                 {
-                                    // TabPanel5 is reached here through index 6, while the
-                                    // TabPanel4 case uses index 5. The index-to-panel mapping must
-                                    // be kept as written when tabs are added or reordered.
-                                    TabContainer1.ActiveTabIndex = 6;
+                                    // TabPanel5 stands at index 5 in the markup, as from TabPanel4.
+                                    TabContainer1.ActiveTabIndex = 5;
                                     TabContainer1_ActiveTabChanged(sender, e);
                                 }
                                 else
                                 {
                                     if (TabPanel7.Enabled)
                                     {
-                                        TabContainer1.ActiveTabIndex = 7;
+                                        TabContainer1.ActiveTabIndex = 6;
                                         TabContainer1_ActiveTabChanged(sender, e);
                                     }
                                     else
                                     {
                                         if (TabPanel8.Enabled)
                                         {
-                                            TabContainer1.ActiveTabIndex = 8;
+                                            TabContainer1.ActiveTabIndex = 7;
                                             TabContainer1_ActiveTabChanged(sender, e);
                                         }
                                     }
@@ -95,21 +93,21 @@ namespace SitioPortalProveedoresAdmin
                         {
                             if (TabPanel5.Enabled)
                             {
-                                TabContainer1.ActiveTabIndex = 6;
+                                TabContainer1.ActiveTabIndex = 5;
                                 TabContainer1_ActiveTabChanged(sender, e);
                             }
                             else
                             {
                                 if (TabPanel7.Enabled)
                                 {
-                                    TabContainer1.ActiveTabIndex = 7;
+                                    TabContainer1.ActiveTabIndex = 6;
                                     TabContainer1_ActiveTabChanged(sender, e);
                                 }
                                 else
                                 {
                                     if (TabPanel8.Enabled)
                                     {
-                                        TabContainer1.ActiveTabIndex = 8;
+                                        TabContainer1.ActiveTabIndex = 7;
                                         TabContainer1_ActiveTabChanged(sender, e);
                                     }
                                 }
@@ -129,21 +127,21 @@ namespace SitioPortalProveedoresAdmin
                     {
                         if (TabPanel5.Enabled)
                         {
-                            TabContainer1.ActiveTabIndex = 6;
+                            TabContainer1.ActiveTabIndex = 5;
                             TabContainer1_ActiveTabChanged(sender, e);
                         }
                         else
                         {
                             if (TabPanel7.Enabled)
                             {
-                                TabContainer1.ActiveTabIndex = 7;
+                                TabContainer1.ActiveTabIndex = 6;
                                 TabContainer1_ActiveTabChanged(sender, e);
                             }
                             else
                             {
                                 if (TabPanel8.Enabled)
                                 {
-                                    TabContainer1.ActiveTabIndex = 8;
+                                    TabContainer1.ActiveTabIndex = 7;
                                     TabContainer1_ActiveTabChanged(sender, e);
                                 }
                             }
@@ -162,14 +160,14 @@ namespace SitioPortalProveedoresAdmin
                     {
                         if (TabPanel7.Enabled)
                         {
-                            TabContainer1.ActiveTabIndex = 7;
+                            TabContainer1.ActiveTabIndex = 6;
                             TabContainer1_ActiveTabChanged(sender, e);
                         }
                         else
                         {
                             if (TabPanel8.Enabled)
                             {
-                                TabContainer1.ActiveTabIndex = 8;
+                                TabContainer1.ActiveTabIndex = 7;
                                 TabContainer1_ActiveTabChanged(sender, e);
                             }
                         }
@@ -186,7 +184,7 @@ namespace SitioPortalProveedoresAdmin
                     {
                         if (TabPanel8.Enabled)
                         {
-                            TabContainer1.ActiveTabIndex = 8;
+                            TabContainer1.ActiveTabIndex = 7;
                             TabContainer1_ActiveTabChanged(sender, e);
                         }
                     }

@@ -232,6 +232,30 @@ namespace Sitio.Tests
             }
         }
 
+        // A type set up with the description and file screens alone: Siguiente on the description opens the files tab (index 5).
+        [Theory, InlineData("IngresoInformacionSolicitud"), InlineData("frmCreacionSolicitudNueva")]
+        public void SiguienteSaltaLasPestanasCerradasHastaLaDeArchivos(string pagina)
+        {
+            const string Pantallas = "UPDATE ppr.tbl_ParametrizadoTipoProducto SET ptp_estado = @estado WHERE ptp_id_tipo_producto = 3 AND ptp_id_documento IN (10, 11)";
+            string id = null;
+            try
+            {
+                using (NpgsqlConnection conexion = Navegador.Conexion())
+                    conexion.Execute(Pantallas, new { estado = false });
+                Navegador navegador = Navegador.ConSesion("alfa.lab", "Alfa.2024", "loguin1.aspx");
+                id = FormularioSolicitud.Nueva(navegador, pagina);
+                FormularioSolicitud.Llenar(navegador, id);
+                navegador.Enviar(Grilla.Enlace(navegador.Html, "Siguiente"), evento: true);
+                Assert.Matches("name=\"[^\"]*TabContainer1\" value=\"5\"", navegador.Html);
+            }
+            finally
+            {
+                using (NpgsqlConnection conexion = Navegador.Conexion())
+                    conexion.Execute(Pantallas, new { estado = true });
+                if (id != null) FormularioSolicitud.Borrar(id);
+            }
+        }
+
         [Theory, InlineData("IngresoInformacionSolicitud"), InlineData("frmCreacionSolicitudNueva")]
         public void CodificacionDevuelveConSuMotivo(string pagina)
         {
