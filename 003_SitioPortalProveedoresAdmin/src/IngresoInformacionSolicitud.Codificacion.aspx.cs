@@ -370,15 +370,15 @@ namespace SitioPortalProveedoresAdmin
                     sa_soli.sa_vadecum = null;
                 else
                     sa_soli.sa_vadecum = rbVadecum.SelectedValue.Equals("1") ? true : false;
-                if (string.IsNullOrEmpty(rbVadecum.SelectedValue))
+                if (string.IsNullOrEmpty(rbVirtual.SelectedValue))
                     sa_soli.sa_es_virtual = null;
                 else
-                    sa_soli.sa_es_virtual = rbVadecum.SelectedValue.Equals("1") ? true : false;
+                    sa_soli.sa_es_virtual = rbVirtual.SelectedValue.Equals("1") ? true : false;
 
-                if (string.IsNullOrEmpty(rbVadecum.SelectedValue))
+                if (string.IsNullOrEmpty(rbServicio.SelectedValue))
                     sa_soli.sa_es_servicio = null;
                 else
-                    sa_soli.sa_es_servicio = rbVadecum.SelectedValue.Equals("1") ? true : false;
+                    sa_soli.sa_es_servicio = rbServicio.SelectedValue.Equals("1") ? true : false;
 
                 if (!string.IsNullOrEmpty(tvNiveles.SelectedValue))
                 {

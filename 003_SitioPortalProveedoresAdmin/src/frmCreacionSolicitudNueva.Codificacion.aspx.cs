@@ -366,10 +366,10 @@ namespace SitioPortalProveedoresAdmin
             }
             if (String.IsNullOrEmpty(rbVadecum.SelectedValue))
                 soli.sa_vadecum = null; else soli.sa_vadecum = (rbVadecum.SelectedValue.Equals("1") ? true : false);
-            if (String.IsNullOrEmpty(rbVadecum.SelectedValue))
-                soli.sa_es_virtual = null; else soli.sa_es_virtual = (rbVadecum.SelectedValue.Equals("1") ? true : false);
-            if (String.IsNullOrEmpty(rbVadecum.SelectedValue))
-                soli.sa_es_servicio = null; else soli.sa_es_servicio = (rbVadecum.SelectedValue.Equals("1") ? true : false);
+            if (String.IsNullOrEmpty(rbVirtual.SelectedValue))
+                soli.sa_es_virtual = null; else soli.sa_es_virtual = (rbVirtual.SelectedValue.Equals("1") ? true : false);
+            if (String.IsNullOrEmpty(rbServicio.SelectedValue))
+                soli.sa_es_servicio = null; else soli.sa_es_servicio = (rbServicio.SelectedValue.Equals("1") ? true : false);
             if (!String.IsNullOrEmpty(tvNiveles.SelectedValue))
             {
                 soli.sa_id_nivel = Convert.ToInt32(tvNiveles.SelectedValue);

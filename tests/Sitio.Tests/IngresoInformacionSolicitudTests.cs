@@ -265,10 +265,13 @@ namespace Sitio.Tests
             {
                 Navegador navegador = FormularioSolicitud.Revisor("CodificacionProductosPendientes.aspx", id, pagina);
                 navegador.Enviar("btnDevolverCodificacion", evento: true);
-                navegador.Enviar("btnConfirmarDevolverCodificacion", new Dictionary<string, string> { { "txtMensajeDevolverCodificacion", "Revise el peso " + id } }, evento: true);
+                navegador.Enviar("btnConfirmarDevolverCodificacion", new Dictionary<string, string> { { "txtMensajeDevolverCodificacion", "Revise el peso " + id },
+                    { "rbVadecum", "1" }, { "rbVirtual", "0" }, { "rbServicio", "0" } }, evento: true);
 
                 Assert.Contains("ha sido devuelta", navegador.Html);
                 Assert.Equal("DEVUELTO|DEVUELTO CODIFICACION", SolicitudPrueba.Estado(id));
+                using (NpgsqlConnection conexion = Navegador.Conexion())
+                    Assert.Equal("true|false|false", conexion.QuerySingle<string>("SELECT concat_ws('|', sa_vadecum::text, sa_es_virtual::text, sa_es_servicio::text) FROM ppr.tbl_SolicitudArticulos WHERE sa_idsolicitud = @id", new { id }));
                 Assert.Single(SolicitudPrueba.Correos(correos, "Revise el peso " + id));
             }
             finally
