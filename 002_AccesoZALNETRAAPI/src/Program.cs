@@ -17,7 +17,7 @@ namespace AccesoZALNETRA_API
     class Program
     {
         /// <summary>
-        /// Posts a D_156 document to any template number. A failed token request raises an
+        /// Posts a D_156 document to any template number. A failed token request, fetch or post raises an
         /// InvalidOperationException.
         /// </summary>
         public static void EnviarDocuento(int numero_documento, Entidades.Digitalizar.D_156 doc)
@@ -95,6 +95,10 @@ namespace AccesoZALNETRA_API
 
             //Captural la respuesta
             m = deserial.Deserialize<Mensaje>(response1);
+            if (response1.StatusCode != System.Net.HttpStatusCode.OK)
+            {
+                throw new InvalidOperationException(response1.StatusDescription);
+            }
 
         }
 

@@ -433,7 +433,7 @@ namespace SitioPortalProveedoresAdmin
                 // A value of "1" in rbCorreo sends the return to the supplier. Any other value
                 // takes the buyer branch.
                 string textos = rbCorreo.SelectedValue.ToString();
-                correo = UsuarioProveedorComprador.usrpc_correo_contacto.ToString();
+                correo = UsuarioProveedorComprador == null ? "" : UsuarioProveedorComprador.usrpc_correo_contacto;
                 // Session["Empleado"] holds the logged-in employee as JSON. That employee's name
                 // and surname sign the e-mail.
                 string Empleado = Session["Empleado"].ToString();
@@ -448,6 +448,7 @@ namespace SitioPortalProveedoresAdmin
                 }
                 else
                 {
+                    UsuarioProveedorComprador = modelUPC;
                     UsuarioProveedorComprador.usrpc_correo_contacto = "";
                 }
 

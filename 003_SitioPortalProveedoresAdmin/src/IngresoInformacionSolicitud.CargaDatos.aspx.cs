@@ -473,6 +473,7 @@ namespace SitioPortalProveedoresAdmin
             ddlEmbalajeSecundario.SelectedValue = embalajesS[embalajesS.Count - 1].tes_id.ToString();
 
             #endregion Tipo de Embalaje Secundario
+            clie.Close();
         }
         /// <summary>
         /// Fills the lists that cargarTipoProducto and cargarDatosCodificacion leave empty
