@@ -522,12 +522,12 @@ namespace SitioPortalProveedoresAdmin
                             String flujoTemrocontrolado = rbInflamable.SelectedValue.ToString();
                             String familia = lbTipoMedicina.Items.Cast<ListItem>().Any(li => li.Selected && li.Value == "2") ? "2" : lbTipoMedicina.SelectedValue.ToString();
                             String muestras = rbEnvioMuestra.SelectedValue.ToString();
-                            // Family "2" in the medicine tab is treated as cytotoxic and triggers
-                            // the safety-sheet message. This applies only while the medicine tab
-                            // is enabled.
+                            // Family "2" in the medicine tab is treated as cytotoxic and, without
+                            // a stored document of type "5" (ddd0), triggers the safety-sheet
+                            // message. This applies only while the medicine tab is enabled.
                             if (this.TabPanel2.Enabled.Equals(true))
                             {
-                                if (familia != "2")
+                                if (familia != "2" || ddd0 != null)
                                 {
                                 }
                                 else

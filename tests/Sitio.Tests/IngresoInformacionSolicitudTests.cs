@@ -1,4 +1,6 @@
+using System;
 using System.Collections.Generic;
+using System.Text;
 using Dapper;
 using Npgsql;
 using Xunit;
@@ -253,6 +255,34 @@ namespace Sitio.Tests
                 using (NpgsqlConnection conexion = Navegador.Conexion())
                     conexion.Execute(Pantallas, new { estado = true });
                 if (id != null) FormularioSolicitud.Borrar(id);
+            }
+        }
+
+        // A returned MEDICAMENTOS request of medicine type 2 (read as cytotoxic) with its safety sheet (type 5, turned on for MEDICAMENTOS) uploaded leaves the files tab.
+        [Theory, InlineData("IngresoInformacionSolicitud"), InlineData("frmCreacionSolicitudNueva")]
+        public void ConLaHojaDeSeguridadCargadaSeSaleDeLosArchivosDeUnCitotoxico(string pagina)
+        {
+            const string Hoja = "UPDATE ppr.tbl_ParametrizadoTipoProducto SET ptp_estado = @estado WHERE ptp_id_tipo_producto = 1 AND ptp_id_documento = 5";
+            string id = SolicitudPrueba.Copiar("1008", "DEVUELTO", "DEVUELTO CODIFICACION");
+            try
+            {
+                using (NpgsqlConnection conexion = Navegador.Conexion())
+                    conexion.Execute(Hoja, new { estado = true });
+                Navegador navegador = Navegador.ConSesion("alfa.lab", "Alfa.2024", "loguin1.aspx");
+                navegador.Abrir(pagina + ".aspx?user=alfa.lab&id=" + id);
+                navegador.Enviar("TabContainer1", new Dictionary<string, string> { { "TabContainer1", "5" }, { "ltsCodigoEan13", "7861000010054" } }, evento: true);
+                navegador.Enviar(FormularioSolicitud.BotonDocumento(navegador, 5));
+                navegador.Enviar("btUpload", archivo: Tuple.Create("archivoUpload", "hoja.pdf", Encoding.ASCII.GetBytes(FormularioSolicitud.Pdf)));
+                Assert.Contains("Archivo guardado", navegador.Html);
+                navegador.Enviar("TabContainer1", new Dictionary<string, string> { { "TabContainer1", "1" }, { "ltsCodigoEan13", "7861000010054" } }, evento: true);
+                Assert.DoesNotContain("CITOTÓXICO", navegador.Html);
+                Assert.Matches("name=\"[^\"]*TabContainer1\" value=\"1\"", navegador.Html);
+            }
+            finally
+            {
+                using (NpgsqlConnection conexion = Navegador.Conexion())
+                    conexion.Execute(Hoja, new { estado = false });
+                SolicitudPrueba.Borrar(id);
             }
         }
 
