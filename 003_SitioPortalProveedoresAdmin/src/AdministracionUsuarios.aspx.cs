@@ -473,6 +473,7 @@ namespace SitioPortalProveedoresAdmin
 
                 //To Export all pages
                 gvUsuarios.AllowPaging = false;
+                cargarGridUsuarios();
 
                 gvUsuarios.HeaderRow.BackColor = Color.White;
                 foreach (TableCell cell in gvUsuarios.HeaderRow.Cells)

@@ -108,14 +108,32 @@ namespace Sitio.Tests
         }
 
         [Fact]
-        public void LaGrillaSeExportaComoHojaDeExcel()
+        public void LaGrillaSeExportaComoHojaDeExcelConTodasSusPaginas()
         {
-            Navegador navegador = Navegador.ConSesion();
-            navegador.Abrir("AdministracionUsuarios.aspx");
-            navegador.Enviar("btnExportar");
-            Assert.StartsWith("<style> .textmode { } </style>", navegador.Html);
-            Assert.Contains("<td class=\"textmode\">alfa.lab</td>", navegador.Html);
-            Assert.DoesNotContain("<form", navegador.Html);
+            const string Copias = "exportar.%";
+            try
+            {
+                using (NpgsqlConnection conexion = Navegador.Conexion()) // 15 more users of ALFA, so that the grid (15 a page) has two pages
+                    conexion.Execute(@"INSERT INTO ppr.tbl_UsuarioProveedorComprador (usrpc_numero_idproveedor, usrpc_tipo_idproveedor, usrpc_clase, usrpc_laboratorio,
+                            usrpc_nombres_contacto, usrpc_apellidos_contacto, usrpc_correo_contacto, usrpc_telefono_contacto, usrpc_usuario, usrpc_clave, usrpc_estado,
+                            usrpc_cambio_clave, usrpc_usuario_ingreso, usrpc_fecha_ingreso)
+                        SELECT usrpc_numero_idproveedor, usrpc_tipo_idproveedor, usrpc_clase, usrpc_laboratorio, usrpc_nombres_contacto, usrpc_apellidos_contacto,
+                            usrpc_correo_contacto, usrpc_telefono_contacto, 'exportar.' || n, usrpc_clave, usrpc_estado, usrpc_cambio_clave, usrpc_usuario_ingreso, now()
+                        FROM ppr.tbl_UsuarioProveedorComprador, generate_series(1, 15) n WHERE usrpc_usuario = 'alfa.lab'");
+                Navegador navegador = Navegador.ConSesion();
+                navegador.Abrir("AdministracionUsuarios.aspx");
+                navegador.Enviar("btnExportar");
+                Assert.StartsWith("<style> .textmode { } </style>", navegador.Html);
+                Assert.Contains("<td class=\"textmode\">alfa.lab</td>", navegador.Html);
+                for (int n = 1; n <= 15; n++)
+                    Assert.Contains("<td class=\"textmode\">exportar." + n + "</td>", navegador.Html);
+                Assert.DoesNotContain("<form", navegador.Html);
+            }
+            finally
+            {
+                using (NpgsqlConnection conexion = Navegador.Conexion())
+                    conexion.Execute("DELETE FROM ppr.tbl_UsuarioProveedorComprador WHERE usrpc_usuario LIKE @Copias", new { Copias });
+            }
         }
 
         [Fact]
