@@ -51,7 +51,7 @@ namespace Sitio.Tests
             }
             finally
             {
-                ids.ForEach(SolicitudPrueba.Borrar);
+                ids.ForEach(FormularioSolicitud.Borrar); // with the numbers the service recorded, so that the form's next one stays free
             }
         }
 

@@ -70,11 +70,11 @@ namespace Sitio.Tests
             }
             finally
             {
-                // The page numbers the request anew on each postback: remove it by its name too.
-                SolicitudPrueba.Borrar(id);
+                // The page numbers the request anew on each postback: remove it by its name too, with the numbers the service recorded.
+                FormularioSolicitud.Borrar(id);
                 using (NpgsqlConnection conexion = Navegador.Conexion())
                     foreach (string guardada in conexion.Query<string>("SELECT sa_idsolicitud FROM ppr.tbl_SolicitudArticulos WHERE sa_descripcion = @nombre", new { nombre }))
-                        SolicitudPrueba.Borrar(guardada);
+                        FormularioSolicitud.Borrar(guardada);
             }
         }
 
