@@ -114,12 +114,7 @@ namespace Sitio.Tests
             try
             {
                 using (NpgsqlConnection conexion = Navegador.Conexion()) // 15 more users of ALFA, so that the grid (15 a page) has two pages
-                    conexion.Execute(@"INSERT INTO ppr.tbl_UsuarioProveedorComprador (usrpc_numero_idproveedor, usrpc_tipo_idproveedor, usrpc_clase, usrpc_laboratorio,
-                            usrpc_nombres_contacto, usrpc_apellidos_contacto, usrpc_correo_contacto, usrpc_telefono_contacto, usrpc_usuario, usrpc_clave, usrpc_estado,
-                            usrpc_cambio_clave, usrpc_usuario_ingreso, usrpc_fecha_ingreso)
-                        SELECT usrpc_numero_idproveedor, usrpc_tipo_idproveedor, usrpc_clase, usrpc_laboratorio, usrpc_nombres_contacto, usrpc_apellidos_contacto,
-                            usrpc_correo_contacto, usrpc_telefono_contacto, 'exportar.' || n, usrpc_clave, usrpc_estado, usrpc_cambio_clave, usrpc_usuario_ingreso, now()
-                        FROM ppr.tbl_UsuarioProveedorComprador, generate_series(1, 15) n WHERE usrpc_usuario = 'alfa.lab'");
+                    conexion.Execute("INSERT INTO ppr.tbl_UsuarioProveedorComprador (usrpc_numero_idproveedor, usrpc_usuario) SELECT '1790000001001', 'exportar.' || n FROM generate_series(1, 15) n");
                 Navegador navegador = Navegador.ConSesion();
                 navegador.Abrir("AdministracionUsuarios.aspx");
                 navegador.Enviar("btnExportar");

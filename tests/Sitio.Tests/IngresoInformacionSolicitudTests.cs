@@ -274,7 +274,7 @@ namespace Sitio.Tests
                 navegador.Enviar(FormularioSolicitud.BotonDocumento(navegador, 5));
                 navegador.Enviar("btUpload", archivo: Tuple.Create("archivoUpload", "hoja.pdf", Encoding.ASCII.GetBytes(FormularioSolicitud.Pdf)));
                 Assert.Contains("Archivo guardado", navegador.Html);
-                navegador.Enviar("TabContainer1", new Dictionary<string, string> { { "TabContainer1", "1" }, { "ltsCodigoEan13", "7861000010054" } }, evento: true);
+                navegador.Enviar("TabContainer1", new Dictionary<string, string> { { "TabContainer1", "1" } }, evento: true);
                 Assert.DoesNotContain("CITOTÓXICO", navegador.Html);
                 Assert.Matches("name=\"[^\"]*TabContainer1\" value=\"1\"", navegador.Html);
             }
